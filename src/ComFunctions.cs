@@ -54,7 +54,7 @@ namespace WorkBench
             int setVal;
             bool cd;
             ushort[] fReg = new ushort[ 1 ];
-            ushort[] readReg;
+            ushort[] readReg = null;
 
             // The mode register for a port is 8213 + portNum. 7 is written for master and 1
             // otherwise.
@@ -71,7 +71,7 @@ namespace WorkBench
             {
                 // The read-back only confirms that the device still answers. The value read is not
                 // compared with what was written.
-                cd = TcpRtuWrap.ReadRegisterBlock( out readReg, firstReg, 1 );
+                cd = TcpRtuWrap.ReadRegisterBlock( ref readReg, firstReg, 1 );
                 if( cd == false ) { return ( false ); }
                 else { return ( true ); }
             }
@@ -150,13 +150,13 @@ namespace WorkBench
         }
         public static bool RestoreLogPointers()
         {
-            ushort[] readReg;
+            ushort[] readReg = null;
             ushort[] toWrite = new ushort[ 20 ];
             bool cd;
             int i;
             int startVal;
 
-            cd = TcpRtuWrap.ReadRegisterBlock( out readReg, 4274, 32 );
+            cd = TcpRtuWrap.ReadRegisterBlock( ref readReg, 4274, 32 );
             if( cd == false ) { return ( false ); }
             else
             {
@@ -184,7 +184,7 @@ namespace WorkBench
             // recognised.
             meterType = MeterType.NULL;
 
-            cd = TcpRtuWrap.ReadTextRegisters( 16564, 3, out strType );
+            cd = TcpRtuWrap.ReadTextRegisters( 16564, 3, ref strType );
             if( cd == false ) { return ( false ); }
             else
             {
@@ -203,8 +203,8 @@ namespace WorkBench
                 else if( strType4 == "GF40" ) { meterType = MeterType.GF40; }
                 else
                 {
-                    ushort[] module_id;
-                    cd = TcpRtuWrap.ReadRegisterBlock( out module_id, 2, 1 );
+                    ushort[] module_id = null;
+                    cd = TcpRtuWrap.ReadRegisterBlock( ref module_id, 2, 1 );
                     if( cd == false ) { return ( false ); }
 
                     // Only the low 4 bits of register 2 identify the module. For example, 0x0A08
@@ -249,12 +249,12 @@ namespace WorkBench
                 start16_3 = 3327;
                 start_float32 = 3200;
 
-                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out buff8bit, start8bit, 14 ); }
-                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out buff16bit, start16bit, 2 ); }
-                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out buff16_2, start16_2, 29 ); }
-                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out buff16_3, start16_3, 64 ); }
+                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref buff8bit, start8bit, 14 ); }
+                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref buff16bit, start16bit, 2 ); }
+                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref buff16_2, start16_2, 29 ); }
+                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref buff16_3, start16_3, 64 ); }
                 // The 58 words hold 29 floats, two words each, in the order of fl32DescList.
-                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out buff_float32, start_float32, 58 ); }              
+                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref buff_float32, start_float32, 58 ); }              
 
 
                 outputTable = new DataTable();
@@ -494,12 +494,12 @@ namespace WorkBench
                 // 32-bit types span two registers, so two words are read.
                 if( dType == regType.F32 || dType == regType.U32 || dType == regType.S32) { nReadWords = 2; }
 
-                ushort[] readReg;
+                ushort[] readReg = null;
                 bool good = true;
 
                 // The register number in the list is one-based, so 1 is subtracted to get the
                 // protocol address.
-                good = TcpRtuWrap.ReadRegisterBlock( out readReg, regNum - 1, nReadWords );
+                good = TcpRtuWrap.ReadRegisterBlock( ref readReg, regNum - 1, nReadWords );
                 // A single failed read abandons the whole table and returns false, even if earlier
                 // rows were filled.
                 if( good == false ) { return ( false ); }
@@ -534,7 +534,7 @@ namespace WorkBench
             try
             {
                 cd = TcpRtuWrap.WriteSingleRegister( 8223, ( ushort )IM );
-                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out readBlock, startReg, 2 ); }
+                if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref readBlock, startReg, 2 ); }
             }
             catch( Exception ie ) { return ( "" ); }
 
@@ -613,9 +613,9 @@ namespace WorkBench
             int startSerial = 3092;
             ushort[] serialBlock = new ushort[ 2 ];
 
-            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out buff16, startReg16, 4 ); }
-            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out buff32, startReg32, 58 ); }
-            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out serialBlock, startSerial, 2 ); }
+            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref buff16, startReg16, 4 ); }
+            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref buff32, startReg32, 58 ); }
+            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref serialBlock, startSerial, 2 ); }
 
             if( cd == true )
             {
@@ -682,7 +682,7 @@ namespace WorkBench
             int startSerial = 3092;
             ushort[] serialBlock = new ushort[ 2 ];
 
-            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( out serialBlock, startSerial, 2 ); }
+            if( cd == true ) { cd = TcpRtuWrap.ReadRegisterBlock( ref serialBlock, startSerial, 2 ); }
             if( cd == true )
             {
                 try
@@ -758,7 +758,7 @@ namespace WorkBench
         {
             ushort[] registerBlock = new ushort[ 1 ];
 
-            if( TcpRtuWrap.ReadRegisterBlock( out registerBlock, 150, 1 ) )
+            if( TcpRtuWrap.ReadRegisterBlock( ref registerBlock, 150, 1 ) )
             {
                 int totalSecs = registerBlock[ 0 ];
                 ts = new TimeSpan( 0, 0, totalSecs );
@@ -771,8 +771,8 @@ namespace WorkBench
             // The array is always replaced with 16 entries, all false if the read fails.
             arrActive = new bool[ 16 ];
 
-            ushort[] actBlock;
-            if( TcpRtuWrap.ReadRegisterBlock( out actBlock, 4591, 16 ) )
+            ushort[] actBlock = null;
+            if( TcpRtuWrap.ReadRegisterBlock( ref actBlock, 4591, 16 ) )
             {
                 for( int i = 0; i < 16; i++ )
                 {

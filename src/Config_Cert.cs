@@ -257,7 +257,7 @@ namespace WorkBench {
             string inputWirImgFile = "";
             // If no image id is found, inputWirImgFile stays empty and the input div points at the
             // wiring folder itself with no file.
-            if (HTMLhelper.GetInputIdFromSensorInfo(imData.sensorType, imData.sensorRange, wiringType, out inputWirImgFile)) {
+            if (HTMLhelper.GetInputIdFromSensorInfo(imData.sensorType, imData.sensorRange, wiringType, ref inputWirImgFile)) {
                 // Pulse frequency, flow rate and RPM pick an image by the NPN/PNP wiring type, and
                 // pot modes pick one by resistance band, replacing the id found above; any other
                 // wiring type falls back to NPN.
@@ -636,7 +636,7 @@ namespace WorkBench {
 
                 } else if (imData.sensorRange == SensorRange.FlowRate) {
                     string flowRateStr = "";
-                    imData.GetFlowRate_outputUnitsString(out flowRateStr);
+                    imData.GetFlowRate_outputUnitsString(ref flowRateStr);
 
                     dispScal = new string[] {
                             "<tr>",
@@ -659,7 +659,7 @@ namespace WorkBench {
                     // can read differently on each side, e.g. 400 with 2 dp in is 4.00 and with 1
                     // dp out is 40.0.
                     int dpIn = 0;
-                    if (!imData.GetScalingDPinputFromSensorConfig(out dpIn))
+                    if (!imData.GetScalingDPinputFromSensorConfig(ref dpIn))
                         return false;
 
                     decimal factorIn = (decimal)Math.Pow(10, dpIn);

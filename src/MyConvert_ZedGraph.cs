@@ -19,9 +19,8 @@ namespace WorkBench
             int hour;
             int minute;
             int second;
-            double millisecond;
+            int millisecond;
             XDate.XLDateToCalendarDate(xDate, out year, out month, out day, out hour, out minute, out second, out millisecond);
-            // Milliseconds are truncated, not rounded: 499.9 becomes 499.
             return new DateTime(year, month, day, hour, minute, second, (int)millisecond);
         }
 

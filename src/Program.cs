@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using WorkBench.Forms;
 using WorkBench.ComClasses;
-using DEFINE;
 
 namespace WorkBench
 {

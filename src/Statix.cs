@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace WorkBench
 {
@@ -14,20 +15,20 @@ namespace WorkBench
         /// </summary>
         public static string appDataDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\ObmeZo\ToolBox\";
         
-        public static string filePath_ToolBox       = @"Img\ToolBox\";
-        public static string filePath_WorkBench     = @"Img\WorkBench\";
-        public static string filePath_Gen           = @"Img\Gen\";
-        public static string filePath_Branding      = @"Img\Branding\";
+        public static string filePath_ToolBox       = Path.Combine("Img", "ToolBox") + Path.DirectorySeparatorChar;
+        public static string filePath_WorkBench     = Path.Combine("Img", "WorkBench") + Path.DirectorySeparatorChar;
+        public static string filePath_Gen           = Path.Combine("Img", "Gen") + Path.DirectorySeparatorChar;
+        public static string filePath_Branding      = Path.Combine("Img", "Branding") + Path.DirectorySeparatorChar;
         
         /// <summary>
         /// Built from filePath_ToolBox at type initialization; a later change to filePath_ToolBox
         /// does not update this.
         /// </summary>
-        public static string filePath_GF40          = filePath_ToolBox + @"GF40\";
-        public static string filePath_P2P           = filePath_ToolBox + @"P2P\";
-        public static string filePath_RemoteIO      = filePath_WorkBench + @"RemIO\";
-        public static string filePath_Modem         = filePath_WorkBench + @"Modem\";
-        public static string filePath_Dataviewer    = filePath_WorkBench + @"DV\";
+        public static string filePath_GF40          = Path.Combine(filePath_ToolBox, "GF40") + Path.DirectorySeparatorChar;
+        public static string filePath_P2P           = Path.Combine(filePath_ToolBox, "P2P") + Path.DirectorySeparatorChar;
+        public static string filePath_RemoteIO      = Path.Combine(filePath_WorkBench, "RemIO") + Path.DirectorySeparatorChar;
+        public static string filePath_Modem         = Path.Combine(filePath_WorkBench, "Modem") + Path.DirectorySeparatorChar;
+        public static string filePath_Dataviewer    = Path.Combine(filePath_WorkBench, "DV") + Path.DirectorySeparatorChar;
 
 
         public static OEMcomp oemComp = OEMcomp.GALNETIX;

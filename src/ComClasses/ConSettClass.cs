@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using Modbus.Device;
-using Modbus.Data;
 using System.Net.Sockets;
 using WorkBench.Forms;
 using WorkBench.UserControls.Configurator.DataViewer.Settings;

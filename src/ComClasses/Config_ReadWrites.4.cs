@@ -4,7 +4,7 @@ using System.Text;
 namespace WorkBench.ComClasses
 {
     /// <summary>Performs all communication between PC and the entire Zen hardware package</summary>
-    internal class Config_ReadWrites
+    internal partial class Config_ReadWrites
     {
         #region Modem IO
 

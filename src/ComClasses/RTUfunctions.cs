@@ -5,8 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Collections.Generic;
 using Modbus.Device;
-using Modbus.Utility;
-using SqliteDataAccess;
 
 namespace WorkBench.ComClasses
 {

@@ -1,6 +1,4 @@
 using System;
-using WorkBench.ApplicationScreens;
-using WorkBench.ApplicationScreens.P2PScreens;
 
 namespace WorkBench.ComClasses
 {

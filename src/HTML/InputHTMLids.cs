@@ -1,12 +1,9 @@
 using System.Windows.Forms;
 using System.IO.Ports;
 using Modbus.Device;
-using Modbus.Data;
-using Modbus.Message;
 using ZedGraph;
 using System.Data.SQLite;
 using Microsoft.Win32;
-using IWshRuntimeLibrary;
 using System.Management;
 
 namespace WorkBench.HTML

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using WorkBench.DataClasses;
-using WorkBench.Common;
 
 namespace WorkBench.UserControls.Configurator
 {

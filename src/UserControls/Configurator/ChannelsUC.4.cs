@@ -1,15 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WorkBench.Dialogs;
 using WorkBench.DataClasses;
 using WorkBench.HTML;
-using WorkBench.IO_Handlers.MBmaster;
-using CommonClass;
 
 namespace WorkBench.UserControls.Configurator
 {
-    public partial class ChannelsUC : ToolBox.BaseChannelClass
+    public partial class ChannelsUC : BaseChannelClass
     {
         private void pnlEditLin_Click(object sender, EventArgs e)
         {            

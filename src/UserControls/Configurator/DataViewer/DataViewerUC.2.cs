@@ -7,12 +7,9 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using WorkBench.ComClasses;
 using WorkBench.UserControls.Configurator.DataViewer;
-using WorkBench.UserControls.Configurator.DataViewer.Helpers;
 using WorkBench.UserControls.Configurator.DataViewer.Settings;
 using ZedGraph;
 using System.IO;
-using WorkBench.UserControls.Configurator.DataViewer.Analyzers;
-using DORREVIK.BasicControls;
 using System.Data;
 
 namespace WorkBench.UserControls.Configurator.DataViewer

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
 using WorkBench.UserControls.Configurator.DataViewer.Settings;
-using ToolBox;
 
 namespace WorkBench.UserControls.Configurator.DataViewer
 {

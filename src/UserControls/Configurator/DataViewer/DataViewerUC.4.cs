@@ -7,14 +7,10 @@ using System.Xml.Serialization;
 
 using ZedGraph;
 
-using ToolBox.Shared;
-using ToolBox.Shared.Events;
-using ToolBox.UserControls.Configurator;
 
 using System.Management;
 using System.Security.Cryptography;
 
-using ToolBox.Shared.Commands;
 using WorkBench.UserControls.Configurator.DataViewer.Settings;
 
 namespace WorkBench.UserControls.Configurator.DataViewer

@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using ZedGraph;
 using Modbus.Device;
 using System.Threading;
-using WorkBench.EmbeddedLists;
 using System.Data.SQLite;
 using System.Data;
 using WorkBench.ComClasses;
-using WorkBench.Settings;
 using WorkBench.UserControls.Configurator.DataViewer.Settings;
-using WorkBench.CustomClasses;
 
 namespace WorkBench.UserControls.Configurator.DataViewer
 {

@@ -1,0 +1,124 @@
+using System;
+using System.Windows.Forms;
+using WorkBench.DataClasses;
+
+namespace WorkBench.UserControls.Configurator
+{
+    /// <summary>
+    /// The main control: the link to the device, the tabs of the pages for the connected meter,
+    /// the page area, the help pane and Apply. Every page sits in pnlPage, so it reaches this
+    /// control as Parent.Parent.
+    /// </summary>
+    public partial class MainUI : UserControl
+    {
+        public enum Tab { NULL, OVERVIEW, CHANNELS, OUTPUTS, TOTALIZERS, MODEM, REMOTE_IO, PLUGINS, DATAVIEWER }
+        public enum ModemTab { MODEM, DYNDNS, CONTACTS, ALERTS, DATALOG }
+
+        /// <summary>
+        /// The configuration as read from the device, and the pending edits to it.
+        /// </summary>
+        public ConfigDataContainer gConfigData_Init = new ConfigDataContainer();
+        public ConfigDataContainer gConfigData_Alt = new ConfigDataContainer();
+        /// <summary>
+        /// The field unit's configuration, for pages that show a remote device.
+        /// </summary>
+        public ConfigDataContainer gConfigDataRemote_Init = new ConfigDataContainer();
+        public ConfigDataContainer gConfigDataRemote_Alt = new ConfigDataContainer();
+
+        public Tab currTab = Tab.NULL;
+        public MeterType gMeterType = MeterType.NULL;
+
+        /// <summary>
+        /// Div of the help page to scroll to once the page being loaded has arrived.
+        /// </summary>
+        public string postRefreshDivScroll = "";
+
+        public bool resetPending_IM = false;
+        public bool resetPending_Tot = false;
+        public bool dynDNSResetPending = false;
+
+        public MainUI()
+        {
+            InitializeComponent();
+
+            // First start: the database has no settings yet.
+            if (!DBMethods.TestConnection())
+            {
+                DBMethods.CreateSettingsTables();
+                DBMethods.AddDefaultSettings();
+            }
+
+            BaseChannelClass.UIaltered += Page_EnableApply;
+            SetupTabs();
+        }
+
+        #region Tabs and pages
+
+        /// <summary>
+        /// Shows the tabs for the connected meter; with no meter there are none.
+        /// </summary>
+        public void SetupTabs()
+        {
+            foreach (Control tab in pnlTabs.Controls)
+                tab.Visible = false;
+        }
+
+        private void Tab_Click(object sender, EventArgs e)
+        {
+            SelectTab((Tab)((Control)sender).Tag);
+        }
+
+        /// <summary>
+        /// Shows the page in the page area, alone and at its own size; the area scrolls.
+        /// </summary>
+        private void ShowPage(Control page)
+        {
+            pnlPage.AutoScrollPosition = new System.Drawing.Point(0, 0);
+            UIhelper.GenLoadUCWithUC(page, false, pnlPage);
+        }
+
+        public void SelectTab(Tab tab)
+        {
+            currTab = tab;
+            foreach (Control tabButton in pnlTabs.Controls)
+                tabButton.Font = new System.Drawing.Font(Font, (Tab)tabButton.Tag == tab ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+        }
+
+        #endregion
+
+        #region Apply
+
+        private void Page_EnableApply(object sender, EventArgs e)
+        {
+            btnApply.Enabled = true;
+        }
+
+        #endregion
+
+        #region Help pane
+
+        public void ScrollToDiv(string divID)
+        {
+            browser.Document.GetElementById(divID).ScrollIntoView(true);
+        }
+
+        public int GetBrowserScrollYpos()
+        {
+            return browser.Document == null ? 0 : browser.Document.Body.ScrollTop;
+        }
+
+        /// <summary>
+        /// Once a help page has loaded, scrolls to the div that was asked for before it loaded.
+        /// </summary>
+        private void browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            if (postRefreshDivScroll != "")
+            {
+                ScrollToDiv(postRefreshDivScroll);
+                postRefreshDivScroll = "";
+            }
+        }
+
+        #endregion
+    }
+}
