@@ -779,9 +779,9 @@ namespace WorkBench
                     // The cast keeps the low byte of each word.
                     byte hbyte = ( byte )( actBlock[ i ] );
                     BitArray ba = new BitArray( new byte[] { hbyte } );
-                    // BitArray index 0 is the least significant bit, so ba[2] tests mask 0x04. For
-                    // example, a word of 0x0005 marks the module active.
-                    arrActive[ i ] = ba[ 2 ];
+                    // BitArray index 0 is the least significant bit, so ba[2] tests mask 0x04. A
+                    // clear bit marks the module present, as the data-log reader takes it.
+                    arrActive[ i ] = !ba[ 2 ];
                 }
                 return ( true );
             }

@@ -509,20 +509,8 @@ namespace WorkBench.ComClasses
             {
                 regBase = 40001;
             }
-            // For example, with the 40001 base, the module type is at 65, and with ZEN16 it is at
-            // 3137.
-            int regImType = 40066 - regBase;
-            int regSu1 = 40073 - regBase;
-            int regSu3 = 40077 - regBase;
-            int regOffsetTrim = 40027 - regBase;
-            int regFilterTime = 40076 - regBase;
-            int regSensorError = 40014 - regBase;
-            int regOutMaxMin = 40011 - regBase;
-            int regLinFirst = 40256 - regBase;
-            int regScalarAux = 40028 - regBase;
-
-            // Unlike on the GF40, the list is not cleared first, so calling this again appends
-            // more modules. initIndex is renumbered across the whole list.
+            // As on the GF40, the list is cleared first, so reading again does not add modules.
+            configData.listIMdata.Clear();
             configData.listIMdata.Add(new IMdataClass(1));
             configData.listIMdata.Add(new IMdataClass(9));
 
@@ -538,110 +526,135 @@ namespace WorkBench.ComClasses
                 // setting stays in effect after this method returns.
                 TcpRtuWrap.stationID = (byte)imc.chNum;
 
-                ushort[] imType = null;
-                ushort[] su1 = null;
-                ushort[] su3 = null;
-                ushort[] linTable = null;
-                ushort[] offsetTrim = null;
-                ushort[] filteringTime = null;
-                ushort[] sensError = null;
-                ushort[] maxMinOutVals = null;
-
-                if (!TcpRtuWrap.ReadRegisterBlock(ref imType, regImType, 1))
-                {
+                if (!ReadModuleConfig(imc, configData.configDataGen.meterType, regBase))
                     return false;
-                }
-                if (!TcpRtuWrap.ReadRegisterBlock(ref su1, regSu1, 2))
-                {
-                    return false;
-                }
-                if (!TcpRtuWrap.ReadRegisterBlock(ref su3, regSu3, 1))
-                {
-                    return false;
-                }
-                if (!TcpRtuWrap.ReadRegisterBlock(ref offsetTrim, regOffsetTrim, 1))
-                {
-                    return false;
-                }
-                if (!TcpRtuWrap.ReadRegisterBlock(ref filteringTime, regFilterTime, 1))
-                {
-                    return false;
-                }
-                if (!TcpRtuWrap.ReadRegisterBlock(ref sensError, regSensorError, 1))
-                {
-                    return false;
-                }
-                if (!TcpRtuWrap.ReadRegisterBlock(ref maxMinOutVals, regOutMaxMin, 2))
-                {
-                    return false;
-                }
-
-                // Module type
-                if (imType[0] == 5)
-                    imc.imType = IMtype.IN_ISO;
-                else if (imType[0] == 6)
-                    imc.imType = IMtype.IN_NONISO;
-                else if (imType[0] == 64)
-                    imc.imType = IMtype.OUT_ISO;
-
-                // First Value of linearisation table
-                if (imc.imType == IMtype.IN_ISO)
-                {
-                    // Only isolated input modules have a linearisation table. For other types,
-                    // linFirst keeps its previous value.
-                    if (!TcpRtuWrap.ReadRegisterBlock(ref linTable, regLinFirst, 1))
-                    {
-                        return false;
-                    }
-                    imc.linFirst = MyConvert.U16_to_S16(linTable[0]);
-                }
-
-                // SU3
-                imc.tempScaleIsCelcius = Helper.IsBitSet(0, su3[0]);
-
-                imc.offsetTrim = MyConvert.U16_to_S16(offsetTrim[0]);
-                imc.sensorError = MyConvert.U16_to_S16(sensError[0]);
-
-                // Output Max / Min.
-                imc.limitOutMax = MyConvert.U16_to_S16(maxMinOutVals[0]);
-                imc.limitOutMin = MyConvert.U16_to_S16(maxMinOutVals[1]);
-                imc.limitOutChecked = (imc.limitOutMin == (short.MinValue) &&
-                                       imc.limitOutMax == (short.MaxValue) ? false : true);
-
-                // SU1
-                BitArray binVals = new BitArray(BitConverter.GetBytes(su1[0]));
-                decimal dummy = new decimal(-1); // Sentinel.
-                imc.sensorRange = SensorRange.UNSUPPORTED; // Sentinel.
-                SensorRange sensRange = (SensorRange)(su1[1]);
-                imc.linTableActive = binVals[7];
-                GetSensorTypeAndRangeFromSU1(configData.configDataGen.meterType,
-                                             binVals,
-                                             imc.linFirst,
-                                             sensRange,
-                                             ref imc.sensorType,
-                                             ref imc.sensorRange,
-                                             ref dummy);
-
-                // Filtering time
-                // Dont round if not connected
-                imc.filterTime = ((dummy == -1) ? (byte)filteringTime[0] : (byte)Math.Round((decimal)filteringTime[0] / dummy, 0));
-
-                // Unlike on the GF40, NTC sensors are not forced to FACTORY here.
-                if ((imc.sensorType == SensorType.NONE)
-                || imc.sensorType == SensorType.RTD
-                || imc.sensorRange == SensorRange.UNSUPPORTED)
-                {
-                    imc.scaleOffsetType = ScaleOffsetType.FACTORY;
-                }
-                else
-                {
-                    if (!GetScalarOffsetUIvalsFromAux(regScalarAux, ref imc))
-                    {
-                        return false;
-                    }
-                }
             }
 
+            return true;
+        }
+
+        /// <summary>
+        /// Reads one input module's settings into imc; the module must already be addressed
+        /// (station ID, or the ZEN16 module select register). Register numbers are 4xxxx
+        /// addresses less regBase.
+        /// </summary>
+        static bool ReadModuleConfig(IMdataClass imc, MeterType meterType, int regBase)
+        {
+            // For example, with the 40001 base, the module type is at 65, and with ZEN16 it is at
+            // 3137.
+            int regImType = 40066 - regBase;
+            int regSu1 = 40073 - regBase;
+            int regSu3 = 40077 - regBase;
+            int regOffsetTrim = 40027 - regBase;
+            int regFilterTime = 40076 - regBase;
+            int regSensorError = 40014 - regBase;
+            int regOutMaxMin = 40011 - regBase;
+            int regLinFirst = 40256 - regBase;
+            int regScalarAux = 40028 - regBase;
+
+
+            ushort[] imType = null;
+            ushort[] su1 = null;
+            ushort[] su3 = null;
+            ushort[] linTable = null;
+            ushort[] offsetTrim = null;
+            ushort[] filteringTime = null;
+            ushort[] sensError = null;
+            ushort[] maxMinOutVals = null;
+
+            if (!TcpRtuWrap.ReadRegisterBlock(ref imType, regImType, 1))
+            {
+                return false;
+            }
+            if (!TcpRtuWrap.ReadRegisterBlock(ref su1, regSu1, 2))
+            {
+                return false;
+            }
+            if (!TcpRtuWrap.ReadRegisterBlock(ref su3, regSu3, 1))
+            {
+                return false;
+            }
+            if (!TcpRtuWrap.ReadRegisterBlock(ref offsetTrim, regOffsetTrim, 1))
+            {
+                return false;
+            }
+            if (!TcpRtuWrap.ReadRegisterBlock(ref filteringTime, regFilterTime, 1))
+            {
+                return false;
+            }
+            if (!TcpRtuWrap.ReadRegisterBlock(ref sensError, regSensorError, 1))
+            {
+                return false;
+            }
+            if (!TcpRtuWrap.ReadRegisterBlock(ref maxMinOutVals, regOutMaxMin, 2))
+            {
+                return false;
+            }
+
+            // Module type
+            if (imType[0] == 5)
+                imc.imType = IMtype.IN_ISO;
+            else if (imType[0] == 6)
+                imc.imType = IMtype.IN_NONISO;
+            else if (imType[0] == 64)
+                imc.imType = IMtype.OUT_ISO;
+
+            // First Value of linearisation table
+            if (imc.imType == IMtype.IN_ISO)
+            {
+                // Only isolated input modules have a linearisation table. For other types,
+                // linFirst keeps its previous value.
+                if (!TcpRtuWrap.ReadRegisterBlock(ref linTable, regLinFirst, 1))
+                {
+                    return false;
+                }
+                imc.linFirst = MyConvert.U16_to_S16(linTable[0]);
+            }
+
+            // SU3
+            imc.tempScaleIsCelcius = Helper.IsBitSet(0, su3[0]);
+
+            imc.offsetTrim = MyConvert.U16_to_S16(offsetTrim[0]);
+            imc.sensorError = MyConvert.U16_to_S16(sensError[0]);
+
+            // Output Max / Min.
+            imc.limitOutMax = MyConvert.U16_to_S16(maxMinOutVals[0]);
+            imc.limitOutMin = MyConvert.U16_to_S16(maxMinOutVals[1]);
+            imc.limitOutChecked = (imc.limitOutMin == (short.MinValue) &&
+                                   imc.limitOutMax == (short.MaxValue) ? false : true);
+
+            // SU1
+            BitArray binVals = new BitArray(BitConverter.GetBytes(su1[0]));
+            decimal dummy = new decimal(-1); // Sentinel.
+            imc.sensorRange = SensorRange.UNSUPPORTED; // Sentinel.
+            SensorRange sensRange = (SensorRange)(su1[1]);
+            imc.linTableActive = binVals[7];
+            GetSensorTypeAndRangeFromSU1(meterType,
+                                         binVals,
+                                         imc.linFirst,
+                                         sensRange,
+                                         ref imc.sensorType,
+                                         ref imc.sensorRange,
+                                         ref dummy);
+
+            // Filtering time
+            // Dont round if not connected
+            imc.filterTime = ((dummy == -1) ? (byte)filteringTime[0] : (byte)Math.Round((decimal)filteringTime[0] / dummy, 0));
+
+            // Unlike on the GF40, NTC sensors are not forced to FACTORY here.
+            if ((imc.sensorType == SensorType.NONE)
+            || imc.sensorType == SensorType.RTD
+            || imc.sensorRange == SensorRange.UNSUPPORTED)
+            {
+                imc.scaleOffsetType = ScaleOffsetType.FACTORY;
+            }
+            else
+            {
+                if (!GetScalarOffsetUIvalsFromAux(regScalarAux, ref imc))
+                {
+                    return false;
+                }
+            }
             return true;
         }
 

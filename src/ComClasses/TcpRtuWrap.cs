@@ -141,7 +141,21 @@ namespace WorkBench.ComClasses
                     return false;
                 }
             }
-            return true;
+            return isConnected;
+        }
+
+        /// <summary>
+        /// Tries the candidate baud rates in their listed order; the first that answers is kept
+        /// in baud. False when none answers.
+        /// </summary>
+        public static bool FindBaud(int testReg)
+        {
+            foreach (int candidate in arrBauds)
+            {
+                if (RTUfunctions.CheckBaud(candidate, testReg))
+                    return true;
+            }
+            return false;
         }
         public static bool ReadRegisterBlock(ref ushort[] arrUS, int pRegAdd, int regCount)
         {

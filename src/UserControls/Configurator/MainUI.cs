@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WorkBench.ComClasses;
 using WorkBench.DataClasses;
 
 namespace WorkBench.UserControls.Configurator
@@ -49,6 +50,7 @@ namespace WorkBench.UserControls.Configurator
             }
 
             BaseChannelClass.UIaltered += Page_EnableApply;
+            LoadConSett();
             SetupTabs();
         }
 
@@ -61,6 +63,20 @@ namespace WorkBench.UserControls.Configurator
         {
             foreach (Control tab in pnlTabs.Controls)
                 tab.Visible = false;
+            if (gMeterType == MeterType.ZEN16)
+                SetupZen16Tabs();
+        }
+
+        /// <summary>
+        /// The ZEN16's tabs follow the plugin pack it runs.
+        /// </summary>
+        public void SetupZen16Tabs()
+        {
+        }
+
+        private void ShowTab(Tab tab, bool show)
+        {
+            pnlTabs.Controls["btnTab_" + tab].Visible = show;
         }
 
         private void Tab_Click(object sender, EventArgs e)
@@ -91,6 +107,63 @@ namespace WorkBench.UserControls.Configurator
         private void Page_EnableApply(object sender, EventArgs e)
         {
             btnApply.Enabled = true;
+        }
+
+        /// <summary>
+        /// Saves the shown page's edits, writes what differs from the device's configuration,
+        /// then reads the device again and shows the page from what it now holds.
+        /// </summary>
+        private void btnApply_Click(object sender, EventArgs e)
+        {
+            Cursor = Cursors.WaitCursor;
+            string err = "";
+            if (!WriteCurrentPage())
+                err = "Error writing to the device";
+            Cursor = Cursors.Default;
+            btnApply.Enabled = false;
+            if (err == "")
+                ReadDeviceConfiguration(ref err);
+            if (err != "")
+                MyMessageBox.Show(err, MyMessageBox.Icons.CROSS);
+            SelectTab(currTab);
+        }
+
+        /// <summary>
+        /// Saves the shown page into gConfigData_Alt and writes the changes to the device.
+        /// </summary>
+        private bool WriteCurrentPage()
+        {
+            switch (currTab)
+            {
+                default:
+                    return true;
+            }
+        }
+
+        #endregion
+
+        #region Live values
+
+        /// <summary>
+        /// Reads the values the shown pages display live, while connected and not paused.
+        /// </summary>
+        private void timerPoll_Tick(object sender, EventArgs e)
+        {
+            if (!TcpRtuWrap.isConnected)
+                return;
+        }
+
+        /// <summary>
+        /// Handlers for the pages' pause and resume events, around dialogs that use the link.
+        /// </summary>
+        private void PauseComms(object sender, EventArgs e)
+        {
+            timerPoll.Stop();
+        }
+
+        private void ResumeComms(object sender, EventArgs e)
+        {
+            timerPoll.Start();
         }
 
         #endregion
