@@ -98,6 +98,10 @@ namespace WorkBench.UserControls.Configurator
             currTab = tab;
             foreach (Control tabButton in pnlTabs.Controls)
                 tabButton.Font = new System.Drawing.Font(Font, (Tab)tabButton.Tag == tab ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            // Each tab loads its page from the configuration read from the device.
+            switch (tab)
+            {
+            }
         }
 
         #endregion
