@@ -34,6 +34,7 @@ namespace WorkBench.Tests
         public StandIn(string kind, string name)
         {
             Device.Load(kind);
+            name += "-" + Process.GetCurrentProcess().Id;
             string dev = Path.Combine(Path.GetTempPath(), name + "-dev");
             string prog = Path.Combine(Path.GetTempPath(), name + "-prog");
             socat = Process.Start("socat", "pty,raw,echo=0,link=" + dev + " pty,raw,echo=0,link=" + prog);
