@@ -15,6 +15,10 @@ namespace WorkBench.HTML
         public static string urlDisplay = "display.html";
         public static string urlScaling = "scaling.html";
         public static string urlOutput = "output.html";
+        public static string urlTotalizers = "totalizers.html";
+        public static string urlModem = "modem.html";
+        public static string urlRemoteIO = "remoteio.html";
+        public static string urlPlugins = "plugins.html";
 
         public static string id_Modem = "plugin-modem";
         public static string id_RemoteIOControl = "plugin-remoteio-control";

@@ -98,6 +98,7 @@ namespace WorkBench.UserControls.Configurator
             currTab = tab;
             foreach (Control tabButton in pnlTabs.Controls)
                 tabButton.Font = new System.Drawing.Font(Font, (Tab)tabButton.Tag == tab ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            ShowHelpPage(tab);
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
@@ -189,6 +190,10 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         private void browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
+            // The shown page fits the new help page to its settings (its CustomiseDepOnURL).
+            switch (currTab)
+            {
+            }
             if (postRefreshDivScroll != "")
             {
                 ScrollToDiv(postRefreshDivScroll);
