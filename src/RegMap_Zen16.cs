@@ -70,5 +70,6 @@ namespace WorkBench.RegMaps
         public static int alarmMask2 = 0x5613;
         public static int alarmMask3 = 0x5614;
         public static int alarmMask4 = 0x5615;
+        public static int signalStrength = 0x5616;
     }
 }

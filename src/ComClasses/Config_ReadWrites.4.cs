@@ -151,10 +151,9 @@ namespace WorkBench.ComClasses
             }
             if (configDataInit.configDataGen.SMTPport_GSM != configDataAlt.configDataGen.SMTPport_GSM)
             {
-                // Convert.ToUInt16 throws instead of returning false when the port cannot be
-                // represented in 0 to 65535. That exception leaves this method and is not turned
-                // into a failed-write result.
-                modbusValue = Convert.ToUInt16(configDataAlt.configDataGen.SMTPport_GSM);
+                // A port that is not a number in 0 to 65535 fails like a failed write.
+                if (!ushort.TryParse(configDataAlt.configDataGen.SMTPport_GSM, out modbusValue))
+                    return false;
                 // GSM SMTP port changed
                 if (
                     !TcpRtuWrap.WriteSingleRegister(

@@ -72,6 +72,7 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         public void SetupZen16Tabs()
         {
+            ShowTab(Tab.MODEM, HasModemPack());
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -101,6 +102,9 @@ namespace WorkBench.UserControls.Configurator
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
+                case Tab.MODEM:
+                    ShowModemTab();
+                    break;
             }
         }
 
@@ -139,6 +143,8 @@ namespace WorkBench.UserControls.Configurator
         {
             switch (currTab)
             {
+                case Tab.MODEM:
+                    return WriteModemPages();
                 default:
                     return true;
             }
@@ -155,6 +161,7 @@ namespace WorkBench.UserControls.Configurator
         {
             if (!TcpRtuWrap.isConnected)
                 return;
+            PollModem();
         }
 
         /// <summary>

@@ -210,6 +210,7 @@ namespace WorkBench.UserControls.Configurator
             txtSiteName_GSM.Text = configData.configDataGen.siteName_GSM;
             txtMaintEmail_GSM.Text = configData.configDataGen.maintEmail_GSM;
             txtMaintPh_GSM.Text = configData.configDataGen.maintPhNum_GSM;
+            txtMaintIP_GSM.Text = configData.configDataGen.maintIP_GSM;
 
             // modemApp is 1-based and the combo is 0-based. For example, modemApp 3 selects index
             // 2. A value of 0 or one past the item count hides the setup panels.
