@@ -13,7 +13,7 @@ namespace WorkBench.UserControls.Configurator
     /// </summary>
     public partial class MainUI
     {
-        private ModemUC modemUC;
+        public ModemUC modemUC;
         public Modem_TopNav modem_TopNav;
         public ModemDynDNS modemDynDNS;
         public ModemContactsUC modemContactsUC;
