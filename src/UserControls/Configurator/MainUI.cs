@@ -72,6 +72,7 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         public void SetupZen16Tabs()
         {
+            ShowTab(Tab.MODEM, HasModemPack());
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -102,6 +103,9 @@ namespace WorkBench.UserControls.Configurator
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
+                case Tab.MODEM:
+                    ShowModemTab();
+                    break;
             }
         }
 
@@ -140,6 +144,8 @@ namespace WorkBench.UserControls.Configurator
         {
             switch (currTab)
             {
+                case Tab.MODEM:
+                    return WriteModemPages();
                 default:
                     return true;
             }
@@ -156,6 +162,7 @@ namespace WorkBench.UserControls.Configurator
         {
             if (!TcpRtuWrap.isConnected)
                 return;
+            PollModem();
         }
 
         /// <summary>
