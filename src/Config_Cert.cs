@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Net;
 using WorkBench.DataClasses;
 using WorkBench.HTML;
 
@@ -99,23 +100,23 @@ namespace WorkBench {
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Company Name</th>",
-                "<td>" + distName + "</td>",
-                "<td class=\"col3\">" + custName + "</td>",
+                "<td>" + WebUtility.HtmlEncode(distName) + "</td>",
+                "<td class=\"col3\">" + WebUtility.HtmlEncode(custName) + "</td>",
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Phone</th>",
-                "<td>" + distNum + "</td>",
-                "<td class=\"col3\">" + custNum + "</td>",
+                "<td>" + WebUtility.HtmlEncode(distNum) + "</td>",
+                "<td class=\"col3\">" + WebUtility.HtmlEncode(custNum) + "</td>",
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Contact Person</th>",
-                "<td>" + salesPers + "</td>",
-                "<td class=\"col3\">" + custContactPers + "</td>",
+                "<td>" + WebUtility.HtmlEncode(salesPers) + "</td>",
+                "<td class=\"col3\">" + WebUtility.HtmlEncode(custContactPers) + "</td>",
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Purchase Ref</th>",
-                "<td>" + distInv + "</td>",
-                "<td class=\"col3\">" + custPO + "</td>",
+                "<td>" + WebUtility.HtmlEncode(distInv) + "</td>",
+                "<td class=\"col3\">" + WebUtility.HtmlEncode(custPO) + "</td>",
                 "</tr>",
                 "</table>"
             };

@@ -234,13 +234,13 @@ namespace WorkBench
                 string name = "";
 
                 DateTime now = DateTime.Now;
-                // The file name carries the seconds since midnight, from 0 to 86400 since
-                // Convert.ToInt32 rounds. For example, 14:05:30 gives config-cert50730. Two
-                // certificates made in the same second, or at the same time on another day, share
-                // a name, and the later one overwrites the earlier.
+                // The file name carries the date and the seconds since midnight, from 0 to 86400
+                // since Convert.ToInt32 rounds. For example, 14:05:30 on 2 March 2025 gives
+                // config-cert20250302-50730. Two certificates made in the same second share a
+                // name, and the later one overwrites the earlier.
                 DateTime dayHasPassed = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0); //get time of midnight today
                 TimeSpan timeSinceMidn = now - dayHasPassed; //see how much time has passed since midnight
-                int secsSinceMidn = Convert.ToInt32(timeSinceMidn.TotalSeconds); //convert to an int for the time which has passed since midnight in seconds
+                string secsSinceMidn = now.ToString("yyyyMMdd") + "-" + Convert.ToInt32(timeSinceMidn.TotalSeconds); //the date and the time which has passed since midnight in seconds
 
                 //add time since midnight to name
                 name = Statix.appDataDir + @"config-cert\config-cert" + secsSinceMidn + ".html";
@@ -288,15 +288,26 @@ namespace WorkBench
                     this.Close();
                 }
 
+                // A converter that ran but made no PDF failed as well.
+                if (!File.Exists(Statix.appDataDir + @"config-cert\config-cert" + secsSinceMidn + ".pdf"))
+                    throw new FileNotFoundException("The converter made no PDF");
+
                 //open pdf
                 System.Diagnostics.ProcessStartInfo startInfo2 = new System.Diagnostics.ProcessStartInfo(Statix.appDataDir + @"config-cert\config-cert" + secsSinceMidn + ".pdf");
-                // The PDF opens in whatever program the shell associates with .pdf. Any failure
-                // here is caught by the outer catch.
-                System.Diagnostics.Process.Start(startInfo2);
+                // The PDF opens in whatever program the shell associates with .pdf. The PDF is
+                // made even when no program opens it.
+                try
+                {
+                    System.Diagnostics.Process.Start(startInfo2);
+                }
+                catch (Exception)
+                {
+                }
             }
             catch (Exception ee) //something gone wrong so allow saving without PDF
             {
-
+                // The dialog result Abort tells the opener that no certificate was made.
+                this.DialogResult = DialogResult.Abort;
             }
             finally
             {
@@ -453,6 +464,35 @@ namespace WorkBench
         {
             wiringType = WiringTypes.NPN_EXC;
             Toggle_Pulse_Wiring(2);
+        }
+
+        /// <summary>
+        /// Shows the wiring button at index as chosen and the other buttons of its group as not.
+        /// </summary>
+        private void ToggleWiring(Panel[] buttons, int index)
+        {
+            for (int ii = 0; ii < buttons.Length; ii++)
+                buttons[ii].BorderStyle = ii == index ? BorderStyle.Fixed3D : BorderStyle.None;
+        }
+
+        private void Toggle_mA_Wiring(int index)
+        {
+            ToggleWiring(new Panel[] { pnl_mABtn, pnl_mA_2wire, pnl_mA_3wire, pnl_mA_4wire }, index);
+        }
+
+        private void Toggle_0to10V_Wiring(int index)
+        {
+            ToggleWiring(new Panel[] { pnl_0to10V_Btn, pnl_0to10V_3wire, pnl_0to10V_4wire }, index);
+        }
+
+        private void Toggle_neg10to10V_Wiring(int index)
+        {
+            ToggleWiring(new Panel[] { pnl_neg10to10V_btn, pnl_neg10to10V_3wire, pnl_neg10to10V_4wire }, index);
+        }
+
+        private void Toggle_Pulse_Wiring(int index)
+        {
+            ToggleWiring(new Panel[] { pnl_NPN_Btn, pnl_PNP_Btn, pnl_NPNwithEXC_btn }, index);
         }
 
         private void pnlCreatePDF_Click(object sender, EventArgs e)

@@ -27,7 +27,7 @@ public class XMLWrite
                 writer.Seek(0, System.IO.SeekOrigin.Begin);
                 byte[] bytes = new byte[writer.Length];
                 writer.Read(bytes, 0, (int)writer.Length);
-                byte[] myBuff = writer.GetBuffer();
+                byte[] myBuff = bytes;
                 // Each byte is raised by one, with 0xFF wrapping to 0x00. For example, '<' (0x3C)
                 // is stored as 0x3D. ReadDataClass subtracts one to undo this.
                 for (int myCtr = 0; myCtr < myBuff.Length; myCtr++)

@@ -16,7 +16,8 @@ namespace WorkBench.Tests
         [Fact]
         public void MainWindowOpensAndCreatesTheSettingsTables()
         {
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkBench.db"));
+            // The program's database path is "{AppDir}WorkBench.db" with the base directory put in.
+            File.Delete(AppDomain.CurrentDomain.BaseDirectory + "WorkBench.db");
 
             using (MainForm form = new MainForm(false))
             {

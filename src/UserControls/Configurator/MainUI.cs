@@ -52,6 +52,7 @@ namespace WorkBench.UserControls.Configurator
             BaseChannelClass.UIaltered += Page_EnableApply;
             LoadConSett();
             SetupTabs();
+            SetupTools();
         }
 
         #region Tabs and pages
@@ -137,6 +138,8 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         private bool WriteCurrentPage()
         {
+            if (!WriteOpenedConfig())
+                return false;
             switch (currTab)
             {
                 default:

@@ -22,6 +22,8 @@ namespace WorkBench.UserControls.Configurator
             meterType = pMeterType;
             // The grid is not designer-built, so its double-click handler has to be attached here.
             dgvPopMain.CellDoubleClick += new DataGridViewCellEventHandler(dgvPopMain_CellDoubleClick);
+            // No empty row for adding registers: the list comes from the register file.
+            dgvPopMain.AllowUserToAddRows = false;
         }
        /// <summary>
        /// Handlers get false before a read or write and true afterwards, so no other traffic runs
@@ -61,8 +63,8 @@ namespace WorkBench.UserControls.Configurator
             if (meterType == MeterType.GF40)
             {
                 modReg = Convert.ToInt32(dgvPopMain.Rows[rowIndex].Cells[0].Value.ToString());
-                stVal = dgvPopMain.Rows[rowIndex].Cells[2].Value.ToString();
-                regAddr = dgvPopMain.Rows[rowIndex].Cells[1].Value.ToString();
+                stVal = dgvPopMain.Rows[rowIndex].Cells[1].Value.ToString();
+                regAddr = dgvPopMain.Rows[rowIndex].Cells[2].Value.ToString();
                 regTypeString = dgvPopMain.Rows[rowIndex].Cells[4].Value.ToString();
             }
 
