@@ -275,8 +275,9 @@ namespace WorkBench.Tests
 
         /// <summary>
         /// Answers the dialogs the program opens while an action runs: each step runs, in order,
-        /// on the next shown form of its type, from inside the modal loops. A failed step, or a
-        /// dialog that does not come within 30 s, closes every dialog and fails the run.
+        /// on the next shown form of its type, from inside the modal loops. A failed step, a
+        /// dialog that does not come, or a run still going 30 s after its last step closes every
+        /// dialog and fails the run.
         /// </summary>
         private sealed class Dialogs
         {
@@ -293,13 +294,11 @@ namespace WorkBench.Tests
 
             private void Tick(object sender, EventArgs e)
             {
-                if (steps.Count == 0)
-                    return;
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType() == steps.Peek().Key && f.Visible);
+                Form form = steps.Count == 0 ? null : Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType() == steps.Peek().Key && f.Visible);
                 if (form == null)
                 {
                     if (DateTime.Now > deadline)
-                        Fail(new TimeoutException("No " + steps.Peek().Key.Name + " was shown"));
+                        Fail(new TimeoutException(steps.Count == 0 ? "The run did not end" : "No " + steps.Peek().Key.Name + " was shown"));
                     return;
                 }
                 Action<Form> step = steps.Dequeue().Value;
