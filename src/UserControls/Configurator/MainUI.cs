@@ -52,6 +52,7 @@ namespace WorkBench.UserControls.Configurator
             BaseChannelClass.UIaltered += Page_EnableApply;
             LoadConSett();
             SetupTabs();
+            SetupTools();
         }
 
         #region Tabs and pages
@@ -142,6 +143,8 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         private bool WriteCurrentPage()
         {
+            if (!WriteOpenedConfig())
+                return false;
             switch (currTab)
             {
                 case Tab.MODEM:
