@@ -252,6 +252,11 @@ namespace WorkBench
                         {
                             previousIn = Convert.ToInt32((dgvLinTable.Rows[i].Cells[1].Value).ToString());
                             previousOut = Convert.ToInt32((dgvLinTable.Rows[i].Cells[2].Value).ToString());
+                            if (previousIn < min || previousIn > max || previousOut < min || previousOut > max)
+                            {
+                                input_error = err.OUT_OF_RANGE;
+                                break;
+                            }
                             linData[i] = (short)previousIn;
                             linData[i + 32] = (short)previousOut;
                         }

@@ -496,19 +496,22 @@ namespace WorkBench.ComClasses
 
 				IMdataClass imInitAlp = configDataInit.listIMdata[indexInitAlp];
 
-				// The method returns on the first module in either branch, so only listIMdata[0]
-				// of configDataAlt is ever written. An empty list writes nothing and returns true.
+				// Every altered module is written; the first failure ends the write. An empty list
+				// writes nothing and returns true.
+				bool written;
 				if (imInitAlp.imType == IMtype.OUT_ISO)
 				{
-					return WriteAlteredOutputModule(imInitAlp,
+					written = WriteAlteredOutputModule(imInitAlp,
 						imAltAlp, configDataInit.configDataGen.meterType);
 				}
 				else
 				{
-					return WriteAlteredInputModule(ref imInitAlp, ref imAltAlp,
+					written = WriteAlteredInputModule(ref imInitAlp, ref imAltAlp,
 						ref configDataInit, ref configDataAlt);
 
 				}
+				if (!written)
+					return false;
 
 			}
 			return true;

@@ -12,13 +12,15 @@ namespace DeviceStandIn
     /// <summary>
     /// The register model shared by the TCP and serial fronts. Registers are one flat array, except
     /// where the program reads overlapping blocks: text objects keyed by their start address, the
-    /// data-log windows 16548 / 16550 / 16552, and the ZEN16 input-module window 3072-3391, which
-    /// register 8223 switches between modules.
+    /// data-log windows 16548 / 16550 / 16552, and the ZEN16 input-module windows 3072-3391 and
+    /// 2000-2007 (the module's scale and offset floats), which register 8223 switches between modules.
     /// </summary>
     public class Device
     {
         public const int ModuleWindowStart = 3072;
         public const int ModuleWindowEnd = 3391;
+        public const int ScaleWindowStart = 2000;
+        public const int ScaleWindowEnd = 2007;
         public const int ModuleSelect = 8223;
         public const int Command = 16558;
         public const int BaseMacro = 16567;
@@ -154,13 +156,13 @@ namespace DeviceStandIn
         public ushort GetModuleRegister(int module, int address)
         {
             lock (sync)
-                return Module(module)[address - ModuleWindowStart];
+                return Module(module)[ModuleIndex(address)];
         }
 
         public void SetModuleRegister(int module, int address, ushort value)
         {
             lock (sync)
-                Module(module)[address - ModuleWindowStart] = value;
+                Module(module)[ModuleIndex(address)] = value;
         }
 
         /// <summary>
@@ -301,15 +303,15 @@ namespace DeviceStandIn
         {
             if (address == DataLog.TimeOfDay)
                 return unchecked((ushort)(int)DateTime.Now.TimeOfDay.TotalSeconds);
-            if (hasModules && address >= ModuleWindowStart && address <= ModuleWindowEnd)
-                return Module(registers[ModuleSelect])[address - ModuleWindowStart];
+            if (hasModules && ModuleIndex(address) >= 0)
+                return Module(registers[ModuleSelect])[ModuleIndex(address)];
             return registers[address];
         }
 
         void Set(int address, ushort value)
         {
-            if (hasModules && address >= ModuleWindowStart && address <= ModuleWindowEnd)
-                Module(registers[ModuleSelect])[address - ModuleWindowStart] = value;
+            if (hasModules && ModuleIndex(address) >= 0)
+                Module(registers[ModuleSelect])[ModuleIndex(address)] = value;
             else
                 registers[address] = value;
         }
@@ -319,10 +321,23 @@ namespace DeviceStandIn
             ushort[] window;
             if (!modules.TryGetValue(module, out window))
             {
-                window = new ushort[ModuleWindowEnd - ModuleWindowStart + 1];
+                window = new ushort[ModuleWindowEnd - ModuleWindowStart + 1 + ScaleWindowEnd - ScaleWindowStart + 1];
                 modules[module] = window;
             }
             return window;
+        }
+
+        /// <summary>
+        /// Index of a module-window address in a module's registers (the scale window follows the
+        /// main window), or -1 outside both windows.
+        /// </summary>
+        static int ModuleIndex(int address)
+        {
+            if (address >= ModuleWindowStart && address <= ModuleWindowEnd)
+                return address - ModuleWindowStart;
+            if (address >= ScaleWindowStart && address <= ScaleWindowEnd)
+                return ModuleWindowEnd - ModuleWindowStart + 1 + address - ScaleWindowStart;
+            return -1;
         }
 
         void RunCommand(string command)
@@ -382,11 +397,13 @@ namespace DeviceStandIn
                 hasModules = true;
                 int module = ParseInt(tokens[1]);
                 int address = ParseInt(tokens[2]);
-                if (address < ModuleWindowStart || address > ModuleWindowEnd)
-                    throw new FormatException("im address " + address + " is outside " + ModuleWindowStart + "-" + ModuleWindowEnd + ".");
                 ushort[] values = ParseValues(tokens, 3);
                 for (int i = 0; i < values.Length; i++)
-                    Module(module)[address - ModuleWindowStart + i] = values[i];
+                {
+                    if (ModuleIndex(address + i) < 0)
+                        throw new FormatException("im address " + (address + i) + " is outside " + ModuleWindowStart + "-" + ModuleWindowEnd + " and " + ScaleWindowStart + "-" + ScaleWindowEnd + ".");
+                    Module(module)[ModuleIndex(address + i)] = values[i];
+                }
                 return;
             }
 

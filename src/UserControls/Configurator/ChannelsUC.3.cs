@@ -59,6 +59,9 @@ namespace WorkBench.UserControls.Configurator
                 else if (cmbInputType.SelectedIndex == _rtdIndex)
                 {
                     sensorType = SensorType.RTD;
+                    // A non-isolated ZEN16 input lists only the two 0.01 resolution entries.
+                    if (isZenOrZigbee && cmbInputRange.Items.Count == 2)
+                        _inputRangeIndex += 2;
                     switch (_inputRangeIndex)
                     {
                         case 0:

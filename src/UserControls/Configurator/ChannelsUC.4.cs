@@ -344,6 +344,8 @@ namespace WorkBench.UserControls.Configurator
         {
             MainUI mainUI = (MainUI)Parent.Parent;
             #region HTML Bugfix
+            // No page has loaded yet (or the pane has no engine): nothing to customise.
+            if (mainUI.browser.Url == null) return;
             string url = mainUI.browser.Url.ToString();
             string[] urlSepIntegers = url.Split('/');
             // Only the last path segment is compared. A URL ending in '/' leaves it empty and

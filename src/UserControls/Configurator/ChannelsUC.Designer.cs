@@ -3,6 +3,26 @@ namespace WorkBench.UserControls.Configurator
     partial class ChannelsUC
     {
         /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
         /// Required method for Designer support - do not modify 
         /// the contents of this method with the code editor.
         /// </summary>
@@ -1566,5 +1586,119 @@ namespace WorkBench.UserControls.Configurator
             this.ResumeLayout(false);
 
         }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pnlSensorType;
+        private System.Windows.Forms.ComboBox cmbInputRange;
+        private System.Windows.Forms.Label lblInputRange;
+        private System.Windows.Forms.Panel pnlInputMode;
+        private System.Windows.Forms.ComboBox cmbInputMode;
+        private System.Windows.Forms.Label lblInputMode;
+        private System.Windows.Forms.Panel pnlScalingOffset;
+        private System.Windows.Forms.Panel pnlEditScaling;
+        private System.Windows.Forms.PictureBox pbScalingTitle;
+        private System.Windows.Forms.Label lblScalingModeDesc;
+        private System.Windows.Forms.ComboBox cmbScalingOffsetMode;
+        private System.Windows.Forms.Panel pnlScalingUnderBar;
+        private System.Windows.Forms.Panel pnlTempScale;
+        private System.Windows.Forms.ComboBox cmbTemp;
+        private System.Windows.Forms.Label lblTemp;
+        private System.Windows.Forms.Panel pnlLin;
+        private System.Windows.Forms.Panel pnlLinEnabled;
+        private System.Windows.Forms.Label lblLinDesc;
+        private System.Windows.Forms.Panel pnlEditLin;
+        private System.Windows.Forms.Panel pnlInputTitle;
+        private System.Windows.Forms.PictureBox pbChanNum;
+        private System.Windows.Forms.PictureBox pbInputTitle;
+        private System.Windows.Forms.Panel pnlInputUnderBar;
+        private System.Windows.Forms.Panel pnlDisplayTitle;
+        private System.Windows.Forms.PictureBox pbDisplayTitle;
+        private System.Windows.Forms.Panel pnlDisplayUnderBar;
+        private System.Windows.Forms.Panel pnlDP;
+        private System.Windows.Forms.PictureBox pbDPdown;
+        private System.Windows.Forms.PictureBox pbDPup;
+        private System.Windows.Forms.Label lblDPdesc_GF40;
+        private System.Windows.Forms.PictureBox pbDP;
+        private System.Windows.Forms.Panel pnlJumpRange_IM;
+        private System.Windows.Forms.ComboBox cmbJumpRange_IM;
+        private System.Windows.Forms.Label lblJumpRange;
+        private System.Windows.Forms.Panel pnlDP_IMs;
+        private System.Windows.Forms.ComboBox cmbDP_IM;
+        private System.Windows.Forms.Label lblDP;
+        private System.Windows.Forms.Panel pnlOffsetTrim_IM;
+        private System.Windows.Forms.NumericUpDown numOffsetTrim;
+        private System.Windows.Forms.Label lblOffsetTrim;
+        private System.Windows.Forms.Panel pnlAdvanced_IM;
+        private System.Windows.Forms.Panel pnlAdvancedControls;
+        private System.Windows.Forms.Label lblOffset_IM;
+        private System.Windows.Forms.Label lblScaling_IM;
+        private System.Windows.Forms.Label label72;
+        private System.Windows.Forms.Label label71;
+        private System.Windows.Forms.NumericUpDown numSensorError;
+        private System.Windows.Forms.Label lblSensorError;
+        private System.Windows.Forms.NumericUpDown numLimitOut_Max;
+        private System.Windows.Forms.Label lblLimitOut_Max;
+        private System.Windows.Forms.CheckBox chkLimitOut;
+        private System.Windows.Forms.Label lblLimitOut_Min;
+        private System.Windows.Forms.Label lblLimitOut;
+        private System.Windows.Forms.NumericUpDown numLimitOut_Min;
+        private System.Windows.Forms.PictureBox pbShowAdv;
+        private System.Windows.Forms.LinkLabel linkShowAdv;
+        private System.Windows.Forms.Panel pnlMainsV_IM;
+        private System.Windows.Forms.NumericUpDown numMainsV_IM;
+        private System.Windows.Forms.Label label86;
+        private System.Windows.Forms.Panel pnlEngUnits_IM;
+        private System.Windows.Forms.TextBox txtEngUnits_IM;
+        private System.Windows.Forms.Label lblEngUnitsText;
+        private System.Windows.Forms.Panel pnlFlowRateInput;
+        private System.Windows.Forms.CheckBox chkFlowRateInput;
+        private System.Windows.Forms.Panel pnlResetVal_IM;
+        public System.Windows.Forms.NumericUpDown numResetValIMs;
+        private System.Windows.Forms.Button btnResetVal_IM;
+        private System.Windows.Forms.Label lblResetValIMs;
+        private System.Windows.Forms.Panel pnlChanName_IM;
+        private System.Windows.Forms.TextBox txtChanName;
+        private System.Windows.Forms.Label lblChanName;
+        private System.Windows.Forms.Panel pnlOutput;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.PictureBox pictureBox4;
+        private System.Windows.Forms.NumericUpDown numOutFull_AO;
+        private System.Windows.Forms.NumericUpDown numOutZero_AO;
+        private System.Windows.Forms.NumericUpDown numInFull_AO;
+        private System.Windows.Forms.NumericUpDown numInZero_AO;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Panel pnlOutputUnderBar;
+        private System.Windows.Forms.Panel pnlInputType;
+        private System.Windows.Forms.ComboBox cmbInputType;
+        private System.Windows.Forms.Label lblInputType;
+        private System.Windows.Forms.Panel pnlFilterTime_IM;
+        private System.Windows.Forms.Label lblFilterTimeSec;
+        private System.Windows.Forms.NumericUpDown numFilterTime;
+        private System.Windows.Forms.Label lblFilterTime;
+        private System.Windows.Forms.Panel pnlBrightness;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.TrackBar tbarBrightness;
+        private System.Windows.Forms.Label lblBrightnessTitle;
+        private System.Windows.Forms.Panel pnlAutoRanging;
+        private System.Windows.Forms.Panel pnlAutoRangingEnabled;
+        private System.Windows.Forms.Label lblAutoRangingDesc;
+        private System.Windows.Forms.Panel pnlScalingOffset_Content;
+        private System.Windows.Forms.Panel pnlEngUnits_FlowRate;
+        private System.Windows.Forms.ComboBox cmbEngUnits_Rate;
+        private System.Windows.Forms.ComboBox cmbEngUnits_Unit;
+        private System.Windows.Forms.Label lblEngUnitsFlow;
+        private System.Windows.Forms.Label lblEngUnitsFlowSlash;
+        private System.Windows.Forms.Panel pnlEngUnits_Current_IM;
+        private System.Windows.Forms.ComboBox cmbEngUnits_Current_IM;
+        private System.Windows.Forms.Label lblEngUnitsDropdown;
+        private System.Windows.Forms.Panel pnlCurrentValue;
+        public System.Windows.Forms.Label lblCurrentValue;
+        private System.Windows.Forms.Label label1;
     }
 }

@@ -8,6 +8,119 @@ namespace WorkBench.UserControls.Configurator
 {
     public partial class ChannelsUC : BaseChannelClass
     {
+        // Positions of the input modes in cmbInputMode for the shown meter; -1 for a mode the
+        // meter does not have.
+        private int tempIndex = -1, mAindex = -1, VDCindex = -1, pulseIndex = -1, mainsGF40Index = -1, potIndex = -1, currIndex = -1, attenIndex = -1;
+        // Positions in cmbInputType, in the Designer's order.
+        private int _tcIndex = 0, _rtdIndex = 1, _ntcIndex = 2;
+        // Positions in cmbScalingOffsetMode, set by FormatScalingPanel; -1 = not offered.
+        private int factoryScaleInd = -1, customScaleInd = -1, twoPointInd = -1;
+
+        /// <summary>
+        /// The configuration as read (Init) and the edited copies (Alt) of the shown device.
+        /// </summary>
+        private ConfigDataContainer configDataInit = new ConfigDataContainer();
+        private ConfigDataContainer configDataAlt = new ConfigDataContainer();
+        private MeterType gMeterType = MeterType.NULL;
+        private bool isZenOrZigbee = false;
+        /// <summary>
+        /// Set while the page edits the remote field unit, whose configuration MainUI keeps apart.
+        /// </summary>
+        public bool isFieldDevice = false;
+
+        private ScalingOffsetUC scalingOffsetUC;
+        private string[] inputIDs;
+        private string t = "";
+        private int thisWidth;
+        private Color activeLabelColor = Color.Black;
+        private Color inactiveLabelColor = Color.Gray;
+
+        // Static, so every instance raises to the same listeners: enable Apply, pause and resume
+        // the communication around dialogs that use the link.
+        static private EventHandler cb, cc, cd;
+
+        public static event EventHandler EnableApply
+        {
+            add { cb += value; }
+            remove { cb -= value; }
+        }
+
+        public static event EventHandler PauseComms
+        {
+            add { cc += value; }
+            remove { cc -= value; }
+        }
+
+        public static event EventHandler ResumeComms
+        {
+            add { cd += value; }
+            remove { cd -= value; }
+        }
+
+        public ChannelsUC()
+        {
+            InitializeComponent();
+
+            thisWidth = Width;
+            cmbTemp.Items.AddRange(new object[] { "Fahrenheit", "Celsius" });
+            scalingOffsetUC = new ScalingOffsetUC();
+            scalingOffsetUC.DoneClicked += ScalingOffsetUC_DoneClicked;
+            inputIDs = new string[] {
+                HTML.InputHTMLids.tc, HTML.InputHTMLids.rtd, HTML.InputHTMLids.ntc,
+                HTML.InputHTMLids.mA, HTML.InputHTMLids.mA_2, HTML.InputHTMLids.mA_3, HTML.InputHTMLids.mA_4,
+                HTML.InputHTMLids._200mV, HTML.InputHTMLids._1V, HTML.InputHTMLids._0to10V, HTML.InputHTMLids._0to10V_3, HTML.InputHTMLids._0to10V_4,
+                HTML.InputHTMLids.neg10to10V, HTML.InputHTMLids.neg10to10V_3, HTML.InputHTMLids.neg10to10V_4, HTML.InputHTMLids.neg10to30V,
+                HTML.InputHTMLids._0to18V, HTML.InputHTMLids._300VDC,
+                HTML.InputHTMLids.fastCtr, HTML.InputHTMLids.debouncedCtr, HTML.InputHTMLids.flowCount,
+                HTML.InputHTMLids.freqGen, HTML.InputHTMLids.freqGen_EXC, HTML.InputHTMLids.flowRate, HTML.InputHTMLids.flowRate_EXC,
+                HTML.InputHTMLids.rpm, HTML.InputHTMLids.rpm_exc,
+                HTML.InputHTMLids.pot_ID, HTML.InputHTMLids.pot_less1, HTML.InputHTMLids.pot_1to4, HTML.InputHTMLids.pot_4to20,
+                HTML.InputHTMLids.current_010, HTML.InputHTMLids.current_420, HTML.InputHTMLids.atten };
+        }
+
+        private void InputOutputUC_Load(object sender, EventArgs e)
+        {
+            thisWidth = Width;
+        }
+
+        /// <summary>
+        /// Shows channel chNum of the configuration MainUI holds, after keeping the edits of the
+        /// channel shown before. False when the device has no such channel.
+        /// </summary>
+        public bool LoadChannel(int chNum)
+        {
+            if (currentUIaltered)
+                SaveUItoDataClass();
+
+            MainUI mainUI = (MainUI)Parent.Parent;
+            configDataInit = isFieldDevice ? mainUI.gConfigDataRemote_Init : mainUI.gConfigData_Init;
+            configDataAlt = isFieldDevice ? mainUI.gConfigDataRemote_Alt : mainUI.gConfigData_Alt;
+            if (configDataInit.GetIMdataIndexUsingChanNum(chNum) == -1)
+                return false;
+            selChNum = chNum;
+            gMeterType = configDataInit.configDataGen.meterType;
+            isZenOrZigbee = gMeterType == MeterType.ZEN16 || gMeterType == MeterType.P2P_INPUT || gMeterType == MeterType.WG_REMOTE_ANALOG;
+
+            // The input modes the meter offers, in list order.
+            sensitiveApplyColor = false;
+            cmbInputMode.Items.Clear();
+            tempIndex = cmbInputMode.Items.Add("Temperature");
+            mAindex = cmbInputMode.Items.Add("Current (mA)");
+            VDCindex = cmbInputMode.Items.Add("Voltage");
+            pulseIndex = cmbInputMode.Items.Add("Pulse");
+            mainsGF40Index = gMeterType == MeterType.GF40 ? cmbInputMode.Items.Add("Mains Frequency") : -1;
+            potIndex = cmbInputMode.Items.Add("Potentiometer");
+            currIndex = cmbInputMode.Items.Add("Current Sensor");
+            attenIndex = isZenOrZigbee ? cmbInputMode.Items.Add("Attenuator") : -1;
+
+            pnlScalingOffset_Content.Visible = false;
+            lblCurrentValue.Text = "";
+            LoadControlsfromDataClass_IM();
+            SetupModuleUIforMode();
+            currentUIaltered = false;
+            return true;
+        }
+
         /// <summary>
         /// Fills the input-channel settings page from the most recent stored configuration of the
         /// selected channel. Any exception inside the body is swallowed, so a failure part way

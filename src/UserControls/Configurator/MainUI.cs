@@ -63,8 +63,11 @@ namespace WorkBench.UserControls.Configurator
         {
             foreach (Control tab in pnlTabs.Controls)
                 tab.Visible = false;
+            if (gMeterType == MeterType.GF40)
+                ShowTab(Tab.CHANNELS, true);
             if (gMeterType == MeterType.ZEN16)
                 SetupZen16Tabs();
+            SetupSideNav();
         }
 
         /// <summary>
@@ -72,6 +75,7 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         public void SetupZen16Tabs()
         {
+            ShowTab(Tab.CHANNELS, true);
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -101,6 +105,9 @@ namespace WorkBench.UserControls.Configurator
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
+                case Tab.CHANNELS:
+                    ShowChannelsPage();
+                    break;
             }
         }
 
@@ -139,6 +146,8 @@ namespace WorkBench.UserControls.Configurator
         {
             switch (currTab)
             {
+                case Tab.CHANNELS:
+                    return WriteChannels();
                 default:
                     return true;
             }
@@ -155,6 +164,7 @@ namespace WorkBench.UserControls.Configurator
         {
             if (!TcpRtuWrap.isConnected)
                 return;
+            PollChannels();
         }
 
         /// <summary>
