@@ -64,8 +64,11 @@ namespace WorkBench.UserControls.Configurator
         {
             foreach (Control tab in pnlTabs.Controls)
                 tab.Visible = false;
+            if (gMeterType == MeterType.GF40)
+                ShowTab(Tab.CHANNELS, true);
             if (gMeterType == MeterType.ZEN16)
                 SetupZen16Tabs();
+            SetupSideNav();
         }
 
         /// <summary>
@@ -74,6 +77,7 @@ namespace WorkBench.UserControls.Configurator
         public void SetupZen16Tabs()
         {
             ShowTab(Tab.MODEM, HasModemPack());
+            ShowTab(Tab.CHANNELS, true);
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -106,6 +110,9 @@ namespace WorkBench.UserControls.Configurator
             {
                 case Tab.MODEM:
                     ShowModemTab();
+                    break;
+                case Tab.CHANNELS:
+                    ShowChannelsPage();
                     break;
             }
         }
@@ -149,6 +156,8 @@ namespace WorkBench.UserControls.Configurator
             {
                 case Tab.MODEM:
                     return WriteModemPages();
+                case Tab.CHANNELS:
+                    return WriteChannels();
                 default:
                     return true;
             }
@@ -166,6 +175,7 @@ namespace WorkBench.UserControls.Configurator
             if (!TcpRtuWrap.isConnected)
                 return;
             PollModem();
+            PollChannels();
         }
 
         /// <summary>
