@@ -213,6 +213,9 @@ namespace WorkBench.UserControls.Configurator
             // The shown page fits the new help page to its settings (its CustomiseDepOnURL).
             switch (currTab)
             {
+                case Tab.CHANNELS:
+                    channelsUC.CustomiseDepOnURL();
+                    break;
             }
             if (postRefreshDivScroll != "")
             {
