@@ -93,12 +93,13 @@ namespace WorkBench
         }
 
         // ****** INSERT UPDATE AND DELETE **********************************************************	
-        private static bool ExecuteNonQuery(string sqlStatement, ConnectionType conType, bool closeConn)
+        private static bool ExecuteNonQuery(string sqlStatement, ConnectionType conType, bool closeConn, params SQLiteParameter[] parameters)
         {
             try
             {
                 // Set command and adapter objects.
                 SetDataObjects(sqlStatement, conType);
+                command.Parameters.AddRange(parameters);
                 // If closed, reopen it!
                 if (connection.State != System.Data.ConnectionState.Open)
                     connection.Open();
@@ -126,7 +127,7 @@ namespace WorkBench
         }
 
         // ****** SELECT ************************************************************************
-        private static DataTable ExecuteQuery(string sqlQuery, ConnectionType conType, bool closeConn)
+        private static DataTable ExecuteQuery(string sqlQuery, ConnectionType conType, bool closeConn, params SQLiteParameter[] parameters)
 		{            
             try
             {
@@ -134,6 +135,8 @@ namespace WorkBench
                 DataSet ds = new DataSet();
                 // Set command and adapter objects.
                 SetDataObjects(sqlQuery, conType);
+                if (conType == ConnectionType.POLL)
+                    command.Parameters.AddRange(parameters);
                 // Open connection if closed.
                 if (connection.State != System.Data.ConnectionState.Open)
                     connection.Open();
@@ -978,13 +981,10 @@ namespace WorkBench
             bool exists = false;
             if (dt != null)
             {
-                // Run through any tbData_* tables, getting their serial numbers,
-                // Comparing to the current device serial number.
+                // Run through the listed tables, comparing each name with this device's table.
                 for (int i = 0; i < dt.Rows.Count ; i++)
                 {
-                    string[] stArr = dt.Rows[i][1].ToString().Split(new char[] { '_' });
-                    string stComparable = stArr[1]; // parse into serial numbers.
-                    if (stComparable == devSerial)
+                    if (dt.Rows[i][1].ToString() == "tbData_" + devSerial)
                     {
                         exists = true;
                     }                   
@@ -1349,18 +1349,18 @@ namespace WorkBench
                 return false; 
         }
 
-        public static bool GenericDBread(string sqlQuery, ref DataTable dt)
+        public static bool GenericDBread(string sqlQuery, ref DataTable dt, params SQLiteParameter[] parameters)
         {
-            dt = ExecuteQuery(sqlQuery, ConnectionType.POLL, true);
+            dt = ExecuteQuery(sqlQuery, ConnectionType.POLL, true, parameters);
             if (dt == null)
                 return false;
             else
                 return true; 
         }
 
-        public static bool GenericNonQuery(string sqlStatement)
+        public static bool GenericNonQuery(string sqlStatement, params SQLiteParameter[] parameters)
         {
-            return ExecuteNonQuery(sqlStatement, ConnectionType.POLL, true);
+            return ExecuteNonQuery(sqlStatement, ConnectionType.POLL, true, parameters);
         }
 
         // Used at device connect to tune up counter and totalier reset values.

@@ -193,11 +193,11 @@ namespace WorkBench.ComClasses
                     hasWrapped = HasDeviceWrapped(RP_fromDatabaseAtLaunch, RP_Time);
                 }
                 // The count allows for wrap-around. For example, with samplesMax 31775, a stored
-                // RP of 31000 and WP at 200, the count is 31776 - 31000 + 200 = 976. It is then
+                // RP of 31000 and WP at 200, the count is 31775 - 31000 + 200 = 975. It is then
                 // reduced by one.
                 readCount = WP_atFirstRead - RP_fromDatabaseAtLaunch; //read From RP_DB
                 if (readCount < 0)
-                    readCount = (int)(samplesMax + 1) - RP_fromDatabaseAtLaunch + WP_atFirstRead;
+                    readCount = (int)samplesMax - RP_fromDatabaseAtLaunch + WP_atFirstRead;
 
                 if (readCount != 0) readCount--;
 
@@ -588,8 +588,8 @@ namespace WorkBench.ComClasses
         /// </summary>
         public void bw_RP_Wrapped_DoWork(object sender, DoWorkEventArgs e)
         {
-            AssignPointerWithValue(LogPollType.RP, WP_atFirstRead + 4);
-            currentRP = WP_atFirstRead + 4;
+            AssignPointerWithValue(LogPollType.RP, (WP_atFirstRead + 4) % (int)samplesMax);
+            currentRP = (WP_atFirstRead + 4) % (int)samplesMax;
             RP_readCount = (int)(samplesMax - 4);
             RPpoll(RP_readCount, bw_RP_Wrapped);
         }
@@ -969,8 +969,8 @@ namespace WorkBench.ComClasses
 
         /// <summary>
         /// Works out how many samples lie between RP and WP. A negative difference is retried up to
-        /// 11 times before wrap-around is assumed. The wrapped count uses samplesMax - 1, while
-        /// InitPoll and the NoDB poll use samplesMax + 1.
+        /// 11 times before wrap-around is assumed; the wrapped count is samplesMax - RP + WP, as in
+        /// InitPoll.
         /// </summary>
         public bool GetRP_RC()
         {
@@ -1003,7 +1003,7 @@ namespace WorkBench.ComClasses
 
                 if (fileNum52) //error in the file 52 file
                 {
-                    RP_readCount = (int)((long)(samplesMax - 1) - RP) + WP1;
+                    RP_readCount = (int)((long)samplesMax - RP) + WP1;
                 }
 
                 this.WP_atLastPoll = WP1;
@@ -1293,8 +1293,9 @@ namespace WorkBench.ComClasses
 
                             // The code assumes 16 entries in both listChannelFormats and listVals.
                             // Fewer entries throw, and the sample is then treated as a failure.
+                            // ProcessLogData has already appended each channel's alpha character.
                             for (int k = 0; k < 16; k++)
-                                channelData[k] = listChannelFormats[k].hasAlphaChar ? sampleData.listVals[k] + listChannelFormats[k].alphaChar : sampleData.listVals[k];
+                                channelData[k] = sampleData.listVals[k];
 
                             string dataForTable = sampleData.timeStamp.ToString();
 
@@ -1410,19 +1411,8 @@ namespace WorkBench.ComClasses
                 int timeVariant = data[1];
                 int day = data[2];
 
-                // A year byte that formats to fewer than three digits gets "20" in front, so a
-                // stored 24 becomes 2024 and a stored 5 becomes 205.
-                string strYear = data[3].ToString();
-                StringBuilder strbldr;
-                if (strYear.Length < 3)
-                {
-                    strbldr = new StringBuilder();
-                    strbldr.Append("20");
-                    strbldr.Append(strYear);
-                    strYear = strbldr.ToString();
-                }
-
-                int year = Convert.ToInt32(strYear);
+                // The year byte counts from 2000, so a stored 24 is 2024 and a stored 5 is 2005.
+                int year = 2000 + data[3];
 
                 // next three bytes is the mSec field
                 double mSec = (data[4] * 65536 + data[5] * 256 + data[6]) / 100;
@@ -1463,19 +1453,15 @@ namespace WorkBench.ComClasses
                 {
                     byte[] bArrCH = new byte[4];
                     byte[] bArrSH = new byte[2];
-                    short[] shortRes = new short[1];
+                    long[] shortRes = new long[1];
                     string channelData = string.Empty;
                     switch (cf.thisRegType)
                     {
                         case regType.U8:
                         case regType.S8:
-                            bArrSH[0] = data[dataStart];    //dat[0]
+                            int value8 = cf.thisRegType == regType.S8 ? (int)(sbyte)data[dataStart] : data[dataStart];
                             dataStart += 1;
-                            bArrSH[1] = 0;
-                            // bArrCH is passed here, not bArrSH. It is still all zero at this
-                            // point, so the byte read into bArrSH does not reach the result.
-                            shortRes = ByteArrayConvertor(bArrCH);
-                            channelData = Convert.ToChar(shortRes[0]).ToString();
+                            channelData = GetDisplayFormat(value8, cf.displayFormat, cf.hasAlphaChar);
                             break;
                         case regType.U16:
                         case regType.S16:
@@ -1483,7 +1469,7 @@ namespace WorkBench.ComClasses
                             bArrSH[1] = data[dataStart + 1];
                             dataStart += 2;
                             shortRes = ByteArrayConvertor(bArrSH);
-                            channelData = GetDisplayFormat(shortRes[0], cf.displayFormat, cf.hasAlphaChar);
+                            channelData = GetDisplayFormat(cf.thisRegType == regType.S16 ? (short)shortRes[0] : shortRes[0], cf.displayFormat, cf.hasAlphaChar);
                             if (cf.hasAlphaChar)
                             {
                                 StringBuilder strBldr = new StringBuilder();
@@ -1500,7 +1486,7 @@ namespace WorkBench.ComClasses
                             bArrCH[3] = data[dataStart + 3];
                             dataStart += 4;
                             shortRes = ByteArrayConvertor(bArrCH);
-                            channelData = GetDisplayFormat(shortRes[0], cf.displayFormat, cf.hasAlphaChar);
+                            channelData = GetDisplayFormat(cf.thisRegType == regType.S32 ? (int)shortRes[0] : shortRes[0], cf.displayFormat, cf.hasAlphaChar);
                             if (cf.hasAlphaChar)
                             {
                                 StringBuilder strBldr = new StringBuilder();
@@ -1560,7 +1546,7 @@ namespace WorkBench.ComClasses
 
                             dataStart += 3;
                             shortRes = ByteArrayConvertor(bArrCH);
-                            channelData = GetDisplayFormat(shortRes[0], cf.displayFormat, cf.hasAlphaChar);
+                            channelData = GetDisplayFormat(cf.thisRegType == regType.S24 ? (int)shortRes[0] >> 8 : shortRes[0] >> 8, cf.displayFormat, cf.hasAlphaChar);
                             break;
 
                     }
@@ -1574,13 +1560,13 @@ namespace WorkBench.ComClasses
         }
 
         /// <summary>
-        /// Folds the bytes big-endian into a 16-bit short, shifting by 8 before each byte except
-        /// the last. With 3 or 4 bytes, the upper bytes are shifted out, so only the last two bytes
-        /// survive.
+        /// Folds the bytes big-endian into an unsigned value, shifting by 8 before each byte
+        /// except the last; the callers make the signed types signed. A 3-byte value passed in 4
+        /// bytes with the last zero comes out shifted up by 8.
         /// </summary>
-        private short[] ByteArrayConvertor(byte[] arr)
+        private long[] ByteArrayConvertor(byte[] arr)
         {
-            short[] decVal = new short[1];
+            long[] decVal = new long[1];
 
             for (int i = 0; i < arr.Length; i++)
             {
@@ -1595,7 +1581,7 @@ namespace WorkBench.ComClasses
         /// characters. The third digit picks the divisor: '2' divides by 100000 and '6' divides by
         /// 10. For example, intVal 1234 with a format of "014" gives 1.234.
         /// </summary>
-        private string GetDisplayFormat(int intVal, string displayFormat, bool hasAlphaChar)
+        private string GetDisplayFormat(long intVal, string displayFormat, bool hasAlphaChar)
         {
             string str = intVal.ToString();
             if (displayFormat.Length > 0) //if displayFormat.Length = 0, then string sent will be an integer

@@ -47,6 +47,9 @@ namespace WorkBench.UserControls.Configurator
             {
                 DBMethods.CreateSettingsTables();
                 DBMethods.AddDefaultSettings();
+                DBMethods.CreateGraphLabelTable();
+                DBMethods.AddDefaultLabels();
+                DBMethods.InsertInstallTimeToDB(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             }
 
             BaseChannelClass.UIaltered += Page_EnableApply;
@@ -57,12 +60,13 @@ namespace WorkBench.UserControls.Configurator
         #region Tabs and pages
 
         /// <summary>
-        /// Shows the tabs for the connected meter; with no meter there are none.
+        /// Shows the tabs for the connected meter; with no meter there is only the Data Viewer.
         /// </summary>
         public void SetupTabs()
         {
             foreach (Control tab in pnlTabs.Controls)
                 tab.Visible = false;
+            ShowTab(Tab.DATAVIEWER, true);
             if (gMeterType == MeterType.ZEN16)
                 SetupZen16Tabs();
         }
@@ -101,6 +105,7 @@ namespace WorkBench.UserControls.Configurator
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
+                case Tab.DATAVIEWER: ShowDataViewer(); break;
             }
         }
 

@@ -151,6 +151,10 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
         private void ReadSettingsFromDatabase()
         {
+            GraphSettClass.ReadGraphSettFromDB();
+            string showCursor = "";
+            if (DBMethods.GenericSelect("tbGraphSett", "ShowCursor", ref showCursor))
+                showCoord = showCursor == "1";
         }
 
         private void btnLoad_Click(object sender, EventArgs e)

@@ -69,7 +69,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                if (followCP)
+                // Zooming or panning stops following the newest data; a full-range redraw keeps it.
+                if (followCP && !isFullRange)
                 {
                     followCP = false;
                     pnlToolAutoScroll.BackgroundImage = Image.FromFile(Statix.appDir + Statix.filePath_Dataviewer + "icon_DV_TrackTime.png");

@@ -135,12 +135,12 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 Statix.bulkPPLprocessingDone = false;
 
                 string stFullPath = System.Windows.Forms.Application.ExecutablePath;
-                string[] arrPath = stFullPath.Split(new char[] { '\\' });
+                string[] arrPath = stFullPath.Split(new char[] { Path.DirectorySeparatorChar });
                 string stAppDir = "";
                 // This stops one before the last segment, so the file name is dropped and each
-                // directory keeps its trailing backslash.
+                // directory keeps its trailing separator.
                 for (int x = 0; x < arrPath.Length - 1; x++)
-                    stAppDir = stAppDir + arrPath[x] + "\\";
+                    stAppDir = stAppDir + arrPath[x] + Path.DirectorySeparatorChar;
                 // The working directory is set to the executable's folder before the database
                 // reads below, so any relative path they use resolves beside the application and
                 // not wherever it was launched from.

@@ -218,7 +218,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
                     List<decimal> listDecVals = new List<decimal>();
                     for (int i = 0; i < dt.Rows.Count; i++)
-                        listDecVals.Add(Convert.ToDecimal(dt.Rows[i][0]));
+                        listDecVals.Add((decimal)dataLogHelper.ExtractNumbers(dt.Rows[i][0].ToString()));
 
                     // Each block is merged into the same pplTally, so counts accumulate across
                     // blocks.
@@ -234,7 +234,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
                 List<decimal> listDecVals = new List<decimal>();
                 for (int i = 0; i < dt.Rows.Count; i++)
-                    listDecVals.Add(Convert.ToDecimal(dt.Rows[i][0]));
+                    listDecVals.Add((decimal)dataLogHelper.ExtractNumbers(dt.Rows[i][0].ToString()));
 
                 CompareValuesAgainstTally(listDecVals, ref pplTally);
             }

@@ -288,9 +288,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     ushort[] arrUshtPtrs = null;
 
                     bool gotPtrs = DataLogHelper.GetPointersFromDevice(ref arrUshtPtrs);
-                    // Index 2 of the pointer array is taken as the RP value. The gotPtrs result is
-                    // not checked before the array is indexed.
-                    int RP = arrUshtPtrs[2];
+                    // Index 2 of the pointer array is taken as the RP value; without the pointers
+                    // the RP read up to is kept, and the next poll finds the link gone.
+                    int RP = gotPtrs ? arrUshtPtrs[2] : dataLogHelper.currentRP;
 
                     // Rows are only written to the display table and the database once the backlog
                     // download has finished. Before that, the backlog completion handler writes
@@ -323,7 +323,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 ushort[] arrUshtPtrs = null;
 
                 bool gotPtrs = DataLogHelper.GetPointersFromDevice(ref arrUshtPtrs);
-                int RP = arrUshtPtrs[2];
+                int RP = gotPtrs ? arrUshtPtrs[2] : dataLogHelper.currentRP;
 
                 if (dataLogHelper.hasCaughtUp)
                 {
@@ -419,8 +419,11 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
 
                 // All curves are removed and re-added from the full lists each time. Without the
-                // clear, every poll would stack duplicate curves.
+                // clear, every poll would stack duplicate curves. The distribution, cleared too,
+                // takes in the new samples and is drawn again.
                 ClearAllGraphs();
+                PostBulkDistributionProcessing(dataLogHelper.arrRP_PPL);
+                graphDistribution(g_distTallyPPL);
 
                 CurveItem[] curves = new CurveItem[16];
 
