@@ -47,6 +47,9 @@ namespace WorkBench.UserControls.Configurator
             {
                 DBMethods.CreateSettingsTables();
                 DBMethods.AddDefaultSettings();
+                DBMethods.CreateGraphLabelTable();
+                DBMethods.AddDefaultLabels();
+                DBMethods.InsertInstallTimeToDB(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             }
 
             BaseChannelClass.UIaltered += Page_EnableApply;
@@ -58,7 +61,7 @@ namespace WorkBench.UserControls.Configurator
         #region Tabs and pages
 
         /// <summary>
-        /// Shows the tabs for the connected meter; with no meter there are none.
+        /// Shows the tabs for the connected meter; with no meter there is only the Data Viewer.
         /// </summary>
         public void SetupTabs()
         {
@@ -66,6 +69,7 @@ namespace WorkBench.UserControls.Configurator
                 tab.Visible = false;
             if (gMeterType == MeterType.GF40)
                 ShowTab(Tab.CHANNELS, true);
+            ShowTab(Tab.DATAVIEWER, true);
             if (gMeterType == MeterType.ZEN16)
                 SetupZen16Tabs();
             SetupSideNav();
@@ -114,6 +118,7 @@ namespace WorkBench.UserControls.Configurator
                 case Tab.CHANNELS:
                     ShowChannelsPage();
                     break;
+                case Tab.DATAVIEWER: ShowDataViewer(); break;
             }
         }
 
