@@ -7,7 +7,8 @@ namespace WorkBench.UserControls.Configurator
 {
     /// <summary>
     /// The Channels page (GF40: its one input; ZEN16: the channel chosen on the side bar), its
-    /// Apply and counter reset, and the ZEN16 side bar with the channels' live values.
+    /// Apply and counter reset, and the ZEN16 side bar with the channels' live values, from which
+    /// an output module opens on the Outputs page.
     /// </summary>
     public partial class MainUI
     {
@@ -93,6 +94,8 @@ namespace WorkBench.UserControls.Configurator
                         }
                     }
             }
+            foreach (Control bar in pnlSide.Controls)
+                bar.Visible = bar == sideNavCh;
             pnlSide.Width = sideNavCh.Width;
             for (int n = 1; n <= 16; n++)
             {
@@ -122,7 +125,11 @@ namespace WorkBench.UserControls.Configurator
             if (index == -1)
                 return;
             if (gConfigData_Init.listIMdata[index].imType == IMtype.OUT_ISO)
+            {
+                selOutput = chNum;
+                SelectTab(Tab.OUTPUTS);
                 return;
+            }
             selChannel = chNum;
             SelectTab(Tab.CHANNELS);
         }

@@ -76,6 +76,8 @@ namespace WorkBench.UserControls.Configurator
         public void SetupZen16Tabs()
         {
             ShowTab(Tab.CHANNELS, true);
+            ShowTab(Tab.OUTPUTS, gConfigData_Init.listIMdata.Exists(im => im.imType == IMtype.OUT_ISO));
+            ShowTab(Tab.TOTALIZERS, true);
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -107,6 +109,12 @@ namespace WorkBench.UserControls.Configurator
             {
                 case Tab.CHANNELS:
                     ShowChannelsPage();
+                    break;
+                case Tab.OUTPUTS:
+                    ShowOutputsPage();
+                    break;
+                case Tab.TOTALIZERS:
+                    ShowTotalizersPage();
                     break;
             }
         }
@@ -148,6 +156,10 @@ namespace WorkBench.UserControls.Configurator
             {
                 case Tab.CHANNELS:
                     return WriteChannels();
+                case Tab.OUTPUTS:
+                    return WriteOutputs();
+                case Tab.TOTALIZERS:
+                    return WriteTotalizers();
                 default:
                     return true;
             }
@@ -165,6 +177,7 @@ namespace WorkBench.UserControls.Configurator
             if (!TcpRtuWrap.isConnected)
                 return;
             PollChannels();
+            PollTotalizers();
         }
 
         /// <summary>

@@ -258,6 +258,9 @@ namespace WorkBench.UserControls.Configurator
             decimal offset = new decimal(0);
 
             GetScalingOffset(ref scale, ref offset);
+            // Equal values at 4 and 20 mA give no scaling: the module keeps the one it has.
+            if (scale == 0)
+                return;
 
             // The float conversion may drop some of the decimal scale's precision.
             im.scalar = (float)scale;
@@ -299,8 +302,10 @@ namespace WorkBench.UserControls.Configurator
             int end12bit = (int)(numInputFull.Value * (decimal)Math.Pow(10, (double)numInputFull.DecimalPlaces));
             
             // Maps the 16000 microA span onto the count span, e.g. dp 3 with 0.000 and 2.000 gives
-            // counts 0 and 2000 and a scale of 8. The two readings must differ, or the divisor is
-            // zero.
+            // counts 0 and 2000 and a scale of 8. Equal readings give none: scale and offset are
+            // left as passed in.
+            if (end12bit == start12bit)
+                return;
             scale = (decimal)(endCurrRange - startCurrRange) / (decimal)(end12bit - start12bit);
 
             // Continuing the example, offset is 20000 - 2000*8 = 4000. It is rounded up to a whole

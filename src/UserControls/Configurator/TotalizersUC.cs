@@ -86,6 +86,11 @@ namespace WorkBench.UserControls.Configurator
                 WorkBench.ComClasses.Config_ReadWrites.ReadAllEngUnits(ref mainUI.gConfigData_Init, ref mainUI.gConfigData_Alt);
 
 
+            //  If the current UI is altered, save it to the data class (before the data source
+            //  list it saves from is rebuilt)
+            if (currentUIaltered)
+                SaveUItoDataClass_Tot();
+
             //  Fill combo box with input names and DI names
             cmbTotDataSource.Items.Clear();
             // Combo layout used throughout this class: index 0 is None, 1..Count are the inputs in
@@ -102,10 +107,6 @@ namespace WorkBench.UserControls.Configurator
                 string str = "Digital Input " + (i + 1) + "    (" + mainUI.gConfigData_Init.listDIdata[i].name + ")";
                 cmbTotDataSource.Items.Add(str);
             }
-
-            //  If the current UI is altered, save it to the data class
-            if (currentUIaltered)
-                SaveUItoDataClass_Tot();
 
             //  If this totalizer data has not been read from the controller, read it...
             DataClasses.TotDataClass totData = mainUI.gConfigData_Init.listTotData[totNum - 1];
@@ -379,7 +380,8 @@ namespace WorkBench.UserControls.Configurator
 
         /// <summary>
         /// Writes the edits into the altered copy and creates that copy from the initial data on
-        /// first use. An output unit must be selected, because SelectedItem is dereferenced.
+        /// first use. With source None no output unit or input decimal places are shown: the units
+        /// stay as they were and the input counts as whole numbers.
         /// </summary>
         public void SaveUItoDataClass_Tot()
         {
@@ -397,7 +399,7 @@ namespace WorkBench.UserControls.Configurator
             //  Save the output engineering units
             if (alteredTot_IsFlowRate && totFlowRate_UnitsIndex == 2)
                 totData.engUnits = txtOutputUnitsRO_Tot.Text;
-            else
+            else if (cmbTotDataSource.SelectedIndex > 0 && cmbOutputUnits_Tot.SelectedItem != null)
                 totData.engUnits = cmbOutputUnits_Tot.SelectedItem.ToString();
 
             if (alteredTot_IsFlowRate)
@@ -435,7 +437,7 @@ namespace WorkBench.UserControls.Configurator
             totData.rolloverEnabled = ((cmbTotRollover.SelectedIndex == 0 ? 0 : 1) != 0);
 
             //  Work out the 'inputOf' and 'eqivalentOutputOf' to store in the RAL
-            int dpIn = Convert.ToInt32(txtInputDP_Tot.Text);
+            int dpIn = txtInputDP_Tot.Text == "" ? 0 : Convert.ToInt32(txtInputDP_Tot.Text);
             // Decimal places become multipliers, e.g. 2 dp gives 100.
             int mulIn = (int)Math.Pow(10, dpIn);
             int dpOut = Convert.ToInt32(cmbDPout_Tot.SelectedItem);
