@@ -82,6 +82,8 @@ namespace WorkBench.UserControls.Configurator
         {
             ShowTab(Tab.MODEM, HasModemPack());
             ShowTab(Tab.CHANNELS, true);
+            ShowTab(Tab.OUTPUTS, gConfigData_Init.listIMdata.Exists(im => im.imType == IMtype.OUT_ISO));
+            ShowTab(Tab.TOTALIZERS, true);
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -119,6 +121,12 @@ namespace WorkBench.UserControls.Configurator
                     ShowChannelsPage();
                     break;
                 case Tab.DATAVIEWER: ShowDataViewer(); break;
+                case Tab.OUTPUTS:
+                    ShowOutputsPage();
+                    break;
+                case Tab.TOTALIZERS:
+                    ShowTotalizersPage();
+                    break;
             }
         }
 
@@ -163,6 +171,10 @@ namespace WorkBench.UserControls.Configurator
                     return WriteModemPages();
                 case Tab.CHANNELS:
                     return WriteChannels();
+                case Tab.OUTPUTS:
+                    return WriteOutputs();
+                case Tab.TOTALIZERS:
+                    return WriteTotalizers();
                 default:
                     return true;
             }
@@ -181,6 +193,7 @@ namespace WorkBench.UserControls.Configurator
                 return;
             PollModem();
             PollChannels();
+            PollTotalizers();
         }
 
         /// <summary>
