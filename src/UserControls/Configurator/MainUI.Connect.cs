@@ -121,7 +121,8 @@ namespace WorkBench.UserControls.Configurator
                 return false;
             }
             btnConnect.Text = "Disconnect";
-            lblDevice.Text = gMeterType + "  serial " + gConfigData_Init.configDataGen.serial;
+            string serial = gConfigData_Init.configDataGen.serial;
+            lblDevice.Text = gMeterType + (serial == "" ? "" : "  serial " + serial);
             cmbConType.Enabled = txtAddress.Enabled = numPort.Enabled = numStationID.Enabled = false;
             SetupTabs();
             timerPoll.Start();

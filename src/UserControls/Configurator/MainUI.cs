@@ -67,7 +67,7 @@ namespace WorkBench.UserControls.Configurator
         {
             foreach (Control tab in pnlTabs.Controls)
                 tab.Visible = false;
-            if (gMeterType == MeterType.GF40)
+            if (gMeterType == MeterType.GF40 || gMeterType == MeterType.P2P_INPUT)
                 ShowTab(Tab.CHANNELS, true);
             ShowTab(Tab.DATAVIEWER, true);
             if (gMeterType == MeterType.ZEN16)
