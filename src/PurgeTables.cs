@@ -27,13 +27,13 @@ namespace WorkBench
             chks = new CheckBox[x];
             selectedDevices = new string[x];
             
-            // for checkboxes, table names start from 6
+            // for checkboxes, the serial numbers follow "tbData_"
             for (int i = 0; i < x; i++)
             {
                 string table = tablesTable.Rows[i][1].ToString();
-                // Drops the first six characters; a name shorter than six characters throws
+                // Drops the seven characters of "tbData_"; a shorter name throws
                 // ArgumentOutOfRangeException.
-                table = table.Substring(6);
+                table = table.Substring(7);
                 chks[i] = new CheckBox();
                 chks[i].Location = new Point(25, 60 + (i * 30));
                 chks[i].Name = table;

@@ -290,6 +290,13 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         private void changeGraphLabelsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             GraphLabels gl = new GraphLabels();
+            // Shown on its own; the labels are kept when it closes and applied at once.
+            WorkBench.Forms.FormContainer form = new WorkBench.Forms.FormContainer(gl, false);
+            form.Text = "Graph Labels";
+            form.ShowDialog();
+            gl.SaveToDatabase();
+            graphLabels = DBMethods.GetGraphLabelsFromDB();
+            UpdateGraphLabels();
         }
 
         private void purgeDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
@@ -607,16 +614,16 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
         private void pnlToolPrint_Click(object sender, EventArgs e)
         {
-            // The control is captured at its own size. The source rectangle starts at the primary
-            // screen's working-area corner.
+            // The control is captured at its own size, filling the bitmap: copied from the screen,
+            // the part of it that is on the screen (Mono's DrawToBitmap leaves child controls out).
             int width = Width;
             int height = Height;
-            int left = Screen.PrimaryScreen.WorkingArea.Left;
-            int top = Screen.PrimaryScreen.WorkingArea.Top;
 
-            Rectangle bounds = new Rectangle(left, top, width, height);
+            Rectangle bounds = new Rectangle(0, 0, width, height);
             printBmp = new Bitmap(width, height);
-            DrawToBitmap(printBmp, bounds);
+            Rectangle onScreen = Rectangle.Intersect(RectangleToScreen(bounds), Screen.PrimaryScreen.Bounds);
+            using (Graphics g = Graphics.FromImage(printBmp))
+                g.CopyFromScreen(onScreen.Location, PointToClient(onScreen.Location), onScreen.Size);
 
             PrintDialog printDialog = new PrintDialog(printDocument1.PrinterSettings.PrinterName);
             printDialog.ShowDialog();
@@ -633,7 +640,11 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 {
                     PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog();
                     printPreviewDialog.Document = printDocument1;
+                    // Mono's preview leaves its own controller on the document; the print needs
+                    // the document's.
+                    PrintController printController = printDocument1.PrintController;
                     resultPrintPreviewResult = printPreviewDialog.ShowDialog();
+                    printDocument1.PrintController = printController;
                 }
 
                 // The page size is read before printing, and a cancelled preview skips printing.

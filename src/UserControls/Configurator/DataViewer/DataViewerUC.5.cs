@@ -487,6 +487,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 if (thisCompariSourceDataClass.sourceType == SourceType.DATABASE)
                 {
                     PausePoll();
+                    // The graphs below are drawn for the new source.
+                    this.thisSourceDataClass = thisCompariSourceDataClass;
 
                     lblDownload.Visible = pbarDownload.Visible = btnDownload.Visible = false;
 

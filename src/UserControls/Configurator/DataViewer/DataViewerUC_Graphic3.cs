@@ -562,9 +562,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             myBar.Bar.Fill = fillDistBar;
 
             #region title by enabled button
-            // An automatic title is used only when no label is set at index 15. It names the last
-            // active channel whose distribution panel is disabled.
-            if ((graphLabels[15] == "") || (graphLabels[15] == null))
+            // An automatic title is used only when the distribution's title label (index 51) is
+            // empty. It names the last active channel whose distribution panel is disabled.
+            if ((graphLabels[51] == "") || (graphLabels[51] == null))
             {
                 for (int i = 0; i < 16; i++)
                     if ((!arrPnlDistChanRef[i].Enabled) && 

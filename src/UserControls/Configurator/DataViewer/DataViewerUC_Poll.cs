@@ -683,10 +683,12 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 // graphLabels holds three labels per graph (title, X, Y). Index 0 is the main
                 // graph, channel j (1 to 16) starts at j*3, so channel 16 uses 48 to 50, and the
                 // distribution graph uses 51 to 53.
+                // The placeholders "$CH_NAME" and "$CH_UNIT" stand for the channel's name and unit,
+                // as in CreateSubGraph.
                 int k = j * 3;
-                zgc.GraphPane.Title.Text = graphLabels[k];
+                zgc.GraphPane.Title.Text = graphLabels[k] == "$CH_NAME" ? (channelNames[j - 1] ?? "Channel " + j) : graphLabels[k];
                 zgc.GraphPane.XAxis.Title.Text = graphLabels[k + 1];
-                zgc.GraphPane.YAxis.Title.Text = graphLabels[k + 2];
+                zgc.GraphPane.YAxis.Title.Text = graphLabels[k + 2] == "$CH_UNIT" ? (channelUnits[j - 1] ?? "Value") : graphLabels[k + 2];
             }
             zgcDist.GraphPane.Title.Text = graphLabels[51];
             zgcDist.GraphPane.XAxis.Title.Text = graphLabels[52];

@@ -51,7 +51,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             radPortrait.Location = new Point(90, 47);
             radPortrait.AutoSize = true;
             radLandscape.Text = "Landscape";
-            radLandscape.Location = new Point(180, 47);
+            radLandscape.Location = new Point(200, 47);
             radLandscape.AutoSize = true;
             radLandscape.Checked = true;
 
