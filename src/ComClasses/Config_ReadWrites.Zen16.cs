@@ -16,7 +16,9 @@ namespace WorkBench.ComClasses
 
             if (!ReadSerialNumberFromDevice(ref configData.configDataGen.serial)
                 || !TcpRtuWrap.ReadTextRegisters(RegMap_Zen16.baseMacro, 15, ref configData.configDataGen.baseMacro)
-                || !TcpRtuWrap.ReadTextRegisters(RegMap_Zen16.customMacro, 15, ref configData.configDataGen.customMacro))
+                || !TcpRtuWrap.ReadTextRegisters(RegMap_Zen16.customMacro, 15, ref configData.configDataGen.customMacro)
+                || !ReadConnectedPort(ref configData.configDataGen.serialPortNumInUse)
+                || !ReadRemoteIO(ref configData))
                 return false;
 
             bool[] present = null;

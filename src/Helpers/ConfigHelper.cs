@@ -270,7 +270,7 @@ namespace WorkBench.Helpers
             }
 
             //dataBits
-            byte byData = 0;
+            byte byData = (byte)(dataBits == "7" ? 8 : 0);
 
             //parity
             byte byParity = 0;

@@ -16,7 +16,9 @@ namespace WorkBench.Tests
         [Fact]
         public void MainWindowOpensAndCreatesTheSettingsTables()
         {
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkBench.db"));
+            // The database path is "{AppDir}WorkBench.db" with the base directory put in as it is
+            // (under the test runner it has no closing separator).
+            File.Delete(AppDomain.CurrentDomain.BaseDirectory + "WorkBench.db");
 
             using (MainForm form = new MainForm(false))
             {

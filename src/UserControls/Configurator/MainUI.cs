@@ -50,6 +50,7 @@ namespace WorkBench.UserControls.Configurator
             }
 
             BaseChannelClass.UIaltered += Page_EnableApply;
+            InitRemoteIO();
             LoadConSett();
             SetupTabs();
         }
@@ -72,6 +73,7 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         public void SetupZen16Tabs()
         {
+            ShowTab(Tab.REMOTE_IO, gConfigData_Init.configDataGen.customMacro.Contains("Remote IO Master"));
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -101,6 +103,7 @@ namespace WorkBench.UserControls.Configurator
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
+                case Tab.REMOTE_IO: ShowRemoteIOPage(); break;
             }
         }
 
@@ -139,6 +142,7 @@ namespace WorkBench.UserControls.Configurator
         {
             switch (currTab)
             {
+                case Tab.REMOTE_IO: return WriteRemoteIOPage();
                 default:
                     return true;
             }
@@ -155,6 +159,7 @@ namespace WorkBench.UserControls.Configurator
         {
             if (!TcpRtuWrap.isConnected)
                 return;
+            PollRemoteIOLinkStatus();
         }
 
         /// <summary>

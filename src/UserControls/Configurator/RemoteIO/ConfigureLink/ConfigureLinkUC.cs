@@ -117,6 +117,8 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             /// </summary>
             void ConnectFieldPrompt_CancelClicked(object sender, EventArgs e) //Continue configure with the incorrectly connected Control ZEN16
             {
+                if (!IsOwnPage(sender))
+                    return;
                 badControlReconnection = false; //ensures that a programming port connection will be made to the encorrectly connected Control ZEN16.
 
                 if (!ValidateConnectionToZen16("Field " + Statix.meterName))
@@ -139,7 +141,7 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
                 parentForm.Close();
             }
 
-        void CancelClicked_Close(object sender, EventArgs e) { ((FormContainer)this.Parent.Parent).Close(); }
+        void CancelClicked_Close(object sender, EventArgs e) { if (IsOwnPage(sender)) ((FormContainer)this.Parent.Parent).Close(); }
 
             #endregion
 
@@ -148,6 +150,8 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
 
         void ConnectFieldYesNo_BackClicked(object sender, EventArgs e) //For both WIRED and LAN use as they have different back destinations from this dlg.
         {
+            if (!IsOwnPage(sender))
+                return;
             // Any type other than RS485, including NULL, returns to the LAN settings page.
             if (linkType == RemoteIO_Setup.LinkType.RS485) //Wired
                 UIhelper.GenLoadUCWithUC(modbusSetup, false, this);
@@ -163,6 +167,15 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
         #region Methods
 
             #region Internal
+
+            /// <summary>
+            /// The pages' events are static and reach every instance of this control: each one
+            /// acts only on its own pages.
+            /// </summary>
+            bool IsOwnPage(object sender)
+            {
+                return sender == modbusSetup || sender == cloudLANSetings || sender == connectFieldYesNo || sender == connectFieldPrompt;
+            }
 
             public void SetupTitleImages()
             {//Selects the type of IO and loads the relevant title image onto four existing panels. 
@@ -230,6 +243,8 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
 
         void ModbusSetup_NextClicked(object sender, EventArgs e)
         {
+            if (!IsOwnPage(sender))
+                return;
             modbusSetup.GetSettFromUI(ref portSett);
 
             // Reset to No on every visit so an earlier Yes is not carried into a new pass.
@@ -240,6 +255,8 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
 
         void ConnectFieldYesNo_NextClicked(object sender, EventArgs e) //Shared with LAN.
         {
+            if (!IsOwnPage(sender))
+                return;
             updateField = connectFieldYesNo.radUpdateField_Yes.Checked;
             readingWriting.UpdateDescription("Updating Control " + Statix.meterName + "... Please wait.");
             UIhelper.GenLoadUCWithUC(readingWriting, false, this);
@@ -283,7 +300,9 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
 
         void CloudLANSettings_NextClicked(object sender, EventArgs e)
         {
-            if (Validate()) //Using the built-in one on UCs in order to validate that none of the masked textboxes are incomplete.
+            if (!IsOwnPage(sender))
+                return;
+            if (ValidateChildren()) //Using the built-in one on UCs in order to validate that none of the masked textboxes are incomplete.
             {
                 // Save first so UpdateLabels_LAN shows the slave IP just entered.
                 cloudLANSetings.SaveUIToDataClass(ref xportData_Control);
@@ -342,6 +361,8 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
 
         void ConnectFieldPrompt_ConnectClicked(object sender, EventArgs e)
         {
+            if (!IsOwnPage(sender))
+                return;
             if (!connectFieldPrompt.isControlZEN16) //Connecting to Field Room ZEN16
             {
                 if (!ValidateConnectionToZen16("Field " + Statix.meterName))
@@ -475,11 +496,11 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             else //LAN
             {
                 if (XPortComms.SetXPortBridging() && XPortComms.Connect())
-                {
                     XPortComms.Write_RTU(xportData_Field, false);
-                    XPortComms.RemoveXPortBridging(false);
-                    System.Threading.Thread.Sleep(2000); //Give the ZEN16 some time for the new LAN to be established.
-                }
+
+                // Bridging is removed even when Connect failed, so the unit is not left bridged.
+                XPortComms.RemoveXPortBridging(false);
+                System.Threading.Thread.Sleep(2000); //Give the ZEN16 some time for the new LAN to be established.
             }
         }
 
