@@ -53,6 +53,7 @@ namespace WorkBench.UserControls.Configurator
             }
 
             BaseChannelClass.UIaltered += Page_EnableApply;
+            InitRemoteIO();
             LoadConSett();
             SetupTabs();
             SetupTools();
@@ -84,6 +85,7 @@ namespace WorkBench.UserControls.Configurator
             ShowTab(Tab.CHANNELS, true);
             ShowTab(Tab.OUTPUTS, gConfigData_Init.listIMdata.Exists(im => im.imType == IMtype.OUT_ISO));
             ShowTab(Tab.TOTALIZERS, true);
+            ShowTab(Tab.REMOTE_IO, gConfigData_Init.configDataGen.customMacro.Contains("Remote IO Master"));
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -127,6 +129,7 @@ namespace WorkBench.UserControls.Configurator
                 case Tab.TOTALIZERS:
                     ShowTotalizersPage();
                     break;
+                case Tab.REMOTE_IO: ShowRemoteIOPage(); break;
             }
         }
 
@@ -175,6 +178,7 @@ namespace WorkBench.UserControls.Configurator
                     return WriteOutputs();
                 case Tab.TOTALIZERS:
                     return WriteTotalizers();
+                case Tab.REMOTE_IO: return WriteRemoteIOPage();
                 default:
                     return true;
             }
@@ -194,6 +198,7 @@ namespace WorkBench.UserControls.Configurator
             PollModem();
             PollChannels();
             PollTotalizers();
+            PollRemoteIOLinkStatus();
         }
 
         /// <summary>
