@@ -42,10 +42,9 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             // 
             // lblDescription
             // 
-            this.lblDescription.AutoSize = true;
             this.lblDescription.Location = new System.Drawing.Point(20, 63);
-            this.lblDescription.MaximumSize = new System.Drawing.Size(490, 0);
             this.lblDescription.Name = "lblDescription";
+            this.lblDescription.Size = new System.Drawing.Size(490, 30);
             this.lblDescription.TabIndex = 1;
             this.lblDescription.Text = "Network settings of the Control Room unit, and the IP address the Field unit will take.";
             // 
@@ -82,6 +81,7 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             this.mskIP.Name = "mskIP";
             this.mskIP.Size = new System.Drawing.Size(110, 20);
             this.mskIP.TabIndex = 4;
+            this.mskIP.Validating += new System.ComponentModel.CancelEventHandler(this.MaskedIP_Validating);
             // 
             // lblGateway
             // 
@@ -97,6 +97,7 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             this.mskGateway.Name = "mskGateway";
             this.mskGateway.Size = new System.Drawing.Size(110, 20);
             this.mskGateway.TabIndex = 5;
+            this.mskGateway.Validating += new System.ComponentModel.CancelEventHandler(this.MaskedIP_Validating);
             // 
             // lblSubnet
             // 
@@ -112,6 +113,7 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             this.mskSubnet.Name = "mskSubnet";
             this.mskSubnet.Size = new System.Drawing.Size(110, 20);
             this.mskSubnet.TabIndex = 6;
+            this.mskSubnet.Validating += new System.ComponentModel.CancelEventHandler(this.MaskedIP_Validating);
             // 
             // lblFieldIP
             // 
@@ -127,6 +129,7 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             this.mskFieldIP.Name = "mskFieldIP";
             this.mskFieldIP.Size = new System.Drawing.Size(110, 20);
             this.mskFieldIP.TabIndex = 7;
+            this.mskFieldIP.Validating += new System.ComponentModel.CancelEventHandler(this.MaskedIP_Validating);
             // 
             // pnlNext
             // 
@@ -167,7 +170,6 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             this.Controls.Add(this.pnlTitle);
             this.Name = "CloudLANSettings";
             this.Size = new System.Drawing.Size(534, 322);
-            this.Validating += new System.ComponentModel.CancelEventHandler(this.CloudLANSettings_Validating);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

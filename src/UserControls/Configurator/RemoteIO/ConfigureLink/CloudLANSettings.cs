@@ -65,19 +65,16 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
         }
 
         /// <summary>
-        /// Runs when the wizard validates this page (ConfigureLinkUC's Validate on Next): every
-        /// box in use must hold a complete address.
+        /// Runs when the wizard validates this page (ConfigureLinkUC's ValidateChildren on Next)
+        /// and when the box loses the focus: a box in use must hold a complete address.
         /// </summary>
-        private void CloudLANSettings_Validating(object sender, CancelEventArgs e)
+        private void MaskedIP_Validating(object sender, CancelEventArgs e)
         {
-            foreach (MaskedTextBox box in new MaskedTextBox[] { mskIP, mskGateway, mskSubnet, mskFieldIP })
+            MaskedTextBox box = (MaskedTextBox)sender;
+            if (box.Enabled && !box.MaskCompleted)
             {
-                if (box.Enabled && !box.MaskCompleted)
-                {
-                    MyMessageBox.Show("Please enter a complete IP address.", MyMessageBox.Icons.EXCLAMATION);
-                    e.Cancel = true;
-                    return;
-                }
+                MyMessageBox.Show("Please enter a complete IP address.", MyMessageBox.Icons.EXCLAMATION);
+                e.Cancel = true;
             }
         }
 

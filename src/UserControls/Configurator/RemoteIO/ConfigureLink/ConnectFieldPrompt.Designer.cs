@@ -32,11 +32,9 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             // 
             // lblDescription
             // 
-            this.lblDescription.AutoSize = true;
             this.lblDescription.Location = new System.Drawing.Point(20, 63);
-            this.lblDescription.MaximumSize = new System.Drawing.Size(490, 0);
             this.lblDescription.Name = "lblDescription";
-            this.lblDescription.Size = new System.Drawing.Size(300, 13);
+            this.lblDescription.Size = new System.Drawing.Size(490, 150);
             this.lblDescription.TabIndex = 1;
             this.lblDescription.Text = "Connect the programming cable to the Field unit.";
             // 

@@ -40,10 +40,9 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
             // 
             // lblDescription
             // 
-            this.lblDescription.AutoSize = true;
             this.lblDescription.Location = new System.Drawing.Point(20, 63);
-            this.lblDescription.MaximumSize = new System.Drawing.Size(490, 0);
             this.lblDescription.Name = "lblDescription";
+            this.lblDescription.Size = new System.Drawing.Size(490, 30);
             this.lblDescription.TabIndex = 1;
             this.lblDescription.Text = "Settings of the RS485 port that links the Control Room unit to the Field unit. Both units take the same settings.";
             // 
