@@ -555,6 +555,7 @@ namespace WorkBench.Forms
             if (thisError != ERRORS.NULL)
             {
                 MessageBox.Show("Error writing to device");
+                this.Close();
                 return;
             }
 
@@ -572,6 +573,7 @@ namespace WorkBench.Forms
             catch (Exception)
             {
                 thisError = ERRORS.LOADING_FILE;
+                MessageBox.Show("Error loading plugin file");
                 this.Close();
             }
         }
@@ -640,7 +642,7 @@ namespace WorkBench.Forms
                 thisError = ERRORS.ERASING_MACRO;
                 MessageBox.Show("Error deleting plugin(s)");
             }
-            else if (close) Close();
+            if (close) Close();
         }
         /// <summary>
         /// Two-step install: the boot-loader file first, then the SMS alarm file via
@@ -663,6 +665,8 @@ namespace WorkBench.Forms
             catch (Exception)
             {
                 thisError = ERRORS.LOADING_FILE;
+                MessageBox.Show("Error loading plugin file");
+                this.Close();
             }
         }
         /// <summary>
@@ -683,17 +687,23 @@ namespace WorkBench.Forms
             catch (Exception)
             {
                 thisError = ERRORS.LOADING_FILE;
+                MessageBox.Show("Error loading plugin file");
+                this.Close();
             }
         }
 
         /// <summary>
-        /// Erases without closing, then writes "Remote IO Slave" into the customMacro text register
-        /// and closes. No file is written.
+        /// Erases without closing, then, if the erase worked, writes "Remote IO Slave" into the
+        /// customMacro text register, and closes. No file is written.
         /// </summary>
         private void AddFieldDevice()
         {
             EraseMacro(false);
-            TcpRtuWrap.WriteTextRegisters("Remote IO Slave", RegMap_Zen16.customMacro);
+            if (thisError == ERRORS.NULL && !TcpRtuWrap.WriteTextRegisters("Remote IO Slave", RegMap_Zen16.customMacro))
+            {
+                thisError = ERRORS.COMMUNICATION;
+                MessageBox.Show("Error adding plugin");
+            }
             Close();
         }
     }

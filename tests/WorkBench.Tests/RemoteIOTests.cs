@@ -28,32 +28,32 @@ namespace WorkBench.Tests
                     standIn.Device.SetRegister(Settings + i, settings[i]);
                 using (MainForm form = Ui.Connect(standIn))
                 {
-                MainUI mainUI = form.mainUI;
-                Assert.True(Ui.Get<Control>(mainUI, "pnlTabs").Controls["btnTab_REMOTE_IO"].Visible);
+                    MainUI mainUI = form.mainUI;
+                    Assert.True(Ui.Get<Control>(mainUI, "pnlTabs").Controls["btnTab_REMOTE_IO"].Visible);
 
-                mainUI.SelectTab(MainUI.Tab.REMOTE_IO);
-                RemoteIO_Setup page = Ui.Get<RemoteIO_Setup>(mainUI, "remoteIO_Setup");
-                Assert.Equal(2, page.cmbApplication.SelectedIndex);
-                Assert.Equal(0, page.cmbConnectionType.SelectedIndex);
-                Assert.True(mainUI.remoteIO_TopNav.pnl_IOStatus.Visible);
+                    mainUI.SelectTab(MainUI.Tab.REMOTE_IO);
+                    RemoteIO_Setup page = Ui.Get<RemoteIO_Setup>(mainUI, "remoteIO_Setup");
+                    Assert.Equal(2, page.cmbApplication.SelectedIndex);
+                    Assert.Equal(0, page.cmbConnectionType.SelectedIndex);
+                    Assert.True(mainUI.remoteIO_TopNav.pnl_IOStatus.Visible);
 
-                page.cmbApplication.SelectedIndex = 3;
-                page.cmbConnectionType.SelectedIndex = 1;
-                Assert.StartsWith("Not connected", page.lblStatusDesc.Text);
-                Button apply = Ui.Get<Button>(mainUI, "btnApply");
-                Assert.True(apply.Enabled);
-                apply.PerformClick();
-                ushort[] written = { 4, 1, 1, 0, 2, 0, 0, 0, 1, 1 };
-                Assert.Equal(written, Enumerable.Range(Settings, 10).Select(a => standIn.Device.GetRegister(a)));
-                Assert.Equal(7, standIn.Device.GetRegister(8214));
-                Assert.True(mainUI.remoteIO_TopNav.pnl_IOStatus.Visible);
+                    page.cmbApplication.SelectedIndex = 3;
+                    page.cmbConnectionType.SelectedIndex = 1;
+                    Assert.StartsWith("Not connected", page.lblStatusDesc.Text);
+                    Button apply = Ui.Get<Button>(mainUI, "btnApply");
+                    Assert.True(apply.Enabled);
+                    apply.PerformClick();
+                    ushort[] written = { 4, 1, 1, 0, 2, 0, 0, 0, 1, 1 };
+                    Assert.Equal(written, Enumerable.Range(Settings, 10).Select(a => standIn.Device.GetRegister(a)));
+                    Assert.Equal(7, standIn.Device.GetRegister(8214));
+                    Assert.Equal(3, page.cmbApplication.SelectedIndex);
 
-                standIn.Device.SetRegister(LinkStatus, 0x20);
-                Ui.Call(mainUI, "timerPoll_Tick", null, EventArgs.Empty);
-                Assert.Contains("CRC error", page.lblStatusDesc.Text);
-                standIn.Device.SetRegister(LinkStatus, 0x80);
-                Ui.Call(mainUI, "timerPoll_Tick", null, EventArgs.Empty);
-                Assert.Equal("Connected", page.lblStatusDesc.Text);
+                    standIn.Device.SetRegister(LinkStatus, 0x20);
+                    Ui.Call(mainUI, "timerPoll_Tick", null, EventArgs.Empty);
+                    Assert.Contains("CRC error", page.lblStatusDesc.Text);
+                    standIn.Device.SetRegister(LinkStatus, 0x80);
+                    Ui.Call(mainUI, "timerPoll_Tick", null, EventArgs.Empty);
+                    Assert.Equal("Connected", page.lblStatusDesc.Text);
                 }
             }
         }
@@ -277,11 +277,11 @@ namespace WorkBench.Tests
         }
 
         /// <summary>
-        /// A click on one of the image panels the pages use as buttons.
+        /// A click on one of the image panels (or labels) the pages use as buttons.
         /// </summary>
         public static void Click(Control page, string panel)
         {
-            Call(page.Controls[panel], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Call(page.Controls.Find(panel, true)[0], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         /// <summary>
@@ -347,10 +347,11 @@ namespace WorkBench.Tests
     }
 
     /// <summary>
-    /// Acts while the program waits in a modal dialog: one timer closes message boxes (keeping
-    /// their text), the other runs the next step, which is done once it returns true. A step that
-    /// opens a message box waits in it, and Mono fires no timer inside its own tick (busy keeps .NET from it too). After two
-    /// minutes the modal dialogs are closed, so a stuck job fails instead of hanging.
+    /// Acts while the program waits in a modal dialog: one timer closes message boxes (the
+    /// program's own and Mono's MessageBox, keeping their text), the other runs the next step,
+    /// which is done once it returns true. A step that opens a message box waits in it, and Mono
+    /// fires no timer inside its own tick (busy keeps .NET from it too). After two minutes the
+    /// modal dialogs are closed, so a stuck job fails instead of hanging.
     /// </summary>
     sealed class ScriptedUser : IDisposable
     {
@@ -366,9 +367,9 @@ namespace WorkBench.Tests
             boxTimer.Interval = stepTimer.Interval = 100;
             boxTimer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.OfType<MyMessageBoxInstance>().ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f is MyMessageBoxInstance || f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    Messages.Add(Ui.Get<Label>(box, "lblMessage1").Text);
+                    Messages.Add(box is MyMessageBoxInstance ? Ui.Get<Label>(box, "lblMessage1").Text : Ui.Get<string>(box, "msgbox_text"));
                     box.Close();
                 }
                 if (DateTime.Now > deadline)

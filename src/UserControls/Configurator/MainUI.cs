@@ -51,6 +51,7 @@ namespace WorkBench.UserControls.Configurator
 
             BaseChannelClass.UIaltered += Page_EnableApply;
             InitRemoteIO();
+            InitPlugins();
             LoadConSett();
             SetupTabs();
         }
@@ -65,7 +66,10 @@ namespace WorkBench.UserControls.Configurator
             foreach (Control tab in pnlTabs.Controls)
                 tab.Visible = false;
             if (gMeterType == MeterType.ZEN16)
+            {
                 SetupZen16Tabs();
+                SelectTab(Tab.OVERVIEW);
+            }
         }
 
         /// <summary>
@@ -73,7 +77,11 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         public void SetupZen16Tabs()
         {
-            ShowTab(Tab.REMOTE_IO, gConfigData_Init.configDataGen.customMacro.Contains("Remote IO Master"));
+            ConfigDataGen gen = gConfigData_Init.configDataGen;
+            ShowTab(Tab.OVERVIEW, true);
+            ShowTab(Tab.MODEM, gen.baseMacro.Contains("A16 AirLink Boot Loader") && gen.customMacro.Contains("A16 AirLink SMS Alarms"));
+            ShowTab(Tab.REMOTE_IO, gen.customMacro.Contains("Remote IO Master"));
+            ShowTab(Tab.PLUGINS, true);
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -103,7 +111,9 @@ namespace WorkBench.UserControls.Configurator
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
+                case Tab.OVERVIEW: ShowOverviewPage(); break;
                 case Tab.REMOTE_IO: ShowRemoteIOPage(); break;
+                case Tab.PLUGINS: ShowPluginsPage(); break;
             }
         }
 
@@ -143,6 +153,7 @@ namespace WorkBench.UserControls.Configurator
             switch (currTab)
             {
                 case Tab.REMOTE_IO: return WriteRemoteIOPage();
+                case Tab.PLUGINS: managePlugins.SwitchPlugins_MouseClick(); return true;
                 default:
                     return true;
             }
