@@ -210,11 +210,11 @@ namespace WorkBench.Tests
         }
 
         [Fact]
-        public void UndoRestoresALanControlRoomUnitToModbusSlave()
+        public void UndoRestoresAWirelessLanControlRoomUnitToModbusSlave()
         {
             using (TwoUnits units = new TwoUnits("ri-undo"))
             {
-                units.Form.mainUI.gConfigData_Init.configDataGen.remoteIOConnInd = (int)RemoteIO_Setup.LinkType.CLOUD_LAN;
+                units.Form.mainUI.gConfigData_Init.configDataGen.remoteIOConnInd = (int)RemoteIO_Setup.LinkType.WIRELESS_LAN;
                 Ui.Call(units.Form.mainUI, "PauseComms", null, EventArgs.Empty);
                 units.Control.Device.SetRegister(8214, 7);
                 new ConfigureLinkUC().UndoRemoteIOConfig(units.Form.mainUI);
