@@ -54,6 +54,7 @@ namespace WorkBench.UserControls.Configurator
 
             BaseChannelClass.UIaltered += Page_EnableApply;
             InitRemoteIO();
+            InitPlugins();
             LoadConSett();
             SetupTabs();
             SetupTools();
@@ -74,6 +75,8 @@ namespace WorkBench.UserControls.Configurator
             if (gMeterType == MeterType.ZEN16)
                 SetupZen16Tabs();
             SetupSideNav();
+            if (gMeterType == MeterType.ZEN16)
+                SelectTab(Tab.OVERVIEW);
         }
 
         /// <summary>
@@ -81,11 +84,13 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         public void SetupZen16Tabs()
         {
-            ShowTab(Tab.MODEM, HasModemPack());
+            ShowTab(Tab.OVERVIEW, true);
             ShowTab(Tab.CHANNELS, true);
             ShowTab(Tab.OUTPUTS, gConfigData_Init.listIMdata.Exists(im => im.imType == IMtype.OUT_ISO));
             ShowTab(Tab.TOTALIZERS, true);
+            ShowTab(Tab.MODEM, HasModemPack());
             ShowTab(Tab.REMOTE_IO, gConfigData_Init.configDataGen.customMacro.Contains("Remote IO Master"));
+            ShowTab(Tab.PLUGINS, true);
         }
 
         private void ShowTab(Tab tab, bool show)
@@ -122,14 +127,24 @@ namespace WorkBench.UserControls.Configurator
                 case Tab.CHANNELS:
                     ShowChannelsPage();
                     break;
-                case Tab.DATAVIEWER: ShowDataViewer(); break;
+                case Tab.DATAVIEWER:
+                    ShowDataViewer();
+                    break;
                 case Tab.OUTPUTS:
                     ShowOutputsPage();
                     break;
                 case Tab.TOTALIZERS:
                     ShowTotalizersPage();
                     break;
-                case Tab.REMOTE_IO: ShowRemoteIOPage(); break;
+                case Tab.OVERVIEW:
+                    ShowOverviewPage();
+                    break;
+                case Tab.REMOTE_IO:
+                    ShowRemoteIOPage();
+                    break;
+                case Tab.PLUGINS:
+                    ShowPluginsPage();
+                    break;
             }
         }
 
@@ -178,7 +193,11 @@ namespace WorkBench.UserControls.Configurator
                     return WriteOutputs();
                 case Tab.TOTALIZERS:
                     return WriteTotalizers();
-                case Tab.REMOTE_IO: return WriteRemoteIOPage();
+                case Tab.REMOTE_IO:
+                    return WriteRemoteIOPage();
+                case Tab.PLUGINS:
+                    managePlugins.SwitchPlugins_MouseClick();
+                    return true;
                 default:
                     return true;
             }
