@@ -118,6 +118,9 @@ namespace WorkBench.UserControls.Configurator
             foreach (Control tabButton in pnlTabs.Controls)
                 tabButton.Font = new System.Drawing.Font(Font, (Tab)tabButton.Tag == tab ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
             ShowHelpPage(tab);
+            // The Totalizers page has its own side bar; the other pages show the channels.
+            if (tab != Tab.TOTALIZERS)
+                SetupSideNav();
             // Each tab loads its page from the configuration read from the device.
             switch (tab)
             {
