@@ -43,7 +43,6 @@ namespace WorkBench.UserControls.Configurator
                     return;
                 selChannel = input.chNum;
             }
-            SetupSideNav();
             ShowPage(channelsUC);
             channelsUC.LoadChannel(selChannel);
         }

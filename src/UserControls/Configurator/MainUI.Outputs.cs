@@ -45,7 +45,6 @@ namespace WorkBench.UserControls.Configurator
                 outputUC.fieldDPHaveBeenRead = false;
                 fieldDPsReadWith = gConfigData_Init;
             }
-            SetupSideNav();
             ShowPage(outputUC);
             if (!outputUC.LoadModule(selOutput))
                 MyMessageBox.Show("Error reading output module " + selOutput, MyMessageBox.Icons.CROSS);
