@@ -426,7 +426,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
         #region Settings & connection
 
-        private static bool VerifyKey(String key)
+        internal static bool VerifyKey(String key)
         {
             //Verifies to see if the key entered is from the one bought in the store
             bool verified = false;

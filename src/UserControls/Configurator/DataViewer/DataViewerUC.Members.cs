@@ -59,7 +59,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
         /// <summary>
         /// The install time the 30-day trial counts from: the 08xx2 setting that postUpdate
-        /// stores, else the time kept in tbGenSett, which is recorded when first needed.
+        /// stores, else the time kept in tbGenSett, which is recorded when the database is created.
+        /// With none stored, the trial counts as expired.
         /// </summary>
         DateTime dtInstTime
         {
@@ -70,10 +71,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 if (installTime == "")
                     installTime = DBMethods.ReadInstallTimeFromDB();
                 if (installTime == "")
-                {
-                    installTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    DBMethods.InsertInstallTimeToDB(installTime);
-                }
+                    return DateTime.MinValue;
                 return DateTime.Parse(installTime);
             }
         }

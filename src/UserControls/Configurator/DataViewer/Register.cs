@@ -5,7 +5,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 {
     /// <summary>
     /// Shows how much of the trial is left, or that it has expired, and takes a licence key.
-    /// The result is Yes only when a key has been entered and Register pressed.
+    /// The result is Yes only when Register is pressed with a key that VerifyKey accepts.
     /// </summary>
     public class Register : Form
     {
@@ -57,6 +57,14 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             if (txtKey.Text.Trim() == "")
             {
                 MyMessageBox.Show("Please enter a licence key", MyMessageBox.Icons.EXCLAMATION);
+                return;
+            }
+            bool verified = false;
+            try { verified = DataViewerUC.VerifyKey(txtKey.Text.Trim()); }
+            catch (System.Exception) { }
+            if (!verified)
+            {
+                MyMessageBox.Show("The licence key is not valid", MyMessageBox.Icons.EXCLAMATION);
                 return;
             }
             thisKey = txtKey.Text.Trim();
