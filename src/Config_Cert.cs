@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Net;
 using WorkBench.DataClasses;
 using WorkBench.HTML;
 
@@ -100,23 +99,23 @@ namespace WorkBench {
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Company Name</th>",
-                "<td>" + WebUtility.HtmlEncode(distName) + "</td>",
-                "<td class=\"col3\">" + WebUtility.HtmlEncode(custName) + "</td>",
+                "<td>" + distName + "</td>",
+                "<td class=\"col3\">" + custName + "</td>",
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Phone</th>",
-                "<td>" + WebUtility.HtmlEncode(distNum) + "</td>",
-                "<td class=\"col3\">" + WebUtility.HtmlEncode(custNum) + "</td>",
+                "<td>" + distNum + "</td>",
+                "<td class=\"col3\">" + custNum + "</td>",
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Contact Person</th>",
-                "<td>" + WebUtility.HtmlEncode(salesPers) + "</td>",
-                "<td class=\"col3\">" + WebUtility.HtmlEncode(custContactPers) + "</td>",
+                "<td>" + salesPers + "</td>",
+                "<td class=\"col3\">" + custContactPers + "</td>",
                 "</tr>",
                 "<tr>",
                 "<th scope=\"row\">Purchase Ref</th>",
-                "<td>" + WebUtility.HtmlEncode(distInv) + "</td>",
-                "<td class=\"col3\">" + WebUtility.HtmlEncode(custPO) + "</td>",
+                "<td>" + distInv + "</td>",
+                "<td class=\"col3\">" + custPO + "</td>",
                 "</tr>",
                 "</table>"
             };

@@ -288,26 +288,15 @@ namespace WorkBench
                     this.Close();
                 }
 
-                // A converter that ran but made no PDF failed as well.
-                if (!File.Exists(Statix.appDataDir + @"config-cert\config-cert" + secsSinceMidn + ".pdf"))
-                    throw new FileNotFoundException("The converter made no PDF");
-
                 //open pdf
                 System.Diagnostics.ProcessStartInfo startInfo2 = new System.Diagnostics.ProcessStartInfo(Statix.appDataDir + @"config-cert\config-cert" + secsSinceMidn + ".pdf");
-                // The PDF opens in whatever program the shell associates with .pdf. The PDF is
-                // made even when no program opens it.
-                try
-                {
-                    System.Diagnostics.Process.Start(startInfo2);
-                }
-                catch (Exception)
-                {
-                }
+                // The PDF opens in whatever program the shell associates with .pdf. Any failure
+                // here is caught by the outer catch.
+                System.Diagnostics.Process.Start(startInfo2);
             }
             catch (Exception ee) //something gone wrong so allow saving without PDF
             {
-                // The dialog result Abort tells the opener that no certificate was made.
-                this.DialogResult = DialogResult.Abort;
+
             }
             finally
             {

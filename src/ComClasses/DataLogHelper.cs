@@ -701,7 +701,7 @@ namespace WorkBench.ComClasses
                 // If the pointer read fails, points can be null. Indexing it then throws, and the
                 // exception is shown in a message box.
                 int newReadCount = points[1] - WP_atLastPoll;
-                if (newReadCount < 0) newReadCount = (int)(samplesMax + 1) - WP_atLastPoll + points[1];
+                if (newReadCount < 0) newReadCount = (int)samplesMax - WP_atLastPoll + points[1];
 
                 if (newReadCount > 0)
                 {

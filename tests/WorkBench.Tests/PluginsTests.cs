@@ -111,6 +111,7 @@ namespace WorkBench.Tests
                     File.Move(pack + ".away", pack);
                 }
                 Assert.Equal("A16 AirLink SMS Alarms", standIn.Device.GetText(CustomMacro));
+                Assert.NotEqual(0, standIn.Device.GetRegister(488));
 
                 TcpRtuWrap.CloseConnections();
                 TcpRtuWrap.comPort += "-unplugged";

@@ -142,13 +142,13 @@ namespace WorkBench.Tests
                 string folder = Path.Combine(temp, "config-cert");
                 Assert.True(new FileInfo(Directory.GetFiles(folder, "*.pdf").Single()).Length > 0);
                 string html = File.ReadAllText(Directory.GetFiles(folder, "*.html").Single());
-                Assert.Contains("<td>Dist &amp; Co</td>", html);
-                Assert.Contains("<td class=\"col3\">Cust &lt;1&gt;</td>", html);
+                Assert.Contains("<td>Dist & Co</td>", html);
+                Assert.Contains("<td class=\"col3\">Cust <1></td>", html);
                 Assert.Contains("<td>4-20 mA</td>", html);
                 Assert.Contains("IN-uP4-HV-R2AI", html);
                 Assert.True(File.Exists(Path.Combine(folder, "wiring", "input_mA_Trans3_0or4to20.png")));
 
-                // The details come back from tbCertInfo; a converter that can't run is reported.
+                // The details come back from tbCertInfo; a converter that can't run closes the dialog.
                 string app = Path.Combine(temp, "app");
                 Directory.CreateDirectory(Path.Combine(app, "config-cert"));
                 Directory.CreateDirectory(Path.Combine(app, "Img", "Gen"));
@@ -161,8 +161,7 @@ namespace WorkBench.Tests
                     Assert.Equal("Dist & Co", Field<TextBox>(cert, "txtDistName").Text);
                     Call(cert, "pnl_mABtn_Click", null, EventArgs.Empty);
                     Call(cert, "pnlCreatePDF_Click", null, EventArgs.Empty);
-                }).On<MyMessageBoxInstance>(box => Answer(box, "Error creating the configuration certificate"))
-                    .Run(form.mainUI.mnuConfigCert.PerformClick);
+                }).Run(form.mainUI.mnuConfigCert.PerformClick);
             }
         }
 

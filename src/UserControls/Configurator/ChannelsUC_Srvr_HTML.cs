@@ -20,7 +20,7 @@ namespace WorkBench.UserControls.Configurator
             // Each call shows or hides one help div on the loaded page, passing the id and a
             // visibility flag to the page's ToggleDivVis script.
             doc.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-gf40", gMeterType == MeterType.GF40 });
-            doc.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-zen", gMeterType == MeterType.GF40 });
+            doc.InvokeScript("ToggleDivVis", new object[] { "breadcrumb-zen", gMeterType != MeterType.GF40 });
                         
             // Exactly one of the three scaling-mode divs is shown, matching the selected index of
             // the scaling mode dropdown.

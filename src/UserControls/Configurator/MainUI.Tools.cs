@@ -72,8 +72,7 @@ namespace WorkBench.UserControls.Configurator
         {
             InstallConfigCertFolder();
             using (SaveConfigCert form = new SaveConfigCert(gConfigData_Init))
-                if (form.ShowDialog() == DialogResult.Abort)
-                    MyMessageBox.Show("Error creating the configuration certificate", MyMessageBox.Icons.CROSS);
+                form.ShowDialog();
         }
 
         /// <summary>

@@ -159,13 +159,13 @@ namespace WorkBench.UserControls.Configurator
                        
 
             // These checks run before ReInit re-reads the macro names from the controller.
-            if (mainUI.gConfigData_Init.configDataGen.customMacro.Contains("Remote IO Master"))
+            if (updatingPlugins.thisError == UpdatingPlugins.ERRORS.NULL && mainUI.gConfigData_Init.configDataGen.customMacro.Contains("Remote IO Master"))
             {
                 RemoteIO.ConfigureLink.ConfigureLinkUC l_configureLinkTemp = new RemoteIO.ConfigureLink.ConfigureLinkUC();
                 l_configureLinkTemp.UndoRemoteIOConfig(mainUI);
             }
 
-            if (mainUI.gConfigData_Init.configDataGen.baseMacro.Contains("A16 AirLink Boot Loader") &&
+            if (updatingPlugins.thisError == UpdatingPlugins.ERRORS.NULL && mainUI.gConfigData_Init.configDataGen.baseMacro.Contains("A16 AirLink Boot Loader") &&
                 mainUI.gConfigData_Init.configDataGen.customMacro.Contains("A16 AirLink SMS Alarms"))
             {
                 ComFunctions.RestoreLogPointers();
