@@ -203,11 +203,13 @@ namespace WorkBench.Tests
                 ushort filter = standIn.Device.GetRegister(RegMap_GF40.filterTime);
                 standIn.Device.SetRegister(RegMap_GF40.filterTime, 99);
                 standIn.Device.SetRegister(RegMap_GF40.dp, 0);
+                standIn.Device.SetRegister(RegMap_GF40.output + 1, 5000);  // analogue output input full
                 string err = "";
                 Assert.True(mainUI.OpenConfigFile(file, ref err));
                 Call(mainUI, "btnApply_Click", null, EventArgs.Empty);
                 Assert.Equal(filter, standIn.Device.GetRegister(RegMap_GF40.filterTime));
                 Assert.Equal(2, standIn.Device.GetRegister(RegMap_GF40.dp));
+                Assert.Equal(10000, standIn.Device.GetRegister(RegMap_GF40.output + 1));
 
                 // Another meter's file, or no configuration file at all, is refused.
                 ConfigDataContainer zen16 = new ConfigDataContainer();

@@ -143,21 +143,37 @@ namespace WorkBench.UserControls.Configurator
                 err = "The file holds the configuration of a " + config.configDataGen.meterType + ", not of a " + gMeterType;
                 return false;
             }
+            // Apply writes all of it that was read from the device: the modem settings and each
+            // totalizer are read only once their page shows them.
+            config.configDataGen.SetAllWriteFlags();
+            config.configDataGen.modemAltered = config.configDataGen.modemHasBeenRead;
+            config.listTotData.RemoveAll(tot => !tot.hasBeenRead);
             gConfigData_Alt = openedConfig = config;
             btnApply.Enabled = true;
             SelectTab(currTab);
+            // The Modem and Remote I/O pages start a new working copy as they show.
+            gConfigData_Alt = config;
             return true;
         }
 
         /// <summary>
-        /// Writes the configuration opened from a file while it is still the pending one.
+        /// Writes the configuration opened from a file while it is still the pending one, with the
+        /// writers that Apply uses for the meter's pages.
         /// </summary>
         private bool WriteOpenedConfig()
         {
             if (openedConfig == null || gConfigData_Alt != openedConfig)
                 return true;
             openedConfig = null;
-            return Config_ReadWrites.WriteAlteredIOModules(ref gConfigData_Init, ref gConfigData_Alt);
+            ConfigDataGen gen = gConfigData_Alt.configDataGen;
+            if (!Config_ReadWrites.WriteAlteredIOModules(ref gConfigData_Init, ref gConfigData_Alt))
+                return false;
+            if (gMeterType == MeterType.GF40)
+                return !gen.analogOutputAltered || Config_ReadWrites.WriteAO_GF40(gen);
+            return gMeterType != MeterType.ZEN16
+                || (Config_ReadWrites.WriteAlteredTotalizers(ref gConfigData_Init, ref gConfigData_Alt)
+                && (!gen.modemAltered || Config_ReadWrites.WriteAlteredModem(gConfigData_Init, gConfigData_Alt))
+                && Config_ReadWrites.WriteAlteredRemoteIO(gConfigData_Alt));
         }
     }
 }
