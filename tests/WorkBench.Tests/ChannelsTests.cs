@@ -126,7 +126,17 @@ namespace WorkBench.Tests
 
                     Find<TextBox>(page, "txtChanName").Text = "Boiler";
                     Find<ComboBox>(page, "cmbTemp").SelectedIndex = 0;
+                    // The live values poll, and are paused while Apply writes and reads again.
+                    Timer poll = (Timer)typeof(MainUI).GetField("timerPoll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainUI);
+                    poll.Start();
+                    bool pollRanDuringReread = false;
+                    Timer watch = new Timer { Interval = 10 };
+                    watch.Tick += (s, e) => pollRanDuringReread |= poll.Enabled && Application.OpenForms.OfType<ReadWriteStatus>().Any();
+                    watch.Start();
                     Apply(mainUI);
+                    watch.Stop();
+                    Assert.False(pollRanDuringReread);
+                    Assert.True(poll.Enabled);
 
                     Assert.Equal("Boiler", standIn.Device.GetText(0x400A));
                     Assert.Equal(0, standIn.Device.GetModuleRegister(2, 3148));
@@ -197,10 +207,10 @@ namespace WorkBench.Tests
                     Apply(mainUI);
 
                     Assert.Equal((ushort)ScaleOffsetType.CUSTOM_SPAN, standIn.Device.GetModuleRegister(1, 3099));
-                    Assert.Equal(new ushort[] { 4000, 0, 0, 0, 20000, 0, 10000, 0 }, Enumerable.Range(3100, 8).Select(a => standIn.Device.GetModuleRegister(1, a)));
-                    Assert.Equal(0.625f, MyConvert.TwoU16s_to_Float(new[] { standIn.Device.GetModuleRegister(1, 2000), standIn.Device.GetModuleRegister(1, 2001) }));
-                    Assert.Equal(-2500f, MyConvert.TwoU16s_to_Float(new[] { standIn.Device.GetModuleRegister(1, 2002), standIn.Device.GetModuleRegister(1, 2003) }));
-                    Assert.Equal("0.625", Find<Label>(page, "lblScaling_IM").Text);
+                    Assert.Equal(new ushort[] { 4000, 0, 0, 0, 20000, 0, 100000 & 0xFFFF, 100000 >> 16 }, Enumerable.Range(3100, 8).Select(a => standIn.Device.GetModuleRegister(1, a)));
+                    Assert.Equal(6.25f, MyConvert.TwoU16s_to_Float(new[] { standIn.Device.GetModuleRegister(1, 2000), standIn.Device.GetModuleRegister(1, 2001) }));
+                    Assert.Equal(-25000f, MyConvert.TwoU16s_to_Float(new[] { standIn.Device.GetModuleRegister(1, 2002), standIn.Device.GetModuleRegister(1, 2003) }));
+                    Assert.Equal("6.25", Find<Label>(page, "lblScaling_IM").Text);
                 }
             }
         }
@@ -269,15 +279,15 @@ namespace WorkBench.Tests
                     page.numResetValIMs.Value = 42;
                     List<string> texts = new List<string>();
                     WithDialogs(() => Find<Button>(page, "btnResetVal_IM").PerformClick(), Answer(DialogResult.Yes, texts));
-                    Assert.Contains("42.00", texts[0]);
+                    Assert.Contains("42.000", texts[0]);
                     Assert.True(mainUI.resetPending_IM);
 
                     mainUI.PollChannels();
                     Assert.False(mainUI.resetPending_IM);
-                    Assert.Equal(4200, standIn.Device.GetRegister(648));
-                    Assert.Equal("42.00", Find<Label>(mainUI, "lblChVal3").Text);
-                    Assert.Equal("42.00", page.lblCurrentValue.Text);
-                    Assert.Equal("12.34", Find<Label>(mainUI, "lblChVal1").Text);
+                    Assert.Equal(42000, standIn.Device.GetRegister(648));
+                    Assert.Equal("42.000", Find<Label>(mainUI, "lblChVal3").Text);
+                    Assert.Equal("42.000", page.lblCurrentValue.Text);
+                    Assert.Equal("1.234", Find<Label>(mainUI, "lblChVal1").Text);
                 }
             }
         }
@@ -346,10 +356,14 @@ namespace WorkBench.Tests
                     ChannelsUC page = Find<ChannelsUC>(mainUI, "ChannelsUC");
                     Assert.Equal("Pt100 - 0.01 resolution", Find<ComboBox>(page, "cmbInputRange").Text);
                     Find<TextBox>(page, "txtChanName").Text = "Oven";
+                    // The device's 3 places give way to the range's 2; the trim is kept as typed.
+                    Find<NumericUpDown>(page, "numOffsetTrim").Value = 0.25m;
                     Apply(mainUI);
 
                     Assert.Equal((ushort)SensorRange.PT100_2dp, standIn.Device.GetModuleRegister(3, 3145));
                     Assert.Equal(0x11, standIn.Device.GetModuleRegister(3, 3144));
+                    Assert.Equal(25, standIn.Device.GetModuleRegister(3, 3098));
+                    Assert.Equal(0.25m, Find<NumericUpDown>(page, "numOffsetTrim").Value);
                 }
             }
         }
@@ -366,12 +380,12 @@ namespace WorkBench.Tests
                     Click(Find<Label>(mainUI, "lblChName1"));
                     ChannelsUC page = Find<ChannelsUC>(mainUI, "ChannelsUC");
                     Find<ComboBox>(page, "cmbScalingOffsetMode").SelectedIndex = 1;
-                    Find<ComboBox>(page, "cmbDP_IM").SelectedIndex = 3;
+                    Find<ComboBox>(page, "cmbDP_IM").SelectedIndex = 4;
                     Apply(mainUI);
 
-                    Assert.Equal(3, standIn.Device.GetRegister(8320) & 0x07);
+                    Assert.Equal(4, standIn.Device.GetRegister(8320) & 0x07);
                     Assert.Equal((ushort)ScaleOffsetType.CUSTOM_SPAN, standIn.Device.GetModuleRegister(1, 3099));
-                    // The factory span 4.000-20.000 mA, shown 1:1 at 2 places, keeps its look at 3.
+                    // The factory span 4.000-20.000 mA, shown 1:1 at 3 places, keeps its look at 4.
                     Assert.Equal(new ushort[] { 4000, 0, 40000, 0, 20000, 0, 200000 & 0xFFFF, 200000 >> 16 }, Enumerable.Range(3100, 8).Select(a => standIn.Device.GetModuleRegister(1, a)));
                     Assert.Equal(10f, MyConvert.TwoU16s_to_Float(new[] { standIn.Device.GetModuleRegister(1, 2000), standIn.Device.GetModuleRegister(1, 2001) }));
                 }

@@ -45,8 +45,8 @@ namespace WorkBench.Tests
                     Find<TextBox>(page, "txtChanName_Tot").Text = "Spare";
                     Apply(mainUI);
 
-                    // Input 2 (source 647) has 2 places, shown with none per hour: 32767 : 328.
-                    Assert.Equal(new ushort[] { 647, 0, 5, 0, 32767, 328, 2, 0xFFFF }, TotConfig(standIn, 1));
+                    // Input 2 (source 647) has 1 place, shown with none per hour: 32767 : 3277.
+                    Assert.Equal(new ushort[] { 647, 0, 5, 0, 32767, 3277, 2, 0xFFFF }, TotConfig(standIn, 1));
                     Assert.Equal("Flow sum", standIn.Device.GetText(0x4034));
                     Assert.Equal("degC.hour", standIn.Device.GetText(0x4428));
                     Assert.Equal("Spare", standIn.Device.GetText(0x4036));

@@ -628,16 +628,6 @@ namespace WorkBench.UserControls.Configurator
                     }
                     else iMdataClass.engUnits = txtEngUnits_IM.Text;
                 }
-                if (iMdataClass.sensorType == SensorType.Current || iMdataClass.sensorType == SensorType.PULSE)
-                {
-                    iMdataClass.offsetTrim = 0;
-                }
-                else
-                {
-                    // Stored as a scaled whole number, e.g. 1.5 with one decimal place becomes 15;
-                    // the result must fit a short.
-                    iMdataClass.offsetTrim = (short)(numOffsetTrim.Value * (decimal)Math.Pow(10, numOffsetTrim.DecimalPlaces));
-                }
 
                 configDataAlt.configDataGen.brightness = (byte)tbarBrightness.Value;
 
@@ -708,6 +698,16 @@ namespace WorkBench.UserControls.Configurator
                             iMdataClass.decimalPlaces = cmbDP_IM.SelectedIndex;
                         }
                     }
+                }
+                if (iMdataClass.sensorType == SensorType.Current || iMdataClass.sensorType == SensorType.PULSE)
+                {
+                    iMdataClass.offsetTrim = 0;
+                }
+                else
+                {
+                    // Stored as a scaled whole number at the channel's decimal places set above, e.g.
+                    // 1.5 with one decimal place becomes 15; the result must fit a short.
+                    iMdataClass.offsetTrim = (short)(numOffsetTrim.Value * (decimal)Math.Pow(10, iMdataClass.decimalPlaces));
                 }
                 if (iMdataClass.sensorType == SensorType.Current || (iMdataClass.sensorType == SensorType.PULSE && (iMdataClass.sensorRange == SensorRange.CountDebounced || iMdataClass.sensorRange == SensorRange.CountFast || iMdataClass.sensorRange == SensorRange.FlowCount)))
                 {

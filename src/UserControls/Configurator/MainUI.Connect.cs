@@ -135,6 +135,7 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         public bool ReadDeviceConfiguration(ref string err)
         {
+            timerPoll.Stop();
             ReadWriteStatus form = new ReadWriteStatus(ConTask.CONFIG_READ);
             form.ShowDialog();
             if (!form.g_success)

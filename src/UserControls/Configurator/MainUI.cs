@@ -166,6 +166,7 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         private void btnApply_Click(object sender, EventArgs e)
         {
+            PauseComms(sender, e);
             Cursor = Cursors.WaitCursor;
             string err = "";
             if (!WriteCurrentPage())
@@ -177,6 +178,7 @@ namespace WorkBench.UserControls.Configurator
             if (err != "")
                 MyMessageBox.Show(err, MyMessageBox.Icons.CROSS);
             SelectTab(currTab);
+            ResumeComms(sender, e);
         }
 
         /// <summary>
