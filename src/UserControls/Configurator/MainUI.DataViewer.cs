@@ -75,6 +75,8 @@ namespace WorkBench.UserControls.Configurator
             viewer.ViewerLoaded += dataViewer_Loaded;
             viewer.DataLoaded += dataViewer_Loaded;
             viewer.BWProgChanged += dataViewer_BWProgChanged;
+            // The viewer fills the page area but keeps its designed size; the area scrolls.
+            viewer.MinimumSize = viewer.Size;
             viewer.Dock = DockStyle.Fill;
             ShowPage(viewer);
             viewer.VisibleChanged += dataViewer_VisibleChanged;

@@ -109,6 +109,7 @@ namespace WorkBench.UserControls.Configurator
         private void ShowPage(Control page)
         {
             pnlPage.AutoScrollPosition = new System.Drawing.Point(0, 0);
+            pnlPage.AutoScrollMinSize = page.MinimumSize;
             UIhelper.GenLoadUCWithUC(page, false, pnlPage);
         }
 

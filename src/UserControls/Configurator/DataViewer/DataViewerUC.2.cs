@@ -847,6 +847,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             PausePoll(); Statix.bulkPPLprocessingDone = false;
             // backTrackTransfer blocks purging and connection tests until the transfer finishes.
             backTrackTransfer = true;
+            // A download asked for during the first read waits for its end, which backTrackTransfer
+            // keeps from restarting the live poll.
+            while (dataLogHelper.bwInitPoll.IsBusy) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 
             // The bulk display lists are only made on the first download and are reused after
             // that.

@@ -171,6 +171,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             }
 
             //checkpoint
+            // A download that waited for this read restarts the poll when it ends.
+            if (backTrackTransfer) return;
             timerPoll.Enabled = true;
             timerPoll.Start();
         }
@@ -209,9 +211,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
                 int c = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
-                // This copy is skipped when there is no start timestamp. In that case the display
-                // table holds only the tbl_RP rows appended below.
-                if (Statix.stJulFromDB != "")
+                // This copy is skipped when there is no start timestamp or no data table yet (a
+                // first download). In that case the display table holds only the tbl_RP rows below.
+                if (Statix.stJulFromDB != "" && DBMethods.DoesDataTableExist(Statix.devSerial))
                 {
                     string stTBFrom = "tbData_" + Statix.devSerial;
                     // The statement copies TimeStamp, Trigger and the 16 value columns V1..V16
