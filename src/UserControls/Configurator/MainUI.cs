@@ -218,7 +218,8 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         private void timerPoll_Tick(object sender, EventArgs e)
         {
-            if (!TcpRtuWrap.isConnected)
+            // The data viewer polls the link itself while it is shown.
+            if (!TcpRtuWrap.isConnected || currTab == Tab.DATAVIEWER)
                 return;
             PollModem();
             PollChannels();
