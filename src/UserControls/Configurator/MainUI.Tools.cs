@@ -168,7 +168,7 @@ namespace WorkBench.UserControls.Configurator
             if (!Config_ReadWrites.WriteAlteredIOModules(ref gConfigData_Init, ref gConfigData_Alt))
                 return false;
             if (gMeterType == MeterType.GF40)
-                return !gen.analogOutputAltered || Config_ReadWrites.WriteAO_GF40(gen);
+                return Config_ReadWrites.WriteAO_GF40(gen);
             return gMeterType != MeterType.ZEN16
                 || (Config_ReadWrites.WriteAlteredTotalizers(ref gConfigData_Init, ref gConfigData_Alt)
                 && (!gen.modemAltered || Config_ReadWrites.WriteAlteredModem(gConfigData_Init, gConfigData_Alt))

@@ -73,10 +73,12 @@ namespace WorkBench.UserControls.Configurator
                 ShowTab(Tab.CHANNELS, true);
             ShowTab(Tab.DATAVIEWER, true);
             if (gMeterType == MeterType.ZEN16)
+            {
                 SetupZen16Tabs();
-            SetupSideNav();
-            if (gMeterType == MeterType.ZEN16)
                 SelectTab(Tab.OVERVIEW);
+            }
+            else
+                SetupSideNav();
         }
 
         /// <summary>
