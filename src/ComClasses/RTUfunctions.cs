@@ -642,9 +642,9 @@ namespace WorkBench.ComClasses
                 ushort us1 = BitConverter.ToUInt16(BitConverter.GetBytes(largeValue), 0);
                 ushort us2 = BitConverter.ToUInt16(BitConverter.GetBytes(largeValue), 2);
 
-                // The station address here is always 1, not TcpRtuWrap.stationID, and unlike the
+                // The station address here is TcpRtuWrap.stationID, and unlike the
                 // other writes there is no retry.
-                m.WriteMultipleRegisters(1, adrs, new ushort[] { us1, us2 }); 
+                m.WriteMultipleRegisters(TcpRtuWrap.stationID, adrs, new ushort[] { us1, us2 }); 
      
 				return true;
 			}
