@@ -55,7 +55,7 @@ namespace WorkBench.ComClasses
                 if (isSync)
                 {
                     MBMaster = new ModbusTCP(ip, port, true);
-                    TcpRtuWrap.isConnected = true;
+                    TcpRtuWrap.isConnected = success = true;
                 }
                 else
                 {
@@ -350,6 +350,7 @@ namespace WorkBench.ComClasses
             int limitAdd = currAdd + regCount;
             int whichVal = 0;
             int prevCount = 0;
+            int waitCount = 0;
             do
             {
                 if ((responseCounter == 0) || (responseCounter > prevCount))
@@ -360,13 +361,18 @@ namespace WorkBench.ComClasses
                         MBMaster.transactionIndex = transactionIndex;
                     }
                     prevCount = responseCounter;
+                    waitCount = 0;
                     MBMaster.WriteSingleRegister((int)TcpRtuWrap.stationID, currAdd, arrbyVals[whichVal]);
                     currAdd++;
                     whichVal++;
                     Thread.Sleep(10);
                 }
                 else
+                {
+                    if (errorCounter > 0 || ++waitCount >= myTimeout)
+                        return;
                     Thread.Sleep(10);
+                }
             }
             while (currAdd < limitAdd);
         }
