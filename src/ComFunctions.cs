@@ -170,7 +170,7 @@ namespace WorkBench
                 toWrite[ 19 ] = 375;            
             }
 
-            cd = TcpRtuWrap.WriteRegisterBlock( 4274, 32, toWrite );
+            cd = TcpRtuWrap.WriteRegisterBlock( 4274, toWrite.Length, toWrite );
             if( cd == false ) { return ( false ); }
 
             return ( true );
