@@ -196,12 +196,13 @@ namespace WorkBench
         /// </summary>
         public int GetImageFromClick(int x, int y)
         {
-            // Searches from the last-added image backwards, so the image drawn on top wins. Only
-            // the x range is tested, with strict bounds. When nothing matches, 0 is returned, the
+            // Searches from the last-added image backwards, so the image drawn on top wins. Both
+            // the x and y ranges are tested, with strict bounds. When nothing matches, 0 is returned, the
             // same as a hit on the first image.
             for (int ctr = imageList.Count - 1; ctr > -1; ctr--)
             {
-                if (x > imageList[ctr].x && x < imageList[ctr].x + imageList[ctr].width)
+                if (x > imageList[ctr].x && x < imageList[ctr].x + imageList[ctr].width &&
+                    y > imageList[ctr].y && y < imageList[ctr].y + imageList[ctr].height)
                 {
                     return ctr;
                 }
