@@ -75,8 +75,8 @@ namespace WorkBench.DataClasses
         //Copy Constructor
         public IMdataClass(IMdataClass imData)
         {
-            // hasBeenRead, listLinTable and scaleOffsetConfigAltered are not assigned here, so a
-            // copy starts with their field defaults: false, a new empty list and false.
+            // hasBeenRead and scaleOffsetConfigAltered are not assigned here, so a
+            // copy starts with their field defaults: false and false.
             this.imType = imData.imType;
             this.chNum = imData.chNum;
             this.name = imData.name;
@@ -86,6 +86,7 @@ namespace WorkBench.DataClasses
             this.sensorRange = imData.sensorRange;
             this.tempScaleIsCelcius = imData.tempScaleIsCelcius;
             this.linTableActive = imData.linTableActive;
+            this.listLinTable = new List<short>(imData.listLinTable);
             this.offsetTrim = imData.offsetTrim;
             this.linFirst = imData.linFirst;
             this.decimalPlaces = imData.decimalPlaces;
