@@ -306,6 +306,7 @@ namespace WorkBench.Forms
         /// </summary>
         private void bgwSort_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null && thisError == ERRORS.NULL) thisError = ERRORS.LOADING_FILE;
             if (thisError != ERRORS.NULL)
             {
                 MessageBox.Show("Error adding plugin");
@@ -430,7 +431,7 @@ namespace WorkBench.Forms
                         int B = int.Parse(st.Substring(1, 1));
                         int C = int.Parse(st.Substring(2, 1));
 
-                        byte val = (byte)(A << 6 | B << 3 | C);
+                        ushort val = (ushort)(A << 6 | B << 3 | C);
                         arrVal[j] = val;
                     }
 
@@ -552,6 +553,7 @@ namespace WorkBench.Forms
         /// </summary>
         private void bgwWrite_RunWorkerCompleted_OEMMacro(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null && thisError == ERRORS.NULL) thisError = ERRORS.COMMUNICATION;
             if (thisError != ERRORS.NULL)
             {
                 MessageBox.Show("Error writing to device");
@@ -583,6 +585,7 @@ namespace WorkBench.Forms
         /// </summary>
         private void bgwWrite_RunWorkerCompleted_CustomMacro(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null && thisError == ERRORS.NULL) thisError = ERRORS.COMMUNICATION;
             if (thisError == ERRORS.NULL && e.Cancelled == false) thisDialogResult = System.Windows.Forms.DialogResult.OK;
             if (thisError != ERRORS.NULL) MessageBox.Show("Error adding plugin");
             this.Close();
