@@ -106,8 +106,8 @@ namespace WorkBench.UserControls.Configurator
             }
             inputPanels.Add(pnlSensorType);
 
-            // Only ZEN16 mA inputs or its plain 0-10 V range offer the flow-rate checkbox; the
-            // checkbox text names which input is shown.
+            // Only ZEN16 mA inputs or its 0-10 V range, plain or flow rate, offer the flow-rate
+            // checkbox; the checkbox text names which input is shown.
             bool isFlowMeter = false;
             if (gMeterType == MeterType.ZEN16)
             {
@@ -117,7 +117,7 @@ namespace WorkBench.UserControls.Configurator
                     chkFlowRateInput.Text = "mA Input is Representing Flow Rate";
                     inputPanels.Add(pnlFlowRateInput);
                 }
-                else if (tempSensorRange == SensorRange.V_0to10)
+                else if (tempSensorRange == SensorRange.V_0to10 || tempSensorRange == SensorRange.V_0to10_flowRate)
                 {
                     isFlowMeter = true;
                     chkFlowRateInput.Text = "V Input is Representing Flow Rate";
