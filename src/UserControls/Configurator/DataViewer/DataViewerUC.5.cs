@@ -148,7 +148,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     dblXRange_Min -= dblPadding;
                     dblXRange_Max += dblPadding;
 
-                    stQuery += " WHERE TimeStamp > " + dblXRange_Min + " AND TimeStamp < " + dblXRange_Max;
+                    stQuery += " WHERE TimeStamp > '" + dblXRange_Min + "' AND TimeStamp < '" + dblXRange_Max + "'";
                 }
 
                 stQuery += " ORDER BY TimeStamp ASC;";
