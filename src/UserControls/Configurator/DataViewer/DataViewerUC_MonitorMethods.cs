@@ -409,7 +409,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                         // Example: segments of 50, 30 and 40 with a cap of 60. The walk stops in
                         // the 30-point segment with 40 newer samples after it, leaving 20 for this
                         // segment, so startRemove = 30 - 20 - 1 = 9.
-                        int startRemove = g_arrPPLA_1to16[zb][breakMaj_CP].Count - samplesCountForMax - 1;
+                        int startRemove = Math.Max(0, g_arrPPLA_1to16[zb][breakMaj_CP].Count - samplesCountForMax - 1);
 
                         diff = g_arrPPLA_1to16[zb][breakMaj_CP][startRemove].X;
                         if (diff > maxXval)
@@ -532,7 +532,10 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                         decimal currentPointValue = Convert.ToDecimal(arrPPLtoThin[zb][ptIndex].Y);
                         if (currentPointValue == firstEntry)
                         {
-                            repetitionCounter++;
+                            if (Convert.ToDecimal(arrPPLtoThin[zb][ptIndex - 1].Y) == firstEntry)
+                                repetitionCounter++;
+                            else
+                                repetitionCounter = 0;
                             if (repetitionCounter > 1) // minimum repetitions for first point -> 3
                             {
                                 if (threeRepetitionsFound)
