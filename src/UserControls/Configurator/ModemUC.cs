@@ -234,8 +234,8 @@ namespace WorkBench.UserControls.Configurator
             }
             else
             {
-                pnlAppDiagram.Visible = pnlSignalStrengthBG.Visible = pnlSetupControls.Visible = false;
                 cmbApplication.SelectedItem = null;
+                pnlAppDiagram.Visible = pnlSignalStrengthBG.Visible = pnlSetupControls.Visible = false;
 
                 mainUI.modem_TopNav.SetupTabsForApplication(-1);
             }
