@@ -43,6 +43,8 @@ namespace WorkBench.UserControls.Configurator
         private DataGridView dgvPopMain = new DataGridView();
         private void dgvPopMain_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             CellClick(0, e.RowIndex, e.ColumnIndex);
         }
         private void CellClick(int tabIndex, int rowIndex, int colIndex)
