@@ -143,6 +143,13 @@ namespace WorkBench.Tests
                     Assert.Equal("Boiler", Find<TextBox>(page, "txtChanName").Text);
                     Assert.Equal(0, Find<ComboBox>(page, "cmbTemp").SelectedIndex);
                     Assert.Equal("Boiler", Find<Label>(mainUI, "lblChName2").Text);
+
+                    // A 0-10 V input made a flow rate keeps its checkbox, so it can be undone.
+                    Click(Find<Label>(mainUI, "lblChName3"));
+                    CheckBox flowRate = Find<CheckBox>(page, "chkFlowRateInput");
+                    flowRate.Checked = true;
+                    Apply(mainUI);
+                    Assert.True(flowRate.Visible && flowRate.Checked);
                 }
             }
         }

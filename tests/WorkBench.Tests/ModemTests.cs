@@ -130,6 +130,13 @@ namespace WorkBench.Tests
                     Apply(ui);
                     Assert.Equal(0, standIn.Device.GetRegister(RegMap_Zen16.smsAlarmEnable));
                     Assert.Equal(1, standIn.Device.GetRegister(RegMap_Zen16.dynDnsModeStatus));
+
+                    // The device read again with no application hides the setup again.
+                    standIn.Device.SetRegister(RegMap_Zen16.macroAux_16bit, 0);
+                    string err = "";
+                    Assert.True(ui.ReadDeviceConfiguration(ref err), err);
+                    ui.SelectTab(MainUI.Tab.MODEM);
+                    Assert.False(setup.Visible);
                 }
             }
         }

@@ -55,6 +55,7 @@ namespace WorkBench.Tests
             {
                 standIn.Device.SetRegister(0x5621, 0);
                 standIn.Device.SetRegister(0x5628, 2);
+                standIn.Device.SetRegister(4294, 5);
                 using (MainForm form = Ui.Connect(standIn))
                 {
                     MainUI mainUI = form.mainUI;
@@ -63,6 +64,7 @@ namespace WorkBench.Tests
                     Assert.Equal("Remote IO Master", standIn.Device.GetText(CustomMacro));
                     Assert.Equal(0x0002, standIn.Device.GetRegister(ModeRegister));
                     Assert.Equal(17, standIn.Device.GetRegister(4274));
+                    Assert.Equal(5, standIn.Device.GetRegister(4294));
                     Assert.Equal("Remote IO Master", mainUI.overview_Zen16UC.lblCustomMacroValue.Text);
                     Assert.Equal(MainUI.Tab.REMOTE_IO, mainUI.currTab);
                     Assert.True(TabShown(mainUI, MainUI.Tab.REMOTE_IO));

@@ -57,6 +57,8 @@ namespace WorkBench.Tests
                     Assert.Equal("25", grid.Rows[row].Cells[1].Value);
                     Field<Button>(edit, "btnPopulate").PerformClick();
                     Assert.Equal("25", grid.Rows[RowOf(grid, "76")].Cells[1].Value);
+                    // A double click on the value column's header opens no editor.
+                    Call(edit, "dgvPopMain_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, -1));
                     edit.Close();
                 }).On<RegMod>(regMod =>
                 {
