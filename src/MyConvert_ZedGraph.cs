@@ -21,7 +21,7 @@ namespace WorkBench
             int second;
             int millisecond;
             XDate.XLDateToCalendarDate(xDate, out year, out month, out day, out hour, out minute, out second, out millisecond);
-            return new DateTime(year, month, day, hour, minute, second, (int)millisecond);
+            return new DateTime(year, month, day, hour, minute, second, millisecond);
         }
 
         /// <summary>
