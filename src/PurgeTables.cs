@@ -22,13 +22,13 @@ namespace WorkBench
 
             btnCancel.DialogResult = DialogResult.Cancel;
 
-            int x = tablesTable.Rows.Count;
+            int rowCount = tablesTable.Rows.Count;
 
-            chks = new CheckBox[x];
-            selectedDevices = new string[x];
+            chks = new CheckBox[rowCount];
+            selectedDevices = new string[rowCount];
             
             // for checkboxes, the serial numbers follow "tbData_"
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < rowCount; i++)
             {
                 string table = tablesTable.Rows[i][1].ToString();
                 // Drops the seven characters of "tbData_"; a shorter name throws
@@ -55,16 +55,16 @@ namespace WorkBench
             gb.Location = new Point(15, 45);
             gb.Name = "boxDevices";
             // Grows 30 px per row, so three rows give 45 + 60 = 105.
-            gb.Size = new Size(255, 45 + ((x - 1) * 30));
+            gb.Size = new Size(255, 45 + ((rowCount - 1) * 30));
             gb.SendToBack();
             Controls.Add(gb);
 
             // Controls below the list move down 30 px per row; with three rows Select All sits at
             // y=160 and the form is 264 high.
-            chkSelectAll.Location = new Point(25, 70 + (x * 30));
-            btnPurge.Location = new Point(54, 115 + (x * 30));
-            btnCancel.Location = new Point(159, 115 + (x * 30));
-            Size = new Size(292, 174 + (x * 30));
+            chkSelectAll.Location = new Point(25, 70 + (rowCount * 30));
+            btnPurge.Location = new Point(54, 115 + (rowCount * 30));
+            btnCancel.Location = new Point(159, 115 + (rowCount * 30));
+            Size = new Size(292, 174 + (rowCount * 30));
         }
 
         private void chkSelectAll_CheckedChanged(object sender, EventArgs e)
@@ -79,7 +79,7 @@ namespace WorkBench
 
         private void btnPurge_Click(object sender, EventArgs e)
         {
-            int x = 0;  // selected count
+            int checkedCount = 0;  // selected count
 
             // check which devices are checked and store in string[]
             foreach (CheckBox chk in chks)
@@ -87,13 +87,13 @@ namespace WorkBench
                 if (chk.Checked)
                 {
                     // Checked names are packed from index 0 in checkbox order.
-                    selectedDevices[x] = chk.Name;
-                    x++;
+                    selectedDevices[checkedCount] = chk.Name;
+                    checkedCount++;
                 }
             }
-            selectedCount = x;
+            selectedCount = checkedCount;
 
-            if (x > 0)
+            if (checkedCount > 0)
             {
                 DialogResult result1 = MessageBox.Show("Are you sure you wish to clear all data for the selected device(s)?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 if (result1 == DialogResult.Yes)
