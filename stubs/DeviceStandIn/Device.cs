@@ -217,13 +217,13 @@ namespace DeviceStandIn
             lock (sync)
             {
                 byte function = pdu[0];
-                int a = (pdu[1] << 8) | pdu[2];
-                int b = (pdu[3] << 8) | pdu[4];
+                int address = (pdu[1] << 8) | pdu[2];
+                int count = (pdu[3] << 8) | pdu[4];
                 if (function == 3)
                 {
-                    if (b < 1 || b > 125)
+                    if (count < 1 || count > 125)
                         return new byte[] { 0x83, 3 };
-                    byte[] data = Read(a, b);
+                    byte[] data = Read(address, count);
                     byte[] reply = new byte[2 + data.Length];
                     reply[0] = 3;
                     reply[1] = (byte)data.Length;
@@ -232,16 +232,16 @@ namespace DeviceStandIn
                 }
                 if (function == 6)
                 {
-                    Write(a, new byte[] { pdu[3], pdu[4] }, false);
+                    Write(address, new byte[] { pdu[3], pdu[4] }, false);
                     return (byte[])pdu.Clone();
                 }
                 if (function == 16)
                 {
-                    if (b < 1 || b > 123 || pdu[5] != 2 * b || pdu.Length < 6 + 2 * b)
+                    if (count < 1 || count > 123 || pdu[5] != 2 * count || pdu.Length < 6 + 2 * count)
                         return new byte[] { 0x90, 3 };
-                    byte[] data = new byte[2 * b];
+                    byte[] data = new byte[2 * count];
                     Buffer.BlockCopy(pdu, 6, data, 0, data.Length);
-                    Write(a, data, true);
+                    Write(address, data, true);
                     return new byte[] { 16, pdu[1], pdu[2], pdu[3], pdu[4] };
                 }
                 return new byte[] { (byte)(function | 0x80), 1 };
