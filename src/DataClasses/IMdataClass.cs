@@ -113,18 +113,18 @@ namespace WorkBench.DataClasses
         {
             // The order of both arrays defines the code. Reordering either one changes the label
             // produced by every code already stored.
-            string[] a1 = { "mL", "L", "gal", "cubic" };
-            string[] a2 = { "second", "minute", "hour" };
+            string[] volumeUnits = { "mL", "L", "gal", "cubic" };
+            string[] timeBases = { "second", "minute", "hour" };
             int index;
-            string temp, temp1;
+            string volume, timeBase;
             // The low part (remainder by 3) selects the time base and the quotient selects the
             // volume. For example, code 7 gives index 1, and (7 - 1) / 3 = 2 gives "gal/minute".
             index = flowRate_outputUnits % 3;
             // A code of 12 or more indexes past the volume array and throws
             // IndexOutOfRangeException instead of returning false.
-            temp = a1[(flowRate_outputUnits - index) / 3];
-            temp1 = a2[index];
-            stUnits = temp + "/" + temp1;
+            volume = volumeUnits[(flowRate_outputUnits - index) / 3];
+            timeBase = timeBases[index];
+            stUnits = volume + "/" + timeBase;
             // The method returns true for every code it can index, so the result does not signal
             // an unknown code.
             return true;
