@@ -171,8 +171,7 @@ namespace WorkBench.Forms
                 // Drops the first and last characters (the quotes), e.g. "\"PUMP1\"" gives PUMP1.
                 // A value shorter than two characters throws.
                 string st = value[0].Trim();
-                string st2 = st.Substring(1, st.Length - 2);
-                arrlistValues[addCount].Add(st2);
+                arrlistValues[addCount].Add(st.Substring(1, st.Length - 2));
             }
             else
             {
@@ -372,8 +371,7 @@ namespace WorkBench.Forms
                     // The mode register is at 0x009F on a 320 (header 2) and at 0x20F4 otherwise.
                     // The same address is read back at the end.
                     ushort memLoc = is320 ? (ushort)0x009F : (ushort)0x20f4;
-                    ushort value = 0x0010;
-                    if (!TcpRtuWrap.WriteSingleRegister(memLoc, value))
+                    if (!TcpRtuWrap.WriteSingleRegister(memLoc, 0x0010))
                     {
                         thisError = ERRORS.SETTING_MODAL;
                         e.Cancel = true;
@@ -431,8 +429,7 @@ namespace WorkBench.Forms
                         int B = int.Parse(st.Substring(1, 1));
                         int C = int.Parse(st.Substring(2, 1));
 
-                        ushort val = (ushort)(A << 6 | B << 3 | C);
-                        arrVal[j] = val;
+                        arrVal[j] = (ushort)(A << 6 | B << 3 | C);
                     }
 
                     okay = TcpRtuWrap.WriteRegisterBlock((ushort)(regs[i] - 1), arrVal.Length, arrVal);
@@ -480,10 +477,8 @@ namespace WorkBench.Forms
                     {
                         // Same word order as INT32: 1.0f (0x3F800000) is sent as 0x0000, 0x3F80.
                         byte[] myBytes = BitConverter.GetBytes(Convert.ToSingle(arrlistValues[i][j]));
-                        ushort splitValA = BitConverter.ToUInt16(myBytes, 0);
-                        ushort splitValB = BitConverter.ToUInt16(myBytes, 2);
-                        arrVal[j * 2] = splitValA;
-                        arrVal[j * 2 + 1] = splitValB;
+                        arrVal[j * 2] = BitConverter.ToUInt16(myBytes, 0);
+                        arrVal[j * 2 + 1] = BitConverter.ToUInt16(myBytes, 2);
                     }
                     okay = TcpRtuWrap.WriteRegisterBlock((ushort)(regs[i] - 1), arrVal.Length, arrVal);
                 }
