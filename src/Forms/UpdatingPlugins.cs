@@ -221,22 +221,22 @@ namespace WorkBench.Forms
                         // Waits 2 s, then reads the device name from 4 text registers at 16564. An
                         // empty reply is treated as no connection.
                         System.Threading.Thread.Sleep(2000);
-                        string temp = "";
-                        TcpRtuWrap.ReadTextRegisters(16564, 4, ref temp);
-                        if (temp == "")
+                        string deviceName = "";
+                        TcpRtuWrap.ReadTextRegisters(16564, 4, ref deviceName);
+                        if (deviceName == "")
                         {
                             thisError = ERRORS.CONNECTION;
                             return;
                         }
                         // Cuts at the first NUL so a padded name compares equal, e.g. "A16\0\0\0"
                         // matches "A16".
-                        int indx = temp.IndexOf("\0");
-                        if (indx != -1) temp = temp.Substring(0, indx);
+                        int indx = deviceName.IndexOf("\0");
+                        if (indx != -1) deviceName = deviceName.Substring(0, indx);
 
                         bool compatible;
                         if (headerNum == 3)
                         {
-                            compatible = temp == "WMIV" || temp == "ICC400";
+                            compatible = deviceName == "WMIV" || deviceName == "ICC400";
                             if (!compatible)
                             {
                                 string prefix2 = "";
@@ -246,8 +246,8 @@ namespace WorkBench.Forms
                                 // "DI" still passes.
                                 try
                                 {
-                                    prefix2 = temp.Substring(0, 2);
-                                    prefix4 = temp.Substring(0, 4);
+                                    prefix2 = deviceName.Substring(0, 2);
+                                    prefix4 = deviceName.Substring(0, 4);
                                 }
                                 catch
                                 {
@@ -257,7 +257,7 @@ namespace WorkBench.Forms
                         }
                         else
                         {
-                            compatible = temp == "ICC402" || temp == "GS120" || temp == "GS1650" || temp == "A16" || temp == "GS600";
+                            compatible = deviceName == "ICC402" || deviceName == "GS120" || deviceName == "GS1650" || deviceName == "A16" || deviceName == "GS600";
                         }
 
                         if (!compatible)       //incompatable
