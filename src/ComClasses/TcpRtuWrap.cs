@@ -38,16 +38,16 @@ namespace WorkBench.ComClasses
                 RTUfunctions.sp.ReadTimeout = RTUfunctions.sp.WriteTimeout = timeout;
                 // P2P meter types answer the connection test at register 2; all other meter types
                 // use 222.
-                int tmpTesReg = Statix.meterType == MeterType.P2P_OUTPUT
+                int testReg = Statix.meterType == MeterType.P2P_OUTPUT
                       || Statix.meterType == MeterType.P2P_INPUT
                       || Statix.meterType == MeterType.P2P_REPEATER ? 2 : 222;
 
                 // Short-circuit order matters. The baud check runs before the port is opened, and
                 // the test read runs only on an open port. The first failure stops the rest and
                 // leaves isConnected false.
-                if (RTUfunctions.CheckBaud(baud, tmpTesReg)
+                if (RTUfunctions.CheckBaud(baud, testReg)
                     && RTUfunctions.OpenSP()
-                    && TestConnection(tmpTesReg)
+                    && TestConnection(testReg)
                     )
                 {
                     isConnected = true;
@@ -117,9 +117,9 @@ namespace WorkBench.ComClasses
                 return RTUfunctions.ReadRegisters(ref arrus, 16564, 1);
             else if (conType == ConType.TCP || conType == ConType.MODEM)
             {
-                bool tmpCR = false;
-                arrus = (ushort[])TCPfunctions.RunFunction(ref tmpCR, TCPfunctions.MBaction.READ_BLOCK, 16564, 1, null);
-                return tmpCR;
+                bool success = false;
+                arrus = (ushort[])TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.READ_BLOCK, 16564, 1, null);
+                return success;
             }
             else
                 return false;
@@ -163,9 +163,9 @@ namespace WorkBench.ComClasses
                 return RTUfunctions.ReadRegisters(ref arrUS, pRegAdd, regCount);
             else if (conType == ConType.TCP || conType == ConType.MODEM)
             {
-                bool tmpCR = false;
-                arrUS = (ushort[])TCPfunctions.RunFunction(ref tmpCR, TCPfunctions.MBaction.READ_BLOCK, pRegAdd, regCount, null);
-                return tmpCR;
+                bool success = false;
+                arrUS = (ushort[])TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.READ_BLOCK, pRegAdd, regCount, null);
+                return success;
             }
             else
                 return false;
@@ -215,10 +215,10 @@ namespace WorkBench.ComClasses
             }
             else if (conType == ConType.TCP || conType == ConType.MODEM)
             {
-                bool tmpCR1 = false;
+                bool success = false;
                 // The TCP path leaves arrbyRTUdata untouched and reports only success or failure.
-                TCPfunctions.RunFunction(ref tmpCR1, TCPfunctions.MBaction.READ_RAW_BYTES, pRegAdd, pRegCount, null);
-                return tmpCR1;
+                TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.READ_RAW_BYTES, pRegAdd, pRegCount, null);
+                return success;
             }
             else
                 return false;
@@ -229,9 +229,9 @@ namespace WorkBench.ComClasses
                 return RTUfunctions.WriteSingleRegister(pRegAdd, val);
             else if (conType == ConType.TCP || conType == ConType.MODEM)
             {
-                bool tmpCR = false;
-                TCPfunctions.RunFunction(ref tmpCR, TCPfunctions.MBaction.WRITE_SINGLE, pRegAdd, 1, val);
-                return tmpCR;
+                bool success = false;
+                TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.WRITE_SINGLE, pRegAdd, 1, val);
+                return success;
             }
             else
                 return false;
@@ -242,9 +242,9 @@ namespace WorkBench.ComClasses
                 return RTUfunctions.WriteMultipleRegisters(pRegAdd, pRegCount, arrusVals);
             else if (conType == ConType.TCP || conType == ConType.MODEM)
             {
-                bool tmpCR = false;
-                TCPfunctions.RunFunction(ref tmpCR, TCPfunctions.MBaction.WRITE_MULT_SH, pRegAdd, pRegCount, arrusVals);
-                return tmpCR;
+                bool success = false;
+                TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.WRITE_MULT_SH, pRegAdd, pRegCount, arrusVals);
+                return success;
             }
             else
                 return false;
@@ -258,9 +258,9 @@ namespace WorkBench.ComClasses
                 return RTUfunctions.WriteTextRegisters(pText, pRegAdd);
             else if (conType == ConType.TCP || conType == ConType.MODEM)
             {
-                bool tmpCR = false;
-                TCPfunctions.RunFunction(ref tmpCR, TCPfunctions.MBaction.WRITE_TEXT, pRegAdd, 1, pText);
-                return tmpCR;
+                bool success = false;
+                TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.WRITE_TEXT, pRegAdd, 1, pText);
+                return success;
             }
             else
                 return false;
