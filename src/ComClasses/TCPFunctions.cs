@@ -243,11 +243,11 @@ namespace WorkBench.ComClasses
                         case MBaction.READ_TEXT:
                             // regCount is cast to byte, so it must stay within 0..255. For
                             // example, 256 would become 0.
-                            MBMaster.ReadHoldingRegister((int)TcpRtuWrap.stationID, startAdd, (byte)regCount);
+                            MBMaster.ReadHoldingRegister(TcpRtuWrap.stationID, startAdd, (byte)regCount);
                             break;
 
                         case MBaction.READ_BLOCK:
-                            MBMaster.ReadHoldingRegister((int)TcpRtuWrap.stationID, startAdd, (byte)regCount);
+                            MBMaster.ReadHoldingRegister(TcpRtuWrap.stationID, startAdd, (byte)regCount);
                             break;
 
                         case MBaction.READ_RAW_BYTES:
@@ -256,7 +256,7 @@ namespace WorkBench.ComClasses
                             multipleReceive = false;
                             requestCount = 1;
                             byData = new byte[2 * regCount];
-                            MBMaster.ReadHoldingRegister((int)TcpRtuWrap.stationID, startAdd, (byte)regCount);
+                            MBMaster.ReadHoldingRegister(TcpRtuWrap.stationID, startAdd, (byte)regCount);
                             break;
 
                         default:
@@ -335,7 +335,7 @@ namespace WorkBench.ComClasses
             // The Int16 cast keeps the bit pattern of values above 32767. HostToNetworkOrder puts
             // the high byte first: 0x1234 is sent as 0x12, 0x34.
             byte[] val = BitConverter.GetBytes(IPAddress.HostToNetworkOrder((Int16)usVal));
-            MBMaster.WriteSingleRegister((int)TcpRtuWrap.stationID, startAdd, val);
+            MBMaster.WriteSingleRegister(TcpRtuWrap.stationID, startAdd, val);
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace WorkBench.ComClasses
                     }
                     prevCount = responseCounter;
                     waitCount = 0;
-                    MBMaster.WriteSingleRegister((int)TcpRtuWrap.stationID, currAdd, arrbyVals[whichVal]);
+                    MBMaster.WriteSingleRegister(TcpRtuWrap.stationID, currAdd, arrbyVals[whichVal]);
                     currAdd++;
                     whichVal++;
                     Thread.Sleep(10);
@@ -396,7 +396,7 @@ namespace WorkBench.ComClasses
                 myBA[ctr * 2] = val[2];
                 myBA[((ctr * 2) + 1)] = val[3];
             }
-            MBMaster.WriteMultipleRegister((int)TcpRtuWrap.stationID, startAdd, regCount, myBA);
+            MBMaster.WriteMultipleRegister(TcpRtuWrap.stationID, startAdd, regCount, myBA);
         }
 
         /// <summary>
