@@ -136,19 +136,17 @@ namespace WorkBench.ComClasses
                             // BitConverter gives the value on a little-endian host: bytes 0x01,
                             // 0x02 become 0x0102 = 258.
                             byte[] array = { values[(ctr * 2) + 1], values[(ctr * 2)] };
-                            UInt16 usInt = BitConverter.ToUInt16(array, 0);
-                            usData[ctr] = usInt;
+                            usData[ctr] = BitConverter.ToUInt16(array, 0);
                             responseCounter++;
                         }
                     }
                     else // if single register read, or potentially "write-with-response" should be assumed
                     {
                         byte[] array = { values[1], values[0] };
-                        UInt16 usInt = BitConverter.ToUInt16(array, 0);
                         // Indexed by responseCounter so that successive single replies, such as
                         // the echoes during MBaction_WRITE_MULT_BY, fill usData in order. usData
                         // is sized to regCount, so no more than regCount replies fit.
-                        usData[responseCounter] = usInt;
+                        usData[responseCounter] = BitConverter.ToUInt16(array, 0);
                         responseCounter++;
                     }
                 }
