@@ -414,8 +414,7 @@ namespace WorkBench.ComClasses
 				{
 					// Each byte is added as its decimal number with no separator, so the bytes
 					// cannot be split apart again from the string.
-					int a = sp.ReadByte();
-					response = response + a.ToString();
+					response = response + sp.ReadByte().ToString();
 				}
 			}
 			catch (Exception)
@@ -539,8 +538,7 @@ namespace WorkBench.ComClasses
 			{
                 try
                 {
-				    byte a = (byte)RTUfunctions.sp.ReadByte();
-                    response[i] = a;
+				    response[i] = (byte)RTUfunctions.sp.ReadByte();
                 }
                 catch (Exception)
                 {
