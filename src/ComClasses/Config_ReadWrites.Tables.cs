@@ -275,7 +275,7 @@ namespace WorkBench.ComClasses
 
             // Scale float at 2000-2001 and offset float at 2002-2003, each low word first, as
             // ReadAnalogInputConfigData_Zigbee reads them.
-            ushort[] offsetWords = MyConvert.Float_to_TwoU16s((float)offset);
+            ushort[] offsetWords = MyConvert.Float_to_TwoU16s(offset);
             return TcpRtuWrap.WriteRegisterBlock(2000, 4, new ushort[] { scale[0], scale[1], offsetWords[0], offsetWords[1] });
         }
         #endregion
