@@ -245,7 +245,7 @@ namespace WorkBench.ComClasses
 
             // -1 marks "no divisor found". If GetSensorTypeAndRangeFromSU1 leaves it unchanged,
             // the raw filter time is kept as is.
-            decimal dummy = new decimal(-1); // Sentinel.
+            decimal scalar = new decimal(-1); // Sentinel.
             // UNSUPPORTED is preset so that a range the helper cannot match still forces the
             // FACTORY scale/offset type below.
             imc.sensorRange = SensorRange.UNSUPPORTED; // Sentinel.
@@ -255,7 +255,7 @@ namespace WorkBench.ComClasses
                                          sensRange,
                                          ref imc.sensorType,
                                          ref imc.sensorRange,
-                                         ref dummy);
+                                         ref scalar);
 
 
             // SU3
@@ -281,7 +281,7 @@ namespace WorkBench.ComClasses
 
             // Filtering time
             // Dont round if not connected
-            imc.filterTime = ((dummy == -1) ? (byte)filteringTime[0] : (byte)Math.Round((decimal)filteringTime[0] / dummy, 0));
+            imc.filterTime = ((scalar == -1) ? (byte)filteringTime[0] : (byte)Math.Round((decimal)filteringTime[0] / scalar, 0));
 
 
             // Scalar, offsetValue, check if sensor is V or MA. 
@@ -625,7 +625,7 @@ namespace WorkBench.ComClasses
 
             // SU1
             BitArray binVals = new BitArray(BitConverter.GetBytes(su1[0]));
-            decimal dummy = new decimal(-1); // Sentinel.
+            decimal scalar = new decimal(-1); // Sentinel.
             imc.sensorRange = SensorRange.UNSUPPORTED; // Sentinel.
             SensorRange sensRange = (SensorRange)(su1[1]);
             imc.linTableActive = binVals[7];
@@ -635,11 +635,11 @@ namespace WorkBench.ComClasses
                                          sensRange,
                                          ref imc.sensorType,
                                          ref imc.sensorRange,
-                                         ref dummy);
+                                         ref scalar);
 
             // Filtering time
             // Dont round if not connected
-            imc.filterTime = ((dummy == -1) ? (byte)filteringTime[0] : (byte)Math.Round((decimal)filteringTime[0] / dummy, 0));
+            imc.filterTime = ((scalar == -1) ? (byte)filteringTime[0] : (byte)Math.Round((decimal)filteringTime[0] / scalar, 0));
 
             // Unlike on the GF40, NTC sensors are not forced to FACTORY here.
             if ((imc.sensorType == SensorType.NONE)
