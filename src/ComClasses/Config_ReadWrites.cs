@@ -736,10 +736,10 @@ namespace WorkBench.ComClasses
 
 
                 int baseIndex = i * 5;
-                ushort buf0 = buf[baseIndex];
-                short buf1 = MyConvert.U16_to_S16(buf[baseIndex + 1]);
-                short buf2 = MyConvert.U16_to_S16(buf[baseIndex + 2]);
-                BitArray binVals = new BitArray(BitConverter.GetBytes(buf0));
+                ushort flags = buf[baseIndex];
+                short onValue = MyConvert.U16_to_S16(buf[baseIndex + 1]);
+                short offValue = MyConvert.U16_to_S16(buf[baseIndex + 2]);
+                BitArray binVals = new BitArray(BitConverter.GetBytes(flags));
                 configData.listSPdata[i].isBetween = binVals[0];
                 configData.listSPdata[i].isOutside = binVals[1];
                 configData.listSPdata[i].alternation = binVals[2];
@@ -754,8 +754,8 @@ namespace WorkBench.ComClasses
                 }
 
 
-                configData.listSPdata[i].onValue = buf1;
-                configData.listSPdata[i].offValue = buf2;
+                configData.listSPdata[i].onValue = onValue;
+                configData.listSPdata[i].offValue = offValue;
 
                 configData.listSPdata[i].makeDelay = buf[baseIndex + 3];
                 configData.listSPdata[i].breakDelay = buf[baseIndex + 4];
