@@ -311,8 +311,8 @@ namespace WorkBench.ComClasses
 
             // Bit 7 enables rounding, and the low 7 bits hold the decimal places. For example,
             // 0x82 means rounding on with 2 places.
-            int rounding = (int)dp[0] & 0x80;
-            int decimalPlaces = (int)dp[0] & 0x7F;
+            int rounding = dp[0] & 0x80;
+            int decimalPlaces = dp[0] & 0x7F;
             imc.enableRounding_GF40 = (rounding == 0 ? false : true);
             imc.decimalPlaces = decimalPlaces;
 
