@@ -765,12 +765,12 @@ namespace WorkBench.ComClasses
                     return false;
             }
             // prepare the Activation Sub Mode Register
-            WorkBench.Helpers.CHANNEL_TYPE oct1CH = WorkBench.Helpers.CHANNEL_TYPE.NULL;
+            WorkBench.Helpers.CHANNEL_TYPE sourceChannelType = WorkBench.Helpers.CHANNEL_TYPE.NULL;
             // The channel number and type are taken from the edited data source, not from the
             // setpoint's own chNum. They choose which digital input's sensor type is checked
             // below.
             int chNum = 0;
-            WorkBench.Helpers.ConfigHelper.GetChannelFromDataSourceReg(spDataAlt.dataSource, ref chNum, ref oct1CH);
+            WorkBench.Helpers.ConfigHelper.GetChannelFromDataSourceReg(spDataAlt.dataSource, ref chNum, ref sourceChannelType);
             bool isHysteresis = false;
             bool isBetween = false;
             // The activation mode is built as a backslash followed by three digits: the function
@@ -822,7 +822,7 @@ namespace WorkBench.ComClasses
                     comboString += "1";
                 }
             }
-            if (oct1CH == WorkBench.Helpers.CHANNEL_TYPE.DIGITAL_INPUT)
+            if (sourceChannelType == WorkBench.Helpers.CHANNEL_TYPE.DIGITAL_INPUT)
             {
                 // Only a status-type digital input adds a non-zero input digit, which is chNum +
                 // 1. Every other source adds 0. listDIdata is indexed by chNum - 1, so chNum has
