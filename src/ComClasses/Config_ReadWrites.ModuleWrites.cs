@@ -891,7 +891,7 @@ namespace WorkBench.ComClasses
             }
 
             // The result of this last scaling write is the result of the whole method.
-            return SetScaleOffsetForIM(meterType, (float)imData.scalar, imData.offset, chToWrite);
+            return SetScaleOffsetForIM(meterType, imData.scalar, imData.offset, chToWrite);
         }
 
         #region 2000
