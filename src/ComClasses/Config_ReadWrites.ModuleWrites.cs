@@ -192,8 +192,7 @@ namespace WorkBench.ComClasses
 
                     // The float CJC gain takes two registers, written before the 64-entry TC
                     // table.
-                    ushort[] tempCjcArray = MyConvert.Float_to_TwoU16s(cjcGain);
-                    if (!TcpRtuWrap.WriteRegisterBlock(cjcgain, 2, tempCjcArray))
+                    if (!TcpRtuWrap.WriteRegisterBlock(cjcgain, 2, MyConvert.Float_to_TwoU16s(cjcGain)))
                         return false;
 
                     // The TC table has one row per thermocouple range, in the same J,K,R,S,T,B,N,E
@@ -377,8 +376,7 @@ namespace WorkBench.ComClasses
             Decimal tempFilter = Math.Round(((Decimal)imDataAlt.filterTime * scalarContract));
             // The rounded filter value is cast to ushort with no range check. A value above 65535
             // wraps.
-            ushort[] u16filter = new ushort[] { (ushort)tempFilter };
-            if (!TcpRtuWrap.WriteRegisterBlock(filter, 1, u16filter))
+            if (!TcpRtuWrap.WriteRegisterBlock(filter, 1, new ushort[] { (ushort)tempFilter }))
                 return false;
 
             //Brightness:
@@ -920,8 +918,7 @@ namespace WorkBench.ComClasses
             try
             {
                 //Execute the write and return the result
-                bool test = TcpRtuWrap.WriteRegisterBlock(482, 2, output);
-                return test;
+                return TcpRtuWrap.WriteRegisterBlock(482, 2, output);
             }
             catch (Exception)
             { return false; }
@@ -953,8 +950,7 @@ namespace WorkBench.ComClasses
             ushort[] output = new ushort[] { seconds, minutes, hours, dayweek, days, month, year };
 
             //Execute the write and return the result
-            bool testing = TcpRtuWrap.WriteRegisterBlock(address, output.Length, output);
-            return testing;
+            return TcpRtuWrap.WriteRegisterBlock(address, output.Length, output);
         }
 
         public static bool ToggleLogging(ushort newLogSetup)
@@ -966,8 +962,7 @@ namespace WorkBench.ComClasses
             ushort[] output = new ushort[] { newLogSetup };
 
             //Execute the write and return the result
-            bool testing = TcpRtuWrap.WriteRegisterBlock(address, output.Length, output);
-            return testing;
+            return TcpRtuWrap.WriteRegisterBlock(address, output.Length, output);
         }
         
 
