@@ -304,18 +304,18 @@ namespace WorkBench.ComClasses
                     // lintable+32. Other meters take a single 64-register block.
                     if (configDataInit.configDataGen.meterType == MeterType.GF40)
                     {
-                        ushort[] temp = new ushort[32];
-                        ushort[] temp2 = new ushort[32];
+                        ushort[] firstHalf = new ushort[32];
+                        ushort[] secondHalf = new ushort[32];
 
                         for (int j = 0; j < 32; j++)
                         {
-                            temp[j] = tempTable[j];
-                            temp2[j] = tempTable[j + 32];
+                            firstHalf[j] = tempTable[j];
+                            secondHalf[j] = tempTable[j + 32];
                         }
 
-                        if (!TcpRtuWrap.WriteRegisterBlock(lintable, 32, temp))
+                        if (!TcpRtuWrap.WriteRegisterBlock(lintable, 32, firstHalf))
                             return false;
-                        if (!TcpRtuWrap.WriteRegisterBlock(lintable+32, 32, temp2))
+                        if (!TcpRtuWrap.WriteRegisterBlock(lintable+32, 32, secondHalf))
                             return false;
 
                     }
@@ -989,9 +989,9 @@ namespace WorkBench.ComClasses
             // at 708.
             int address = 706 + counterNumber * 2;
            
-            ushort tempLogIntervlsb = System.BitConverter.ToUInt16(BitConverter.GetBytes(resetValue), 0);
-            ushort tempLogIntervmsb = System.BitConverter.ToUInt16(BitConverter.GetBytes(resetValue), 2);
-            ushort[] output = new ushort[] { tempLogIntervlsb, tempLogIntervmsb };
+            ushort resetValueLsb = System.BitConverter.ToUInt16(BitConverter.GetBytes(resetValue), 0);
+            ushort resetValueMsb = System.BitConverter.ToUInt16(BitConverter.GetBytes(resetValue), 2);
+            ushort[] output = new ushort[] { resetValueLsb, resetValueMsb };
 
             //write both together
             try
