@@ -307,9 +307,7 @@ namespace WorkBench.ComClasses
             listchWrite.Add( new char[] { 'N' } );
             
             //read/write
-            bool result = ReadWriteSettings_Gen( false, SettingType.IP, listchWrite, ref xportData );
-
-            return result;
+            return ReadWriteSettings_Gen( false, SettingType.IP, listchWrite, ref xportData );
         }
 
         private static bool WriteModeSettings_RTU( bool isMaster, XPortDataClass xportData )
@@ -327,9 +325,7 @@ namespace WorkBench.ComClasses
             listchWrite.Add( new char[] { '\r' } );
             
             //read/write
-            bool result = ReadWriteSettings_Gen( false, SettingType.SERIAL, listchWrite, ref xportData );
-
-            return result;
+            return ReadWriteSettings_Gen( false, SettingType.SERIAL, listchWrite, ref xportData );
         }
 
         private static bool WriteRoutingTable_RTU( string slaveIP, XPortDataClass xportData )
@@ -349,9 +345,7 @@ namespace WorkBench.ComClasses
             listchWrite.Add( new char[] { 'E' } );
 
             //read/write
-            bool result = ReadWriteSettings_Gen( false, SettingType.ROUTING, listchWrite, ref xportData );
-
-            return result;
+            return ReadWriteSettings_Gen( false, SettingType.ROUTING, listchWrite, ref xportData );
         }
         #endregion
 
