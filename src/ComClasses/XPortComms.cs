@@ -172,9 +172,9 @@ namespace WorkBench.ComClasses
                 try
                 {
                     int charByte = RTUfunctions.sp.ReadByte();
-                    string sResponseight = RTUfunctions.sp.ReadExisting();
+                    string rest = RTUfunctions.sp.ReadExisting();
                     char ch = (char)charByte;
-                    sResponse += ch + sResponseight;
+                    sResponse += ch + rest;
                     errorCnt = 0;
                 }
                 catch
@@ -355,10 +355,10 @@ namespace WorkBench.ComClasses
             string[] sS = ip.Split( '.' );
             for( int i = 0; i < sS.Length; i++ )
             {
-                char[] chET = new char[ sS[ i ].Length + 1 ];
-                for( int j = 0; j < sS[ i ].Length; j++ ) chET[ j ] = sS[ i ][ j ];
-                chET[ chET.Length - 1 ] = '\r'; //this needs to be an enter at the end
-                listchWrite.Add( chET );
+                char[] entry = new char[ sS[ i ].Length + 1 ];
+                for( int j = 0; j < sS[ i ].Length; j++ ) entry[ j ] = sS[ i ][ j ];
+                entry[ entry.Length - 1 ] = '\r'; //this needs to be an enter at the end
+                listchWrite.Add( entry );
             }
         }
 
@@ -388,8 +388,8 @@ namespace WorkBench.ComClasses
                 try
                 {
                     char ch = (char)RTUfunctions.sp.ReadByte();
-                    string teRe = RTUfunctions.sp.ReadExisting();
-                    response += ch + teRe;
+                    string rest = RTUfunctions.sp.ReadExisting();
+                    response += ch + rest;
 
                     errCnt = 0;
                     // Clearing firstEnter on every received chunk lets a read send one Enter per
@@ -416,11 +416,11 @@ namespace WorkBench.ComClasses
                         //this does nothing for the write.
                         if( isRead )
                         {
-                            string[] eachOnes = response.Split( '\n' );
+                            string[] lines = response.Split( '\n' );
                             //read processing of read across different menu data
-                            if( settType == SettingType.IP ) return ProcessReadResponse_IP( eachOnes, ref xportData );
-                            else if( settType == SettingType.SERIAL ) return ProcessReadResponse_Serial( eachOnes, ref xportData );
-                            else if( settType == SettingType.ROUTING ) return ProcessReadResponse_Routing( eachOnes, ref xportData );                            
+                            if( settType == SettingType.IP ) return ProcessReadResponse_IP( lines, ref xportData );
+                            else if( settType == SettingType.SERIAL ) return ProcessReadResponse_Serial( lines, ref xportData );
+                            else if( settType == SettingType.ROUTING ) return ProcessReadResponse_Routing( lines, ref xportData );                            
                         }
 
                         return true;
@@ -447,11 +447,11 @@ namespace WorkBench.ComClasses
                             //   until the menu changes and there are some kind of inputs, otherwise it will not save it.                            
                             if( !isRead && !thirdMenuItem && settType == SettingType.ROUTING )
                             {
-                                string[] eachOnes = response.Split( '\n' );
-                                for( int i = 0; i < eachOnes.Length; i++ )
+                                string[] lines = response.Split( '\n' );
+                                for( int i = 0; i < lines.Length; i++ )
                                 {
                                     //send delete command to clear the existing entry
-                                    if( eachOnes[ i ].Contains( "1):" ) && cntWrite < 3 )
+                                    if( lines[ i ].Contains( "1):" ) && cntWrite < 3 )
                                     {
                                         RTUfunctions.WriteRawASCII(new byte[]{68}); //D
                                         //now we wait until the menu changes for the third step which says "Enter New Destination (1)"
@@ -465,7 +465,7 @@ namespace WorkBench.ComClasses
                                             try
                                             {
                                                 char ch = (char)RTUfunctions.sp.ReadByte();
-                                                string teRe = RTUfunctions.sp.ReadExisting();                                                
+                                                string rest = RTUfunctions.sp.ReadExisting();                                                
                                             }
                                             catch( TimeoutException )
                                             {
@@ -776,11 +776,11 @@ namespace WorkBench.ComClasses
             tc.SendEnter();
 
             // The screen is read once. An existing entry 1 is deleted before the new one is added.
-            string dem = tc.Read();
-            string[] dems = dem.Split( '\n' );
-            for( int i = 0; i < dems.Length; i++ )
+            string screen = tc.Read();
+            string[] screenLines = screen.Split( '\n' );
+            for( int i = 0; i < screenLines.Length; i++ )
             {
-                if( dems[ i ].Contains( "1):" ) )
+                if( screenLines[ i ].Contains( "1):" ) )
                 {
                     //it may contain an entry at 001-001, if so we will clear it before updating
                     tc.Write( "D" );
@@ -825,11 +825,11 @@ namespace WorkBench.ComClasses
             tc.SendEnter();
 
             // Same check as WriteRoutingTable, but no new entry is added afterwards.
-            string dem = tc.Read();
-            string[] dems = dem.Split( '\n' );
-            for( int i = 0; i < dems.Length; i++ )
+            string screen = tc.Read();
+            string[] screenLines = screen.Split( '\n' );
+            for( int i = 0; i < screenLines.Length; i++ )
             {
-                if( dems[ i ].Contains( "1):" ) )
+                if( screenLines[ i ].Contains( "1):" ) )
                 {
                     //it may contain an entry at 001-001, if so we will clear it before updating
                     tc.Write( "D" );
