@@ -519,7 +519,7 @@ namespace WorkBench.ComClasses
         {
             AssignPointerWithValue(LogPollType.RP, RP_fromDatabaseAtLaunch);
             currentRP = RP_fromDatabaseAtLaunch;
-            RPpoll((int)readCount, bw_BackLog);
+            RPpoll(readCount, bw_BackLog);
         }
 
         public void bw_BackLog_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -1193,8 +1193,8 @@ namespace WorkBench.ComClasses
                     regType rt = regType.NULL;
                     switch (type)
                     {
-                        case (int)0x00: rt = regType.U8; logDataReadLength++; break; //0x00 => U8 (integer)
-                        case (int)0x10: rt = regType.S8; logDataReadLength++; break; //0x10 => S8 (integer)
+                        case 0x00: rt = regType.U8; logDataReadLength++; break; //0x00 => U8 (integer)
+                        case 0x10: rt = regType.S8; logDataReadLength++; break; //0x10 => S8 (integer)
                         case 0x20: rt = regType.U16; logDataReadLength += 2; break;//0x20 => U16(integer)
                         case 0x30: rt = regType.S16; logDataReadLength += 2; break;//0x30 => S16 (integer)
                         case 0x40: rt = regType.U32; logDataReadLength += 4; break;//0x40 => U32 (integer)
