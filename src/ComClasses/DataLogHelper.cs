@@ -1366,8 +1366,7 @@ namespace WorkBench.ComClasses
         {
             ushort[] read = null;
             TcpRtuWrap.ReadRegisterBlock(ref read, 8426, 1); // standard at the memory location of the Status Code for Message receipt/ fulfillment (read only)
-            bool b = TcpRtuWrap.ReadRegistersAndReturnRawBytesIncludingHeaders(startAdrs, logDataReadLength);
-            if (b)
+            if (TcpRtuWrap.ReadRegistersAndReturnRawBytesIncludingHeaders(startAdrs, logDataReadLength))
             {
                 byte[] bArr = null;
                 if (TcpRtuWrap.conType == ConType.RTU || TcpRtuWrap.conType == ConType.PROG_PORT)
@@ -1638,8 +1637,7 @@ namespace WorkBench.ComClasses
                 if (decPlaces > 0) decStr += ".";
                 for (int i = 0; i < decPlaces; i++) decStr += "0";
 
-                string strVal = displayVal.ToString(decStr);
-                displayStr = strVal;
+                displayStr = displayVal.ToString(decStr);
             }
             else displayStr = displayVal.ToString(); //for normal types
 
