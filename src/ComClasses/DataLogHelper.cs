@@ -328,10 +328,10 @@ namespace WorkBench.ComClasses
             DateTime dtLatest = latest.XDate_to_DateTime();
             TimeSpan tsFromFirstToLatest = dtFirst - dtLatest;
 
-            double dbl1 = (tsFromFirstToLatest.TotalSeconds / pPrefTS.TotalSeconds);
+            double windowFraction = (tsFromFirstToLatest.TotalSeconds / pPrefTS.TotalSeconds);
 
-            if (dbl1 > 0.01)
-                return Convert.ToInt32(pCounter / dbl1);
+            if (windowFraction > 0.01)
+                return Convert.ToInt32(pCounter / windowFraction);
             else
                 return -1;
         }
@@ -637,13 +637,13 @@ namespace WorkBench.ComClasses
                             // so the time span is large enough to extrapolate from.
                             if ((i > 9) && (arrPPL_bulkDisp_1to16[Statix.firstPresentIMindex].Count > 9))
                             {
-                                int tmp = onlyDClessthanRCbecauseFirstRun ? readCount :  EstimateTotalSamples(i + 1, GraphSettClass.autoScrollRange, arrPPL_bulkDisp_1to16[Statix.firstPresentIMindex][0].X, arrPPL_bulkDisp_1to16[Statix.firstPresentIMindex][arrPPL_bulkDisp_1to16[Statix.firstPresentIMindex].Count - 1].X);
-                                if (tmp != -1)
+                                int estimatedTotal = onlyDClessthanRCbecauseFirstRun ? readCount :  EstimateTotalSamples(i + 1, GraphSettClass.autoScrollRange, arrPPL_bulkDisp_1to16[Statix.firstPresentIMindex][0].X, arrPPL_bulkDisp_1to16[Statix.firstPresentIMindex][arrPPL_bulkDisp_1to16[Statix.firstPresentIMindex].Count - 1].X);
+                                if (estimatedTotal != -1)
                                 {
                                     count++;
-                                    sum += tmp;
-                                    UpdateTimeRemainingFromProgress(i + 1, tmp, dtStart);
-                                    ReportProgressPolling(bw_RRP_withDClessthanRRP_RC, i + 1, tmp);
+                                    sum += estimatedTotal;
+                                    UpdateTimeRemainingFromProgress(i + 1, estimatedTotal, dtStart);
+                                    ReportProgressPolling(bw_RRP_withDClessthanRRP_RC, i + 1, estimatedTotal);
                                 }
                             }
                         }
@@ -1407,8 +1407,8 @@ namespace WorkBench.ComClasses
                     return false;
                 }
 
-                int timeVariant = data[1];
-                int day = data[2];
+                int day = data[1];
+                int month = data[2];
 
                 // The year byte counts from 2000, so a stored 24 is 2024 and a stored 5 is 2005.
                 int year = 2000 + data[3];
@@ -1435,7 +1435,7 @@ namespace WorkBench.ComClasses
                 {
                     // An impossible date, such as a month of 0, makes the constructor throw. The
                     // sample is then treated as a failed read rather than being stored.
-                    sampleData.timeStamp = new DateTime(year, day, timeVariant, ts.Hours, ts.Minutes, ts.Seconds, hundredths);
+                    sampleData.timeStamp = new DateTime(year, month, day, ts.Hours, ts.Minutes, ts.Seconds, hundredths);
                 }
                 catch (Exception)
                 {
