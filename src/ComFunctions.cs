@@ -331,8 +331,8 @@ namespace WorkBench
                         try
                         {
                             ns = buff16_3[i];
-                            if( ns > 32767 ) { nSigned = 65536 - (int)ns; nSigned *= -1; }
-                            else nSigned = (int)ns;
+                            if( ns > 32767 ) { nSigned = 65536 - ns; nSigned *= -1; }
+                            else nSigned = ns;
 
                             outputTable.Rows.Add( UIreg.ToString(), nSigned.ToString(), linTableDescList[ i, 0 ], linTableDescList[ i, 1 ], linTableDescList[ i, 2 ] ); 
                             UIreg++;
