@@ -513,7 +513,7 @@ namespace WorkBench
                     case regType.U16: valStr = ( readReg[ 0 ] ).ToString(); break;
                     case regType.S16: valStr = MyConvert.U16_to_S16( readReg[ 0 ] ).ToString(); break;
                     case regType.U32: valStr = MyConvert.TwoU16s_to_U32( readReg ).ToString(); break;
-                    case regType.S32: int tempS32 = MyConvert.TwoU16s_to_S32( readReg ); valStr = tempS32.ToString(); break;
+                    case regType.S32: valStr = MyConvert.TwoU16s_to_S32( readReg ).ToString(); break;
                     case regType.F32: valStr = MyConvert.TwoU16s_to_Float( readReg ).ToString(); break;
                     default: break;
                 }
