@@ -777,8 +777,8 @@ namespace WorkBench
                 for( int i = 0; i < 16; i++ )
                 {
                     // The cast keeps the low byte of each word.
-                    byte hbyte = ( byte )( actBlock[ i ] );
-                    BitArray ba = new BitArray( new byte[] { hbyte } );
+                    byte lowByte = ( byte )( actBlock[ i ] );
+                    BitArray ba = new BitArray( new byte[] { lowByte } );
                     // BitArray index 0 is the least significant bit, so ba[2] tests mask 0x04. A
                     // clear bit marks the module present, as the data-log reader takes it.
                     arrActive[ i ] = !ba[ 2 ];
