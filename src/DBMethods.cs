@@ -740,8 +740,7 @@ namespace WorkBench
         {
             // Read out whole tbDevices table.
             string stQuery = "SELECT * FROM tbDevice;";
-            DataTable dt = ExecuteQuery(stQuery, ConnectionType.POLL, true);
-            return dt;
+            return ExecuteQuery(stQuery, ConnectionType.POLL, true);
         }
 
         /// <summary>
@@ -840,8 +839,7 @@ namespace WorkBench
         public static DataTable GetCalibDataForIM(uint serial)
         {
             string stQuery = "SELECT * FROM tbIMcalib WHERE serial = '" + serial.ToString() + "';";
-            DataTable dt = ExecuteQuery(stQuery, ConnectionType.POLL, true);
-            return dt;
+            return ExecuteQuery(stQuery, ConnectionType.POLL, true);
         }
 
 
@@ -885,8 +883,7 @@ namespace WorkBench
         // First function to get full list of files for comboBoxTable.
         public static DataTable GetTablesList()
         {
-            DataTable tables = ExecuteQuery("SELECT * FROM sqlite_master WHERE type='table' AND (name LIKE 'tbData_%' OR name LIKE 'tbDataSD_%');", ConnectionType.POLL, true);
-            return tables;
+            return ExecuteQuery("SELECT * FROM sqlite_master WHERE type='table' AND (name LIKE 'tbData_%' OR name LIKE 'tbDataSD_%');", ConnectionType.POLL, true);
         }
 
         public static void InsertNewDeviceToDB(string id, string deviceName, string[] chanNames, string[] chanUnits)
