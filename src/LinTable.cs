@@ -185,7 +185,7 @@ namespace WorkBench
             {
                 ushort[] tempData1 = new ushort[32];
                 ushort[] tempData2 = new ushort[32];
-                if (!TcpRtuWrap.ReadRegisterBlock(ref tempData1, 0xFF, 32))
+                if (!TcpRtuWrap.ReadRegisterBlock(ref tempData1, RegMap_GF40.linTable1st, 32))
                     return false;
                 // 0x11F is 0xFF + 32, so the two reads cover the same 64 consecutive registers as
                 // GetLinTable, fetched as two 32-register blocks.

@@ -297,7 +297,7 @@ namespace WorkBench.ComClasses
             {
                 // Scale and offset only apply to voltage and current style inputs. 27 is the
                 // auxiliary register passed for the GF40.
-                if (!GetScalarOffsetUIvalsFromAux(27, ref imc))
+                if (!GetScalarOffsetUIvalsFromAux(RegMap_GF40.scalingAux1st, ref imc))
                 {
                     return false;
                 }
