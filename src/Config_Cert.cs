@@ -87,7 +87,7 @@ namespace WorkBench {
 
         public static string[] GetHTML_SalesDetails(string distName, string distNum, string salesPers, string distInv, string custName,
                                                     string custNum, string custContactPers, string custPO) {
-            string[] final = new string[] {
+            return new string[] {
                 "<table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">",
                 "<tr>",
                 "<td colspan=\"4\" class=\"nopadding\"><h2>Sale Details</h2></td>",
@@ -119,8 +119,6 @@ namespace WorkBench {
                 "</tr>",
                 "</table>"
             };
-
-            return final;
         }
 
         public static string[] GetHTML_MeterConfig(IMdataClass imData) {
@@ -297,7 +295,7 @@ namespace WorkBench {
                 inputWirImgFile += ".png";
             }
 
-            string[] final = new string[] {
+            return new string[] {
                         "<div id=\"outline-wrng\">",
                         "<div id=\"gf40\" class=\"\">",
 
@@ -319,8 +317,6 @@ namespace WorkBench {
 
                         "</div>", // end id=outline-wrng
             };
-
-            return final;
         }
 
         public static string[] GetHTML_RetransAndSetpoints(ConfigDataContainer configData) {
@@ -831,7 +827,7 @@ namespace WorkBench {
                 setpointStr4 = "Backup Off Value";
             } // end else
 
-            List<string> final = new List<string>() {
+            return new List<string>() {
                 "<tr>",
                 "<td colspan=\"2\" class=\"nopadding\"><h3>Setpoints 1 & 2</h3></td>",
                 "</tr>",
@@ -856,8 +852,6 @@ namespace WorkBench {
                 "<td>" + spTwo_OffValue + "</td>",
                 "</tr>"
             };
-
-            return final;
         }
 
         /// <summary>
