@@ -238,8 +238,8 @@ namespace WorkBench
                 // since Convert.ToInt32 rounds. For example, 14:05:30 on 2 March 2025 gives
                 // config-cert20250302-50730. Two certificates made in the same second share a
                 // name, and the later one overwrites the earlier.
-                DateTime dayHasPassed = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0); //get time of midnight today
-                TimeSpan timeSinceMidn = now - dayHasPassed; //see how much time has passed since midnight
+                DateTime midnightToday = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0); //get time of midnight today
+                TimeSpan timeSinceMidn = now - midnightToday; //see how much time has passed since midnight
                 string secsSinceMidn = now.ToString("yyyyMMdd") + "-" + Convert.ToInt32(timeSinceMidn.TotalSeconds); //the date and the time which has passed since midnight in seconds
 
                 //add time since midnight to name
