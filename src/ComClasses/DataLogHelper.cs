@@ -1586,7 +1586,7 @@ namespace WorkBench.ComClasses
             if (displayFormat.Length > 0) //if displayFormat.Length = 0, then string sent will be an integer
             {
                 //Say it is an A8 channel set for 1 DP. An intVal of 1 is sent from device (10 is new val due to alpha setting)
-                decimal displayVal = (decimal)intVal;
+                decimal displayVal = intVal;
                 // With an alpha suffix the value is scaled up by 10 before the decimal-point
                 // division is applied.
                 if (hasAlphaChar) displayVal *= 10;   //10 tenths of an amp are loaded into memory registers, whereas, only 1 amp actually exists. 

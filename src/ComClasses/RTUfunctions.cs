@@ -616,9 +616,9 @@ namespace WorkBench.ComClasses
 				{
 					// Each register arrives high byte first and is joined into a signed 16-bit
 					// value; values must hold at least registers entries.
-					values[i] = (short)(response[2*i + 3]);
+					values[i] = response[2*i + 3];
 					values[i] <<= 8;
-					values[i] += (short)(response[2*i + 4]);
+					values[i] += response[2*i + 4];
 				}
 				return true;
 			}
