@@ -9,7 +9,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
     public partial class DistGraphUC : UserControl
     {
 
-        private EventHandler ce = null;
+        private EventHandler chClick = null;
         public System.Windows.Forms.Panel panGraphPane;
         public System.Windows.Forms.Panel pnlCh16;
         public System.Windows.Forms.Panel pnlCh15;
@@ -34,28 +34,28 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         {
             add
             {
-                EventHandler handler = ce;
+                EventHandler handler = chClick;
                 EventHandler assumed;
                 do
                 {
                     assumed = handler;
                     EventHandler combined = (EventHandler)System.Delegate.Combine(assumed, value);
-                    // The delegate is swapped only if ce still holds the one read; otherwise the
+                    // The delegate is swapped only if chClick still holds the one read; otherwise the
                     // loop retries with the newer value, so concurrent adds are not lost.
-                    handler = System.Threading.Interlocked.CompareExchange(ref ce, combined, assumed);
+                    handler = System.Threading.Interlocked.CompareExchange(ref chClick, combined, assumed);
                 }
                 while ((object)handler != (object)assumed);
             }
             remove
             {
-                EventHandler handler = ce;
+                EventHandler handler = chClick;
                 EventHandler assumed;
                 do
                 {
                     assumed = handler;
                     EventHandler removed = (EventHandler)System.Delegate.Remove(assumed, value);
                     // Same compare-and-retry as add, so concurrent removes are not lost.
-                    handler = System.Threading.Interlocked.CompareExchange(ref ce, removed, assumed);
+                    handler = System.Threading.Interlocked.CompareExchange(ref chClick, removed, assumed);
                 }
                 while ((object)handler != (object)assumed);
             }
@@ -320,22 +320,22 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         {
             // Assumes this control sits two levels below a DataViewerUC. Any other nesting throws
             // here, when the cast fails or a parent is null.
-            DataViewerUC my = (DataViewerUC)Parent.Parent;
+            DataViewerUC viewer = (DataViewerUC)Parent.Parent;
             decimal val = trackBar1.Value;
             // Gives width = value * 11 / 500, computed in decimal so the steps stay exact. With
             // the 0–20 slider that spans 0 to 0.44; for example, value 5 gives 0.01 + 0.10 = 0.11.
             val /= 100;
             val /= 5;
             val += val * 10;
-            my.zgcDist.GraphPane.BarSettings.ClusterScaleWidth = (double)val;
-            my.RefreshDistGraph();
+            viewer.zgcDist.GraphPane.BarSettings.ClusterScaleWidth = (double)val;
+            viewer.RefreshDistGraph();
         }
 
         private void pnlCh_Click(object sender, EventArgs e)
         {
             // Passes on the clicked channel panel as sender; does nothing without subscribers.
-            if (ce != null)
-                ce(sender, e);
+            if (chClick != null)
+                chClick(sender, e);
         }
     }
 }
