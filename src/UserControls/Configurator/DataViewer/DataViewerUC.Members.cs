@@ -26,10 +26,10 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         /// </summary>
         public event EventHandler DataLoaded
         {
-            add { bd += value; }
-            remove { bd -= value; }
+            add { dataLoaded += value; }
+            remove { dataLoaded -= value; }
         }
-        private EventHandler bd = null;
+        private EventHandler dataLoaded = null;
 
         /// <summary>
         /// True while live polling runs: the poll timer is on or a poll is being read.

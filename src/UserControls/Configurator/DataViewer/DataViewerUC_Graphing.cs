@@ -282,12 +282,12 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             if (thisSourceDataClass.sourceType == Settings.SourceType.CONNECTED_CURRENT)
             {
                 if ((!dataViewerHasLoaded)
-                    && (bd != null))
+                    && (dataLoaded != null))
                 {
-                    // The flag is set before bd is raised, so a handler that triggers another
+                    // The flag is set before dataLoaded is raised, so a handler that triggers another
                     // update cannot raise the load event a second time.
                     dataViewerHasLoaded = true; // avoid reenter
-                    bd(this,
+                    dataLoaded(this,
                        new EventArgs());
                 }
             }
