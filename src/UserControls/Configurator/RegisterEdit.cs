@@ -133,8 +133,7 @@ namespace WorkBench.UserControls.Configurator
                         reg_type = regType.F32;
                         regBlock = MyConvert.Float_to_TwoU16s(Convert.ToSingle(regModSave));
                         single16BitRegWrite = false;
-                        float singleValue = Convert.ToSingle(regMod.stSaveVal);
-                        bytesArray = BitConverter.GetBytes(singleValue);
+                        bytesArray = BitConverter.GetBytes(Convert.ToSingle(regMod.stSaveVal));
                         twoU16sLower = BitConverter.ToUInt16(bytesArray, 0);
                         twoU16sUpper = BitConverter.ToUInt16(bytesArray, 2);
                         break;
