@@ -229,10 +229,10 @@ namespace WorkBench.UserControls.Configurator
         {
             // The register list is the first file in the program folder whose name holds the meter
             // tag and ".a51". A path found on an earlier click is kept.
-            string check1 = System.Windows.Forms.Application.StartupPath;
+            string programDir = System.Windows.Forms.Application.StartupPath;
             try
             {
-                string[] _FilesInPath = System.IO.Directory.GetFiles(check1);
+                string[] _FilesInPath = System.IO.Directory.GetFiles(programDir);
                 foreach (string file in _FilesInPath)
                 {
                     if (meterType == MeterType.GF40 && file.Contains("GF40") && file.Contains(".a51")) 
