@@ -20,7 +20,7 @@ namespace WorkBench.UserControls.Configurator
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.HelpProvider helpProvider1;
 
-        static private EventHandler bc;
+        static private EventHandler enableApply;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -146,22 +146,22 @@ namespace WorkBench.UserControls.Configurator
                 EventHandler temp;
                 do
                 {
-                    temp = bc;
+                    temp = enableApply;
                 }
-                // If another thread replaced bc between the read and the exchange, retry with the
-                // new list. Because bc is static, every instance shares one handler list.
+                // If another thread replaced enableApply between the read and the exchange, retry with the
+                // new list. Because enableApply is static, every instance shares one handler list.
                 while (System.Threading.Interlocked.CompareExchange(
-                    ref bc, (EventHandler)System.Delegate.Combine(temp, value), temp) != temp);
+                    ref enableApply, (EventHandler)System.Delegate.Combine(temp, value), temp) != temp);
             }
             remove
             {
                 EventHandler temp;
                 do
                 {
-                    temp = bc;
+                    temp = enableApply;
                 }
                 while (System.Threading.Interlocked.CompareExchange(
-                    ref bc, (EventHandler)System.Delegate.Remove(temp, value), temp) != temp);
+                    ref enableApply, (EventHandler)System.Delegate.Remove(temp, value), temp) != temp);
             }
         }
 
@@ -351,41 +351,41 @@ namespace WorkBench.UserControls.Configurator
         /// </summary>
         private void numInputZero_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (sensitiveApplyColor && bc != null)
+            if (sensitiveApplyColor && enableApply != null)
             {
                 // so the apply button will be enabled.
                 currentUIaltered = true;
-                bc(this, EventArgs.Empty);
+                enableApply(this, EventArgs.Empty);
             }
         }
 
         private void numInputZero_ValueChanged(object sender, System.EventArgs e)
         {
-            if (sensitiveApplyColor && bc != null)
+            if (sensitiveApplyColor && enableApply != null)
             {
                 // so the apply button will be enabled.
                 currentUIaltered = true;
-                bc(this, EventArgs.Empty);
+                enableApply(this, EventArgs.Empty);
             }
         }
 
         private void numInputFull_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (sensitiveApplyColor && bc != null)
+            if (sensitiveApplyColor && enableApply != null)
             {
                 // so the apply button will be enabled.
                 currentUIaltered = true;
-                bc(this, EventArgs.Empty);
+                enableApply(this, EventArgs.Empty);
             }
         }
 
         private void numInputFull_ValueChanged(object sender, System.EventArgs e)
         {
-            if (sensitiveApplyColor && bc != null)
+            if (sensitiveApplyColor && enableApply != null)
             {
                 // so the apply button will be enabled.
                 currentUIaltered = true;
-                bc(this, EventArgs.Empty);
+                enableApply(this, EventArgs.Empty);
             }
         }
         #endregion Send EnableApply messages to MainUI.
