@@ -298,19 +298,19 @@ namespace WorkBench.UserControls.Configurator
             int endCurrRange = 20000;		// In microA
             // Value times 10^DecimalPlaces must fit in an int, or the decimal-to-int conversion
             // throws OverflowException.
-            int start12bit = (int)(numInputZero.Value * (decimal)Math.Pow(10, (double)numInputZero.DecimalPlaces));
-            int end12bit = (int)(numInputFull.Value * (decimal)Math.Pow(10, (double)numInputFull.DecimalPlaces));
+            int start12bit = (int)(numInputZero.Value * (decimal)Math.Pow(10, numInputZero.DecimalPlaces));
+            int end12bit = (int)(numInputFull.Value * (decimal)Math.Pow(10, numInputFull.DecimalPlaces));
             
             // Maps the 16000 microA span onto the count span, e.g. dp 3 with 0.000 and 2.000 gives
             // counts 0 and 2000 and a scale of 8. Equal readings give none: scale and offset are
             // left as passed in.
             if (end12bit == start12bit)
                 return;
-            scale = (decimal)(endCurrRange - startCurrRange) / (decimal)(end12bit - start12bit);
+            scale = (decimal)(endCurrRange - startCurrRange) / (end12bit - start12bit);
 
             // Continuing the example, offset is 20000 - 2000*8 = 4000. It is rounded up to a whole
             // number, so the int cast in SaveUIToDataClass is exact.
-            offset = Math.Ceiling((decimal)endCurrRange - ((decimal)end12bit * scale));
+            offset = Math.Ceiling(endCurrRange - (end12bit * scale));
         }
 
 
@@ -323,7 +323,7 @@ namespace WorkBench.UserControls.Configurator
             // corresponds to 2.000 in 16 bit counts.
             // -------------------------------------------------------------------
 
-             decimal end12bit = ((decimal)offset - new decimal(20000)) * new decimal(-1) / (decimal)scalar;
+             decimal end12bit = (offset - new decimal(20000)) * new decimal(-1) / (decimal)scalar;
              // This inverts GetScalingOffset. With scalar 8 and offset 4000, the end is 2000 and
              // the start is 2000 - 16000/8 = 0, shown with dp 3 as 0.000 and 2.000.
              decimal start12bit = (new decimal(16000) / (decimal)scalar - end12bit) * new decimal(-1);
