@@ -406,12 +406,12 @@ namespace WorkBench.UserControls.Configurator
         }
 
         /// <summary>
-        /// Notifies the listener through cb; nothing happens when no callback is set.
+        /// Notifies the listener through enableApply; nothing happens when no callback is set.
         /// </summary>
         private void Gen_EnableApply()
         {
-            if (cb != null)
-                cb(this, EventArgs.Empty);
+            if (enableApply != null)
+                enableApply(this, EventArgs.Empty);
         }
 
         #region Points

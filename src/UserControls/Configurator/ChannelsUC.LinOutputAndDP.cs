@@ -55,14 +55,14 @@ namespace WorkBench.UserControls.Configurator
         }
 
         /// <summary>
-        /// cc and cd are raised only when a handler is attached; with none attached, the toggle
-        /// does nothing.
+        /// pauseComms and resumeComms are raised only when a handler is attached; with none
+        /// attached, the toggle does nothing.
         /// </summary>
         private void ToggleCommunication(bool toggleOn)
         {
             if (toggleOn)
-            { if (cd != null) cd(this, EventArgs.Empty); }
-            else { if (cc != null) cc(this, EventArgs.Empty); }
+            { if (resumeComms != null) resumeComms(this, EventArgs.Empty); }
+            else { if (pauseComms != null) pauseComms(this, EventArgs.Empty); }
         }
 
         private void numInZero_AO_ValueChanged(object sender, EventArgs e)

@@ -37,24 +37,24 @@ namespace WorkBench.UserControls.Configurator
 
         // Static, so every instance raises to the same listeners: enable Apply, pause and resume
         // the communication around dialogs that use the link.
-        static private EventHandler cb, cc, cd;
+        static private EventHandler enableApply, pauseComms, resumeComms;
 
         public static event EventHandler EnableApply
         {
-            add { cb += value; }
-            remove { cb -= value; }
+            add { enableApply += value; }
+            remove { enableApply -= value; }
         }
 
         public static event EventHandler PauseComms
         {
-            add { cc += value; }
-            remove { cc -= value; }
+            add { pauseComms += value; }
+            remove { pauseComms -= value; }
         }
 
         public static event EventHandler ResumeComms
         {
-            add { cd += value; }
-            remove { cd -= value; }
+            add { resumeComms += value; }
+            remove { resumeComms -= value; }
         }
 
         public ChannelsUC()
