@@ -260,8 +260,8 @@ namespace WorkBench.UserControls.Configurator
                     // Decreasing the decimal point divides, and the int cast truncates toward
                     // zero. With a change of -1, 1015 becomes 101, so the last digit is lost;
                     // moving the point back does not restore it.
-                    if (scaleDP > 0) { var scale10 = (decimal)Math.Pow(10, scaleDP); _zsr = (int)((decimal)_zsr * scale10); _fsr = (int)((decimal)_fsr * scale10); }
-                    else if (scaleDP < 0) { int scaleDP10 = scaleDP * -1; var scale10 = (decimal)Math.Pow(10, scaleDP10); _zsr = (int)((decimal)_zsr / scale10); _fsr = (int)((decimal)_fsr / scale10); }
+                    if (scaleDP > 0) { var scale10 = (decimal)Math.Pow(10, scaleDP); _zsr = (int)(_zsr * scale10); _fsr = (int)(_fsr * scale10); }
+                    else if (scaleDP < 0) { int scaleDP10 = scaleDP * -1; var scale10 = (decimal)Math.Pow(10, scaleDP10); _zsr = (int)(_zsr / scale10); _fsr = (int)(_fsr / scale10); }
                     // The In points are written back unchanged unless defaults were loaded above.
                     currIM.zeroPt1_In = _zs;
                     currIM.zeroPt1_Out = _zsr;
@@ -278,14 +278,14 @@ namespace WorkBench.UserControls.Configurator
                     // is truncated on division, while the scalar keeps its fraction as a float.
                     var scale10 = (decimal)Math.Pow(10, scaleDP);
                     currIM.scalar = (float)((decimal)currIM.scalar * scale10);
-                    currIM.offset = (int)(((decimal)(currIM.offset)) * scale10);
+                    currIM.offset = (int)(currIM.offset * scale10);
                 }
                 else if (scaleDP < 0)
                 {
                     int scaleDP10 = scaleDP * -1;
                     var scale10 = (decimal)Math.Pow(10, scaleDP10);
                     currIM.scalar = (float)((decimal)currIM.scalar / scale10);
-                    currIM.offset = (int)(((decimal)(currIM.offset)) / scale10);
+                    currIM.offset = (int)(currIM.offset / scale10);
                 }
                 // Marks the scale/offset block so it is included when the configuration is
                 // applied.
@@ -314,8 +314,8 @@ namespace WorkBench.UserControls.Configurator
 
                 // The raw count is kept and only its reading changes. With 125 stored and newDP 2,
                 // the box now shows 1.25, not 12.50.
-                numInZero_AO.Value = (decimal)configDataAlt.configDataGen.inputZeroAO / scale;
-                numInFull_AO.Value = (decimal)configDataAlt.configDataGen.inputFullAO / scale;
+                numInZero_AO.Value = configDataAlt.configDataGen.inputZeroAO / scale;
+                numInFull_AO.Value = configDataAlt.configDataGen.inputFullAO / scale;
 
                 numOutZero_AO.Value = (decimal)configDataAlt.configDataGen.outputZeroAO / 1000;
                 numOutFull_AO.Value = (decimal)configDataAlt.configDataGen.outputFullAO / 1000;
@@ -334,7 +334,7 @@ namespace WorkBench.UserControls.Configurator
             // Same order as the AO boxes: capture the count at the old precision, reconfigure the
             // box, then show the same count at the new decimal point.
             Helper.SetupNumControlForDP(numOffsetTrim, newDP, Int16.MinValue, Int16.MaxValue);
-            numOffsetTrim.Value = (decimal)currIM.offsetTrim / scale;
+            numOffsetTrim.Value = currIM.offsetTrim / scale;
             
             // Handlers are re-enabled only after every box has its final value.
             sensitiveApplyColor = true;
