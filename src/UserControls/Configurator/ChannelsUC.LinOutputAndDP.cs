@@ -347,13 +347,13 @@ namespace WorkBench.UserControls.Configurator
             // No page has loaded yet (or the pane has no engine): nothing to customise.
             if (mainUI.browser.Url == null) return;
             string url = mainUI.browser.Url.ToString();
-            string[] urlSepIntegers = url.Split('/');
+            string[] urlSegments = url.Split('/');
             // Only the last path segment is compared. A URL ending in '/' leaves it empty and
             // nothing is customised.
-            string urlSepIntegers_Last = (urlSepIntegers.Length > 0 ? urlSepIntegers[urlSepIntegers.Length - 1] : "");
-            if (urlSepIntegers_Last == "") return;
+            string urlSegments_Last = (urlSegments.Length > 0 ? urlSegments[urlSegments.Length - 1] : "");
+            if (urlSegments_Last == "") return;
             // Any '#' anchor is removed so that in-page jumps still match the page name.
-            string[] urlFileSep = urlSepIntegers_Last.Split('#');
+            string[] urlFileSep = urlSegments_Last.Split('#');
             string urlFile = urlFileSep[0];
             #endregion
             if (urlFile == HTMLhelper.urlInput_GF40 || urlFile == HTMLhelper.urlInput_P2P)
