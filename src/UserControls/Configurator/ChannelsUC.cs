@@ -783,18 +783,18 @@ namespace WorkBench.UserControls.Configurator
                 // Stored values are integers scaled by 10^decimalPlaces. For example, with 2
                 // places an offsetTrim of 1234 shows as 12.34.
                 decimal powTen = (decimal)Math.Pow(10, configToRead.decimalPlaces);
-                this.numOffsetTrim.Value = ((decimal)configToRead.offsetTrim) / powTen;
+                this.numOffsetTrim.Value = configToRead.offsetTrim / powTen;
                 ////////////////////////////////////////////////////////////////////////////////////////
 
                 // LCD Backlight Brightness /////////////////////////////////////////////////
-                this.tbarBrightness.Value = (int)this.configDataAlt.configDataGen.brightness;
+                this.tbarBrightness.Value = this.configDataAlt.configDataGen.brightness;
                 ////////////////////////////////////////////////////////////////////////////
                 try
                 {
                     // Setting a NumericUpDown value outside its Minimum or Maximum throws
                     // ArgumentOutOfRangeException. This is caught so that a bad filter time does
                     // not stop the rest of the page from loading.
-                    this.numFilterTime.Value = (decimal)configToRead.filterTime;
+                    this.numFilterTime.Value = configToRead.filterTime;
                 }
                 catch (Exception ex)
                 {
@@ -802,7 +802,7 @@ namespace WorkBench.UserControls.Configurator
                 }
 
                 // sensor error
-                this.numSensorError.Value = (decimal)configToRead.sensorError;
+                this.numSensorError.Value = configToRead.sensorError;
 
                 // The full 16-bit span, -32768 to 32767, means no output limit. Any narrower pair
                 // turns limiting on.
@@ -829,15 +829,15 @@ namespace WorkBench.UserControls.Configurator
                 // Raw limits are converted to display units as (raw × scalar + offset) / 10^dp.
                 // For example, raw 1000 with scalar 1.5, offset 0 and dp 1 gives 150.0. The scalar
                 // goes through float before decimal.
-                decimal min = (decimal)configToRead.limitOutMin;
-                min *= (decimal)(float)configToRead.scalar;
-                min += (decimal)configToRead.offset;
+                decimal min = configToRead.limitOutMin;
+                min *= (decimal)configToRead.scalar;
+                min += configToRead.offset;
 
                 min /= (decimal)Math.Pow(10, configToRead.decimalPlaces);
 
-                decimal max = (decimal)configToRead.limitOutMax;
-                max *= (decimal)(float)configToRead.scalar;
-                max += (decimal)configToRead.offset;
+                decimal max = configToRead.limitOutMax;
+                max *= (decimal)configToRead.scalar;
+                max += configToRead.offset;
 
                 max /= (decimal)Math.Pow(10, configToRead.decimalPlaces);
 
@@ -893,7 +893,7 @@ namespace WorkBench.UserControls.Configurator
 
                 if (gMeterType == MeterType.ZEN16)
                 {
-                    this.numMainsV_IM.Value = (decimal)configToRead.mainsV;
+                    this.numMainsV_IM.Value = configToRead.mainsV;
                 }
 
                 // alternative AO settings
@@ -915,8 +915,8 @@ namespace WorkBench.UserControls.Configurator
 
                     // Input values use the channel's decimal scaling. Output values are always
                     // divided by 1000, so 4000 shows as 4.
-                    this.numInZero_AO.Value = ((decimal)this.configDataAlt.configDataGen.inputZeroAO) / powTen;
-                    this.numInFull_AO.Value = ((decimal)this.configDataAlt.configDataGen.inputFullAO )/ powTen;
+                    this.numInZero_AO.Value = this.configDataAlt.configDataGen.inputZeroAO / powTen;
+                    this.numInFull_AO.Value = this.configDataAlt.configDataGen.inputFullAO / powTen;
                     this.numOutZero_AO.Value = ((decimal)this.configDataAlt.configDataGen.outputZeroAO) / 1000;
                     this.numOutFull_AO.Value = ((decimal)this.configDataAlt.configDataGen.outputFullAO) / 1000;
                 }
