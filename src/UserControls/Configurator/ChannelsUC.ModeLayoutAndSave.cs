@@ -618,8 +618,8 @@ namespace WorkBench.UserControls.Configurator
                         // the rate item reads "min".
                         if (cmbEngUnits_Rate.SelectedIndex > -1 && cmbEngUnits_Unit.SelectedIndex > -1)
                         {
-                            string nndd = cmbEngUnits_Unit.SelectedIndex == 2 ? "cubics" : cmbEngUnits_Unit.SelectedItem.ToString();
-                            iMdataClass.engUnits = nndd + "/" + cmbEngUnits_Rate.SelectedItem.ToString();
+                            string unit = cmbEngUnits_Unit.SelectedIndex == 2 ? "cubics" : cmbEngUnits_Unit.SelectedItem.ToString();
+                            iMdataClass.engUnits = unit + "/" + cmbEngUnits_Rate.SelectedItem.ToString();
                         }
                     }
                     else if (iMdataClass.sensorType == SensorType.Current)
