@@ -771,8 +771,8 @@ namespace WorkBench.UserControls.Configurator
                         // A non-zero units choice scales both terms by mains volts / 1000, e.g.
                         // 230 V turns 0.0625 into 0.014375 and -250 into -57 (truncated toward
                         // zero).
-                        tempScalar *= ((decimal)numMainsV_IM.Value / (decimal)1000);
-                        tempOffset = (int)((decimal)tempOffset * ((decimal)numMainsV_IM.Value / (decimal)1000));
+                        tempScalar *= (numMainsV_IM.Value / 1000);
+                        tempOffset = (int)(tempOffset * (numMainsV_IM.Value / 1000));
                     }
 
                     // Current sensors always overwrite scaleOffsetType, scalar and offset,
@@ -792,11 +792,11 @@ namespace WorkBench.UserControls.Configurator
                 if (chkLimitOut.Checked)
                 {
                     // first converting to whole number
-                    int temp = (int)((decimal)numLimitOut_Min.Value * (decimal)Math.Pow(10, numLimitOut_Min.DecimalPlaces));
+                    int temp = (int)(numLimitOut_Min.Value * (decimal)Math.Pow(10, numLimitOut_Min.DecimalPlaces));
                     // then removing offset
                     temp -= iMdataClass.offset;
                     // then removing scalar
-                    temp = (int)((decimal)temp / (decimal)iMdataClass.scalar);
+                    temp = (int)(temp / (decimal)iMdataClass.scalar);
                     // Clamped to the short range before the cast, so large limits saturate instead
                     // of wrapping.
                     if (temp > 32767) temp = 32767;
@@ -804,9 +804,9 @@ namespace WorkBench.UserControls.Configurator
                     iMdataClass.limitOutMin = (short)temp;
 
                     // do the same for max
-                    temp = (int)((decimal)numLimitOut_Max.Value * (decimal)Math.Pow(10, numLimitOut_Max.DecimalPlaces));
+                    temp = (int)(numLimitOut_Max.Value * (decimal)Math.Pow(10, numLimitOut_Max.DecimalPlaces));
                     temp -= iMdataClass.offset;
-                    temp = (int)((decimal)temp / (decimal)iMdataClass.scalar);
+                    temp = (int)(temp / (decimal)iMdataClass.scalar);
                     if (temp > 32767) temp = 32767;
                     if (temp < -32768) temp = -32768;
                     iMdataClass.limitOutMax = (short)temp;
@@ -831,10 +831,10 @@ namespace WorkBench.UserControls.Configurator
                         // e.g. 4.00 mA at 2 dp becomes 400. A decimal outside the Int16 or UInt16
                         // range throws OverflowException on these casts, so the catch ends the
                         // save.
-                        Int16 temp_inZero_AO = (Int16)((decimal)numInZero_AO.Value * (decimal)Math.Pow(10, numInZero_AO.DecimalPlaces));
-                        Int16 temp_inFull_AO = (Int16)((decimal)numInFull_AO.Value * (decimal)Math.Pow(10, numInFull_AO.DecimalPlaces));
-                        UInt16 temp_outZero_AO = (UInt16)((decimal)numOutZero_AO.Value * (decimal)Math.Pow(10, numOutZero_AO.DecimalPlaces));
-                        UInt16 temp_outFull_AO = (UInt16)((decimal)numOutFull_AO.Value * (decimal)Math.Pow(10, numOutFull_AO.DecimalPlaces));
+                        Int16 temp_inZero_AO = (Int16)(numInZero_AO.Value * (decimal)Math.Pow(10, numInZero_AO.DecimalPlaces));
+                        Int16 temp_inFull_AO = (Int16)(numInFull_AO.Value * (decimal)Math.Pow(10, numInFull_AO.DecimalPlaces));
+                        UInt16 temp_outZero_AO = (UInt16)(numOutZero_AO.Value * (decimal)Math.Pow(10, numOutZero_AO.DecimalPlaces));
+                        UInt16 temp_outFull_AO = (UInt16)(numOutFull_AO.Value * (decimal)Math.Pow(10, numOutFull_AO.DecimalPlaces));
                         configDataAlt.configDataGen.inputZeroAO = temp_inZero_AO;
                         configDataAlt.configDataGen.inputFullAO = temp_inFull_AO;
                         configDataAlt.configDataGen.outputZeroAO = temp_outZero_AO;
