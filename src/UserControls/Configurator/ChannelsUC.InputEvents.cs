@@ -377,8 +377,8 @@ namespace WorkBench.UserControls.Configurator
             // Conversion goes through double via Math.Pow. This is exact for the small dp values
             // the table above produces.
             decimal powerOfTen = (decimal)Math.Pow(10, dp);
-            decimal minDec = (decimal)minRaw / powerOfTen;
-            decimal maxDec = (decimal)maxRaw / powerOfTen;
+            decimal minDec = minRaw / powerOfTen;
+            decimal maxDec = maxRaw / powerOfTen;
             numUpDown.Minimum = minDec;
             numUpDown.Maximum = maxDec;
             decimal increment = 1 / powerOfTen;
