@@ -381,8 +381,7 @@ namespace WorkBench.UserControls.Configurator
             decimal maxDec = maxRaw / powerOfTen;
             numUpDown.Minimum = minDec;
             numUpDown.Maximum = maxDec;
-            decimal increment = 1 / powerOfTen;
-            numUpDown.Increment = increment;
+            numUpDown.Increment = 1 / powerOfTen;
         }
 
         /// <summary>
