@@ -98,14 +98,12 @@ namespace WorkBench.UserControls.Configurator
             cmbTotDataSource.Items.Add("None (disabled)");
             for (int i = 0; i < mainUI.gConfigData_Init.listIMdata.Count; i++)
             {
-                string str = "Input " + mainUI.gConfigData_Init.listIMdata[i].chNum + "    (" + mainUI.gConfigData_Init.listIMdata[i].name + ")";
-                cmbTotDataSource.Items.Add(str);
+                cmbTotDataSource.Items.Add("Input " + mainUI.gConfigData_Init.listIMdata[i].chNum + "    (" + mainUI.gConfigData_Init.listIMdata[i].name + ")");
             }
             // Assumes exactly four digital inputs, so listDIdata needs at least four entries.
             for (int i = 0; i < 4; i++)
             {
-                string str = "Digital Input " + (i + 1) + "    (" + mainUI.gConfigData_Init.listDIdata[i].name + ")";
-                cmbTotDataSource.Items.Add(str);
+                cmbTotDataSource.Items.Add("Digital Input " + (i + 1) + "    (" + mainUI.gConfigData_Init.listDIdata[i].name + ")");
             }
 
             //  If this totalizer data has not been read from the controller, read it...
@@ -489,14 +487,12 @@ namespace WorkBench.UserControls.Configurator
             else if (mulIn > mulOut)
             {
                 inputOf = 32767;
-                decimal numberOf = Math.Round(32767 / ratio, 0);
-                equivalentOutputOf = (int)numberOf;
+                equivalentOutputOf = (int)Math.Round(32767 / ratio, 0);
             }
             else
             {
                 equivalentOutputOf = 32767;
-                decimal numberOf = Math.Round(32767 * ratio, 0);
-                inputOf = (int)numberOf;
+                inputOf = (int)Math.Round(32767 * ratio, 0);
             }
 
             // Clamp both values to 1..32767. A very large ratio, such as 10^6 * 1000 for 6 input
