@@ -203,8 +203,8 @@ namespace WorkBench.UserControls.Configurator
             txtMyIP_GSM.Text = configData.configDataGen.myIP_GSM;
             // NumericUpDown throws if the value lies outside 0..32767, the Maximum set in the
             // designer.
-            numDevID_GSM.Value = (decimal)configData.configDataGen.devID_GSM;
-            numShutdownIntv_GSM.Value = (decimal)configData.configDataGen.shutdownInt_GSM;
+            numDevID_GSM.Value = configData.configDataGen.devID_GSM;
+            numShutdownIntv_GSM.Value = configData.configDataGen.shutdownInt_GSM;
             txtModemPhNum_GSM.Text = configData.configDataGen.modemPhNum_GSM;
             txtCompanyName_GSM.Text = configData.configDataGen.compName_GSM;
             txtSiteName_GSM.Text = configData.configDataGen.siteName_GSM;
