@@ -482,7 +482,7 @@ namespace WorkBench.UserControls.Configurator.RemoteIO.ConfigureLink
                 ComFunctions.WriteStationIDForPort(1, 1);
             }
 
-            string port = (int)linkType == 0 ? "Port 2" : "Port 1";
+            string port = linkType == RemoteIO_Setup.LinkType.RS485 ? "Port 2" : "Port 1";
             TcpRtuWrap.WriteTextRegisters("Remote IO Slave - " + port, RegMap_Zen16.customMacro);//Uses no-frills method, no transform data
 
             if (linkType == RemoteIO_Setup.LinkType.RS485)
