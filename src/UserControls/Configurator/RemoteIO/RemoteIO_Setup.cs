@@ -521,12 +521,12 @@ namespace WorkBench.UserControls.Configurator.RemoteIO
             // after hasbeenread should be updated or not - put a working copy to be edited in gConfigData_Alt
             m.gConfigData_Alt = new ConfigDataContainer(configInit); // notice this consumes the _Init for edit use now
 
-            cmbLocal_Aux.SelectedIndex = (int)configInit.configDataGen.localAux;
-            cmbLocal_R1toR2.SelectedIndex = (int)configInit.configDataGen.local_R1toR2;
-            cmbLocal_R1toR16.SelectedIndex = (int)configInit.configDataGen.local_R1toR16;
-            cmbRemote_Aux.SelectedIndex = (int)configInit.configDataGen.remoteAux;
-            cmbRemote_R1toR2.SelectedIndex = (int)configInit.configDataGen.remote_R1toR2;
-            cmbRemote_R1toR16.SelectedIndex = (int)configInit.configDataGen.remote_R1toR16;
+            cmbLocal_Aux.SelectedIndex = configInit.configDataGen.localAux;
+            cmbLocal_R1toR2.SelectedIndex = configInit.configDataGen.local_R1toR2;
+            cmbLocal_R1toR16.SelectedIndex = configInit.configDataGen.local_R1toR16;
+            cmbRemote_Aux.SelectedIndex = configInit.configDataGen.remoteAux;
+            cmbRemote_R1toR2.SelectedIndex = configInit.configDataGen.remote_R1toR2;
+            cmbRemote_R1toR16.SelectedIndex = configInit.configDataGen.remote_R1toR16;
 
             // load new UI layout into app diagram panel
             if (configInit.configDataGen.remoteIOApp > 0)
