@@ -564,8 +564,7 @@ namespace WorkBench.UserControls.Configurator.RemoteIO
                 // remoteIOConnInd holds the LinkType value, which is also the cmbConnectionType
                 // index. LoadConnectionType runs first because assigning an unchanged
                 // SelectedIndex raises no event, and the status would otherwise not refresh.
-                LinkType lt = (RemoteIO_Setup.LinkType)configInit.configDataGen.remoteIOConnInd;
-                LoadConnectionType(lt);
+                LoadConnectionType((RemoteIO_Setup.LinkType)configInit.configDataGen.remoteIOConnInd);
 
                 // try and set correct index
                 try
