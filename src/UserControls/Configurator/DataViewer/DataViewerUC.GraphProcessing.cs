@@ -374,9 +374,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                         // channel. The loop below then widens it using the other preferred
                         // channels.
                         mainMinMax_Time[0] = arrPPL[i][0][0].X;
-                        int tempInt1 = arrPPL[i].Length - 1;
-                        int tempInt2 = arrPPL[i][tempInt1].Count;
-                        mainMinMax_Time[1] = arrPPL[i][tempInt1][tempInt2 - 1].X;
+                        int lastSeg = arrPPL[i].Length - 1;
+                        int lastSegCount = arrPPL[i][lastSeg].Count;
+                        mainMinMax_Time[1] = arrPPL[i][lastSeg][lastSegCount - 1].X;
                         mainMinMax_Value[0] = arrPPL[i][0][0].Y;
                         mainMinMax_Value[1] = arrPPL[i][0][0].Y;
                         break;
@@ -386,9 +386,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     if (arrBoolActiveIM[i] && npts[i] > 1)
                     {
                         subsMinMax_Time[i][0] = arrPPL[i][0][0].X;
-                        int tempInt1 = arrPPL[i].Length - 1;
-                        int tempInt2 = arrPPL[i][tempInt1].Count;
-                        subsMinMax_Time[i][1] = arrPPL[i][tempInt1][tempInt2 - 1].X;
+                        int lastSeg = arrPPL[i].Length - 1;
+                        int lastSegCount = arrPPL[i][lastSeg].Count;
+                        subsMinMax_Time[i][1] = arrPPL[i][lastSeg][lastSegCount - 1].X;
                         subsMinMax_Value[i, 0] = arrPPL[i][0][0].Y;
                         subsMinMax_Value[i, 1] = arrPPL[i][0][0].Y;
                     }
@@ -397,15 +397,15 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     if (arrBoolActiveIM[i] && npts[i] > 1)
                     {
                         // Time
-                        int tempInt1 = arrPPL[i].Length - 1;
-                        int tempInt2 = arrPPL[i][tempInt1].Count;
+                        int lastSeg = arrPPL[i].Length - 1;
+                        int lastSegCount = arrPPL[i][lastSeg].Count;
                         if (arrBoolPrefMainChannels[i])
                         {
                             if (arrPPL[i][0][0].X < mainMinMax_Time[0]) mainMinMax_Time[0] = arrPPL[i][0][0].X;
-                            if (arrPPL[i][tempInt1][tempInt2 - 1].X > mainMinMax_Time[1]) mainMinMax_Time[1] = arrPPL[i][tempInt1][tempInt2 - 1].X;
+                            if (arrPPL[i][lastSeg][lastSegCount - 1].X > mainMinMax_Time[1]) mainMinMax_Time[1] = arrPPL[i][lastSeg][lastSegCount - 1].X;
                         }
                         if (arrPPL[i][0][0].X < subsMinMax_Time[i][0]) subsMinMax_Time[i][0] = arrPPL[i][0][0].X;
-                        if (arrPPL[i][tempInt1][tempInt2 - 1].X > subsMinMax_Time[i][1]) subsMinMax_Time[i][1] = arrPPL[i][tempInt1][tempInt2 - 1].X;
+                        if (arrPPL[i][lastSeg][lastSegCount - 1].X > subsMinMax_Time[i][1]) subsMinMax_Time[i][1] = arrPPL[i][lastSeg][lastSegCount - 1].X;
 
                         // Value
                         for (int j = 0; j < arrPPL[i].Length; j++)
