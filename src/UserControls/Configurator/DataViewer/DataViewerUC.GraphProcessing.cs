@@ -585,7 +585,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             for (int i = 0; i < listOfSpecificValues.Count; i++)
             {
                 double valueToPlot = (double)listOfSpecificValues[i];
-                int valueToPlotX2 = listOfInstances[i];
+                int valueCount = listOfInstances[i];
                 if (i == 0)
                 {
                     dist_MinMax_X[0] = valueToPlot;
@@ -593,18 +593,18 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     // The count minimum starts at 0. Every count is at least 1, so it stays 0 and
                     // keeps the Y axis anchored at zero.
                     dist_MinMax_Y[0] = 0;
-                    dist_MinMax_Y[1] = valueToPlotX2;
+                    dist_MinMax_Y[1] = valueCount;
                 }
                 else
                 {
                     if (valueToPlot < dist_MinMax_X[0]) dist_MinMax_X[0] = valueToPlot;
                     if (valueToPlot > dist_MinMax_X[1]) dist_MinMax_X[1] = valueToPlot;
-                    if (valueToPlotX2 < dist_MinMax_Y[0]) dist_MinMax_Y[0] = valueToPlotX2;
-                    if (valueToPlotX2 > dist_MinMax_Y[1]) dist_MinMax_Y[1] = valueToPlotX2;
+                    if (valueCount < dist_MinMax_Y[0]) dist_MinMax_Y[0] = valueCount;
+                    if (valueCount > dist_MinMax_Y[1]) dist_MinMax_Y[1] = valueCount;
                 }
                 // Points are added to the list passed in without clearing it first. With no
                 // samples, nothing is added and the ranges keep their old values.
-                tally_pointList.Add(valueToPlot, valueToPlotX2);
+                tally_pointList.Add(valueToPlot, valueCount);
             }
         }
         #endregion
