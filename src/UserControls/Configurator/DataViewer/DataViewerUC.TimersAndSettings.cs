@@ -169,7 +169,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 // If the number of rows to be downsampled is larger than the display limit
                 if (numRowsInTable > displaySampleLimit)
                 {
-                    int thisScaleFactor = (int)Math.Floor((decimal)numRowsInTable / (decimal)displaySampleLimit);
+                    int thisScaleFactor = (int)Math.Floor((decimal)numRowsInTable / displaySampleLimit);
                     stDBQuery += " WHERE ID % " + thisScaleFactor + " = 0 OR ID = 1 OR ID = " + numRowsInTable;
                 }
 
