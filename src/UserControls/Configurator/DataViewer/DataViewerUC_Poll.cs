@@ -141,7 +141,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             channelNames = DBMethods.GetChannelNamesFromDB(Statix.devSerial);
             channelUnits = DBMethods.GetChannelUnitsFromDB(Statix.devSerial);
             
-            int c = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+            int rowsBeforeInsert = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
             int tblcnt = dataLogHelper.tblInitDisplay.Rows.Count;
             int colcnt = dataLogHelper.tblInitDisplay.Columns.Count;
 
@@ -150,7 +150,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             DBMethods.InsertDTintoDisplaySourceTbl(dataLogHelper.tblInitDisplay);
 
             
-            int b = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+            int rowsAfterInsert = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
             #region Load DGV
 
@@ -198,7 +198,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 // Setting hasCaughtUp lets later RP poll completions write their rows directly.
                 dataLogHelper.hasCaughtUp = true;
 
-                int a = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+                int rowsBeforeClear = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
                 #region finishing off points
 
@@ -209,7 +209,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 DBMethods.ClearTable(Statix.stTempTableName);
                 DBMethods.ResetAutoIncrement(Statix.stTempTableName);
 
-                int c = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+                int rowsAfterClear = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
                 // This copy is skipped when there is no start timestamp or no data table yet (a
                 // first download). In that case the display table holds only the tbl_RP rows below.
@@ -237,7 +237,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     }
                 }
 
-                int f = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+                int rowsAfterCopy = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
                 #region append DataLogHelper.tbl_RP
 
@@ -252,7 +252,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
                 #endregion
 
-                int g = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+                int rowsAfterAppend = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
                 #endregion
 
@@ -301,7 +301,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     {
                         DBMethods.InsertDTintoDisplaySourceTbl(dataLogHelper.tbl_RP);
 
-                        int a = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+                        int rowsAfterInsert = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
                         DBMethods.monitorInsertDataToDatabase(Statix.devSerial, dataLogHelper.tbl_RP);
 
@@ -331,7 +331,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 {
                     DBMethods.InsertDTintoDisplaySourceTbl(dataLogHelper.tbl_RP);
 
-                    int a = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
+                    int rowsAfterInsert = DBMethods.GetNumRowsInTable(Statix.stTempTableName);
 
                     DBMethods.monitorInsertDataToDatabase(Statix.devSerial, dataLogHelper.tbl_RP);
 
