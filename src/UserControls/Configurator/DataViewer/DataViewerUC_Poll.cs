@@ -412,10 +412,10 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 {
                     // New points are added to both the main and per-channel lists. The two arrays
                     // are separate lists, so each graph keeps its own series.
-                    for (int k = 0; k < ((List<PointPair>)dataLogHelper.arrRP_PPL[i]).Count; k++)
+                    for (int k = 0; k < dataLogHelper.arrRP_PPL[i].Count; k++)
                     {
-                        arrPPL_16Ch[i].Add(((List<PointPair>)dataLogHelper.arrRP_PPL[i])[k]);
-                        arrPPL_16Ch_Indv[i].Add(((List<PointPair>)dataLogHelper.arrRP_PPL[i])[k]);
+                        arrPPL_16Ch[i].Add(dataLogHelper.arrRP_PPL[i][k]);
+                        arrPPL_16Ch_Indv[i].Add(dataLogHelper.arrRP_PPL[i][k]);
                     }
                 }
 
@@ -434,9 +434,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     {
                         // A curve is added only for channels that are enabled for the main graph,
                         // active and non-empty. Other slots in curves stay null.
-                        if (arrBoolActiveIM[i] && ((List<PointPair>)arrPPL_16Ch[i]).Count > 0)
+                        if (arrBoolActiveIM[i] && arrPPL_16Ch[i].Count > 0)
                         {
-                            curves[i] = mainGraphUC.zgcMain.GraphPane.AddCurve(null, (IPointList)arrPPL_16Ch[i], arrMainGraphColor[i], SymbolType.Default);
+                            curves[i] = mainGraphUC.zgcMain.GraphPane.AddCurve(null, arrPPL_16Ch[i], arrMainGraphColor[i], SymbolType.Default);
                         }
                     }
                 #endregion
@@ -454,7 +454,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
                     if (listChannelZGCs[i].GraphPane.GraphObjList.Count > 0) listChannelZGCs[i].GraphPane.GraphObjList.Clear();
 
-                    if (((List<PointPair>)arrPPL_16Ch_Indv[t]).Count == 0)
+                    if (arrPPL_16Ch_Indv[t].Count == 0)
                     {
                         AddNoDataLabel(listChannelZGCs[i].GraphPane);
                         // The subs_graphBlankedDueToNoData flags make sure BlankGraph and
@@ -474,7 +474,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                         }
                         // curves_indv is indexed by subgraph position and not by channel, unlike
                         // curves above.
-                        curves_indv[i] = listChannelZGCs[i].GraphPane.AddCurve(null, (IPointList)arrPPL_16Ch_Indv[t], subgraphLineColor, SymbolType.Default);
+                        curves_indv[i] = listChannelZGCs[i].GraphPane.AddCurve(null, arrPPL_16Ch_Indv[t], subgraphLineColor, SymbolType.Default);
                     }
                 }
                 #endregion
