@@ -450,31 +450,31 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 {
                     // The Tag on each subgraph holds a 1-based channel number, so subtracting 1
                     // gives the index into the 16-entry arrays.
-                    int t = Convert.ToInt32(listChannelZGCs[i].Tag) - 1;
+                    int chIndex = Convert.ToInt32(listChannelZGCs[i].Tag) - 1;
 
                     if (listChannelZGCs[i].GraphPane.GraphObjList.Count > 0) listChannelZGCs[i].GraphPane.GraphObjList.Clear();
 
-                    if (arrPPL_16Ch_Indv[t].Count == 0)
+                    if (arrPPL_16Ch_Indv[chIndex].Count == 0)
                     {
                         AddNoDataLabel(listChannelZGCs[i].GraphPane);
                         // The subs_graphBlankedDueToNoData flags make sure BlankGraph and
                         // UnblankGraph are called only when the state changes, not on every poll.
-                        if (!subs_graphBlankedDueToNoData[t])
+                        if (!subs_graphBlankedDueToNoData[chIndex])
                         {
-                            subs_graphBlankedDueToNoData[t] = true;
+                            subs_graphBlankedDueToNoData[chIndex] = true;
                             BlankGraph(listChannelZGCs[i], true);
                         }
                     }
                     else
                     {
-                        if (subs_graphBlankedDueToNoData[t])
+                        if (subs_graphBlankedDueToNoData[chIndex])
                         {
-                            subs_graphBlankedDueToNoData[t] = false;
+                            subs_graphBlankedDueToNoData[chIndex] = false;
                             UnblankGraph(listChannelZGCs[i], true);
                         }
                         // curves_indv is indexed by subgraph position and not by channel, unlike
                         // curves above.
-                        curves_indv[i] = listChannelZGCs[i].GraphPane.AddCurve(null, arrPPL_16Ch_Indv[t], subgraphLineColor, SymbolType.Default);
+                        curves_indv[i] = listChannelZGCs[i].GraphPane.AddCurve(null, arrPPL_16Ch_Indv[chIndex], subgraphLineColor, SymbolType.Default);
                     }
                 }
                 #endregion
