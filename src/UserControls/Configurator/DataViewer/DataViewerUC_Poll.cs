@@ -598,11 +598,11 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             MajorTic lrlMajor = mainGraphUC.zgcMain.GraphPane.YAxis.MajorTic;
             MinorTic rrlMinor = zgcDist.GraphPane.XAxis.MinorTic;
             MajorTic rrlMajor = zgcDist.GraphPane.XAxis.MajorTic;
-            MinorTic myTemp1 = zgcDist.GraphPane.YAxis.MinorTic;
+            MinorTic distYMinor = zgcDist.GraphPane.YAxis.MinorTic;
             // The tick sizes are nearly zero so the empty graphs show no ticks. LoadGraphFeatures
             // later sets them back to 2 and 6.
             const float sz = 0.001f;
-            myTemp1.Size = zgcDist.GraphPane.YAxis.MajorTic.Size = rrlMajor.Size = rrlMinor.Size = lrlMajor.Size = lrlMinor.Size = ttMajor.Size = ttMinor.Size = sz;
+            distYMinor.Size = zgcDist.GraphPane.YAxis.MajorTic.Size = rrlMajor.Size = rrlMinor.Size = lrlMajor.Size = lrlMinor.Size = ttMajor.Size = ttMinor.Size = sz;
             mainGraphUC.zgcMain.GraphPane.Chart.Fill = fillMainChart;
             mainGraphUC.zgcMain.GraphPane.Fill = fillMainBorder;
 
