@@ -18,12 +18,12 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         {
             Config_ReadWrites.ReadSerialNumberFromDevice(ref Statix.devSerial);
             Config_ReadWrites.ReadDeviceName(ref Statix.devName);
-            int i = 0;
-            Config_ReadWrites.ReadLoggingInterval(ref i);
+            int logIntvTenths = 0;
+            Config_ReadWrites.ReadLoggingInterval(ref logIntvTenths);
             // The device reports the logging interval in tenths of a second, so it is divided by
             // 10 to get seconds. Integer division truncates, for example 25 becomes 2 s and any
             // value below 10 becomes 0.
-            Statix.logIntvInSec = i / 10;
+            Statix.logIntvInSec = logIntvTenths / 10;
 
             //get channel names from device
             Config_ReadWrites.ReadAllIMnamesFromDev(ref channelNames);
