@@ -570,8 +570,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             DBMethods.GenericSelect("tbGraphSett", "AutoFollowRange", ref val);
             // The stored value is a number of seconds. A non-numeric value throws a
             // FormatException.
-            int s = Convert.ToInt32(val);
-            return new TimeSpan(0, 0, s);
+            return new TimeSpan(0, 0, Convert.ToInt32(val));
         }
 
         private void InitGraphs()
