@@ -572,7 +572,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     for (int z = zb_pointIndexToRemove_endingRepeatReset[i] - 1; z > zb_pointIndexToRemove_startingRepeatReset[i]; z--)
                         arrPPLtoThin[zb].RemoveAt(z);
 
-                int zbwx = arrPPLtoThin[zb].Count;
+                int thinnedAmt = arrPPLtoThin[zb].Count;
             }
             return true;
             #endregion
