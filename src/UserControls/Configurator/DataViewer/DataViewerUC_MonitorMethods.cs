@@ -202,7 +202,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 // Example: 250000 rows give 3 partitions, with IDs 1 to 99999, then 100001 to
                 // 199999 and so on, and the last block open-ended. This relies on IDs starting at
                 // 1 and being consecutive.
-                int partitions = (int)Math.Ceiling((decimal)totalRowsInTable / (decimal)MAX_ROWS_TO_READ);
+                int partitions = (int)Math.Ceiling((decimal)totalRowsInTable / MAX_ROWS_TO_READ);
                 for (int p = 0; p < partitions; p++)
                 {
                     string andClad;
