@@ -211,10 +211,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     else
                         andClad = fieldToRead + " WHERE ID >= " + startID; // last part: read all the rows till the end of the db table
 
-                    string stSQL = andClad;
-
                     DataTable dt = null;
-                    DBMethods.GenericDBread(stSQL, ref dt);
+                    DBMethods.GenericDBread(andClad, ref dt);
 
                     List<decimal> listDecVals = new List<decimal>();
                     for (int i = 0; i < dt.Rows.Count; i++)
