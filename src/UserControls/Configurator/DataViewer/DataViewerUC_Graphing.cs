@@ -339,7 +339,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                                 (arrPPL[j][s].Count > 0))
                             {
                                 arrCurves[j][s] = mainGraphUC.zgcMain.GraphPane.AddCurve(null,
-                                    (IPointList)arrPPL[j][s], arrMainGraphColor[j],
+                                    arrPPL[j][s], arrMainGraphColor[j],
                                     SymbolType.Default);
 
                                 culminativeCount += arrPPL[j][s].Count; // aggregate count
@@ -441,7 +441,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                         // segments appear as line breaks.
                         for (int s = 0; s < arrPPL[subIndex].Length; s++)
                             curves[subIndex][s] = listChannelZGCs[i].GraphPane.AddCurve(null,
-                                                                          (IPointList)arrPPL[subIndex][s],
+                                                                          arrPPL[subIndex][s],
                                                                           subgraphLineColor,
                                                                           SymbolType.Default);
                     }
@@ -467,7 +467,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     (arrPPL[j].Count > 0))
                 {
                     arrCurves[j] = mainGraphUC.zgcMain.GraphPane.AddCurve(null,
-                                                   (IPointList)arrPPL[j], arrMainGraphColor[j],
+                                                   arrPPL[j], arrMainGraphColor[j],
                                                    SymbolType.Default);
 
                         // The count covers only the channels actually drawn, and it decides
@@ -539,7 +539,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     }
 
                     arrCurves[subIndex] = listChannelZGCs[i].GraphPane.AddCurve(null,
-                                                                  (IPointList)arrPPL[subIndex],
+                                                                  arrPPL[subIndex],
                                                                   subgraphLineColor,
                                                                   SymbolType.Default);
                 }                
@@ -557,7 +557,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         void graphDistribution(PointPairList tally_pointList)
         {
             BarItem myBar;
-            myBar = zgcDist.GraphPane.AddBar(null, (IPointList)tally_pointList, Color.Red);
+            myBar = zgcDist.GraphPane.AddBar(null, tally_pointList, Color.Red);
 
             myBar.Bar.Fill = fillDistBar;
 
