@@ -204,7 +204,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         /// </summary>
         public string XScaleFormatEvent(GraphPane pane, Axis axis, double val, int index)
         {
-            XDate xdate = (XDate)val;
+            XDate xdate = val;
             if (axis.Scale.MajorUnit == DateUnit.Day || axis.Scale.MajorUnit == DateUnit.Month)
                 return xdate.ToString("dd-MM-yy");
             else if (axis.Scale.MajorUnit == DateUnit.Year)
@@ -228,9 +228,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 DateTime rangeStart_temp = rangeEnd - GraphSettClass.autoScrollRange;
                 // Converting through calendar fields drops milliseconds, so the range edges fall
                 // on whole seconds.
-                XDate rangeStart = (XDate)XDate.CalendarDateToXLDate(rangeStart_temp.Year, rangeStart_temp.Month, rangeStart_temp.Day, rangeStart_temp.Hour, rangeStart_temp.Minute, rangeStart_temp.Second);
+                XDate rangeStart = XDate.CalendarDateToXLDate(rangeStart_temp.Year, rangeStart_temp.Month, rangeStart_temp.Day, rangeStart_temp.Hour, rangeStart_temp.Minute, rangeStart_temp.Second);
                 double dateTimeOfFirstItem = arrPPL_16Ch[Statix.firstPresentIMindex_withData][0].X;
-                if (rangeStart < dateTimeOfFirstItem) rangeStart = (XDate)dateTimeOfFirstItem;
+                if (rangeStart < dateTimeOfFirstItem) rangeStart = dateTimeOfFirstItem;
                 rangeStart_temp = MyConvert_ZedGraph.XDate_to_DateTime(rangeStart);
                 TimeSpan paddingDiff_1 = rangeEnd - rangeStart_temp;
                 // Pads each side by 2% of the shown span, with at least 2 seconds. For example, a
@@ -256,7 +256,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
                 if (maxSubsMinMax_Time != -1)
                 {
-                    XDate rangeStart2 = (XDate)XDate.CalendarDateToXLDate(rangeStart2_temp.Year, rangeStart2_temp.Month, rangeStart2_temp.Day, rangeStart2_temp.Hour, rangeStart2_temp.Minute, rangeStart2_temp.Second);
+                    XDate rangeStart2 = XDate.CalendarDateToXLDate(rangeStart2_temp.Year, rangeStart2_temp.Month, rangeStart2_temp.Day, rangeStart2_temp.Hour, rangeStart2_temp.Minute, rangeStart2_temp.Second);
 
                     // The earliest point is looked up in the segmented lists when line breaks are
                     // on, and in the flat displayed lists otherwise.
@@ -269,7 +269,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                             }
                             else if (g_arrDisplayedPPList_1to16[i].Count > 0 && g_arrDisplayedPPList_1to16[i][0].X < dateTimeOfFirstItem2) dateTimeOfFirstItem2 = g_arrDisplayedPPList_1to16[i][0].X;
                         }
-                    if (rangeStart2 < dateTimeOfFirstItem2) rangeStart2 = (XDate)dateTimeOfFirstItem2;
+                    if (rangeStart2 < dateTimeOfFirstItem2) rangeStart2 = dateTimeOfFirstItem2;
                     rangeStart2_temp = MyConvert_ZedGraph.XDate_to_DateTime(rangeStart2);
                     TimeSpan paddingDiff_2 = rangeEnd2_temp - rangeStart2_temp;
                     long paddingTicks_2 = (long)(paddingDiff_2.Ticks * .02);

@@ -175,7 +175,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 // Column 1 holds the timestamp, converted to an XDate double for the X axis.
                 // Channel values start at column 3, so channel j is read from column j + 3.
                 DateTime dt = DateTime.Parse(pDT.Rows[i][1].ToString());
-                double dblX = (double)new XDate(dt);
+                double dblX = new XDate(dt);
                 
                 for (int j = 0; j < 16; j++)
                 {
@@ -206,7 +206,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             for (int i = 0; i < pDT.Rows.Count; i++)
             {
                 DateTime dt = DateTime.Parse(pDT.Rows[i][1].ToString());
-                double dblX = (double)new XDate(dt);
+                double dblX = new XDate(dt);
                 bool dontAdd = false;
 
                 // Single-channel tables carry the value in column 3 and use the same exclude rules

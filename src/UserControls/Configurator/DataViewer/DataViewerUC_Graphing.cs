@@ -697,8 +697,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
             DateTime maxDate, minDate;
             try
             {
-                XDate xd_maxdate = (XDate)(double)mainGraphUC.zgcMain.GraphPane.XAxis.Scale.Max;
-                XDate xd_mindate = (XDate)(double)mainGraphUC.zgcMain.GraphPane.XAxis.Scale.Min;
+                XDate xd_maxdate = mainGraphUC.zgcMain.GraphPane.XAxis.Scale.Max;
+                XDate xd_mindate = mainGraphUC.zgcMain.GraphPane.XAxis.Scale.Min;
 
                 maxDate = xd_maxdate.DateTime;
                 minDate = xd_mindate.DateTime;
@@ -729,8 +729,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         {
             try
             {
-                XDate xd_mindate = (XDate)subsMinMax_Time[subIndex][0];
-                XDate xd_maxdate = (XDate)subsMinMax_Time[subIndex][1];
+                XDate xd_mindate = subsMinMax_Time[subIndex][0];
+                XDate xd_maxdate = subsMinMax_Time[subIndex][1];
 
                 DateTime maxDate = xd_maxdate.DateTime;
                 DateTime minDate = xd_mindate.DateTime;
@@ -782,8 +782,8 @@ namespace WorkBench.UserControls.Configurator.DataViewer
 
             XDate xd_mindate = ZedGraph.XDate.DateTimeToXLDate(minDate);
             XDate xd_maxdate = ZedGraph.XDate.DateTimeToXLDate(maxDate);
-            pZGC.GraphPane.XAxis.Scale.Min = (double)xd_mindate;
-            pZGC.GraphPane.XAxis.Scale.Max = (double)xd_maxdate;
+            pZGC.GraphPane.XAxis.Scale.Min = xd_mindate;
+            pZGC.GraphPane.XAxis.Scale.Max = xd_maxdate;
 
             DateTime test1 = MyConvert_ZedGraph.XDate_to_DateTime(xd_mindate);
             DateTime test2 = MyConvert_ZedGraph.XDate_to_DateTime(xd_maxdate);
