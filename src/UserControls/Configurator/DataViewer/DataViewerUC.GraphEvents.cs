@@ -35,11 +35,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                 theseAreActive = Statix.presentIMs;
             }
 
-            Panel pnlTemp = mainGraphUC.pnlNone;
-            Panel pnlTemp2 = mainGraphUC.pnlAll;
-            Panel pnlTemp3 = chGraphsUC.pnlNone;
-
-            pnlTemp3.Enabled = chGraphsUC.pnlAll.Enabled = pnlTemp2.Enabled = pnlTemp.Enabled = true;
+            chGraphsUC.pnlNone.Enabled = chGraphsUC.pnlAll.Enabled = mainGraphUC.pnlAll.Enabled = mainGraphUC.pnlNone.Enabled = true;
 
             // The first present channel starts as the selected distribution channel. Its dist
             // button is disabled and shown pressed, matching the rule in DistGraphUC_ChClick that
