@@ -698,9 +698,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         {
             // A disabled panel is the channel already shown in the distribution graph. Clicking
             // it, or clicking during a backtrack transfer, does nothing.
-            bool dist = (backTrackTransfer || ((Panel)sender).Enabled == false);
+            bool ignoreClick = (backTrackTransfer || ((Panel)sender).Enabled == false);
 
-            if (!dist)
+            if (!ignoreClick)
             {
                 Panel thisBttn = (Panel)sender;
 
@@ -782,9 +782,9 @@ namespace WorkBench.UserControls.Configurator.DataViewer
         {
             // We want to remove some items from the menu, and add
             // our own custom items...
-            string[] rputags = new string[4] { "show_val", "set_default", "unzoom", "undo_all" };
+            string[] tagsToRemove = new string[4] { "show_val", "set_default", "unzoom", "undo_all" };
             int i;
-            for (i = 0; i < rputags.Length; ++i)
+            for (i = 0; i < tagsToRemove.Length; ++i)
             {
                 // The foreach casts every item to ToolStripMenuItem, so any other item type in the
                 // strip would throw. The break after Remove is required, because changing the
@@ -794,7 +794,7 @@ namespace WorkBench.UserControls.Configurator.DataViewer
                     // Items whose Tag is not a string would throw on this cast. A null Tag simply
                     // fails to match.
                     string tag = (string)tsmtemp.Tag;
-                    if (tag == rputags[i])
+                    if (tag == tagsToRemove[i])
                     {
                         menuStrip.Items.Remove(tsmtemp);
                         break;
