@@ -161,8 +161,7 @@ namespace WorkBench.UserControls.Configurator
             // These checks run before ReInit re-reads the macro names from the controller.
             if (updatingPlugins.thisError == UpdatingPlugins.ERRORS.NULL && mainUI.gConfigData_Init.configDataGen.customMacro.Contains("Remote IO Master"))
             {
-                RemoteIO.ConfigureLink.ConfigureLinkUC l_configureLinkTemp = new RemoteIO.ConfigureLink.ConfigureLinkUC();
-                l_configureLinkTemp.UndoRemoteIOConfig(mainUI);
+                new RemoteIO.ConfigureLink.ConfigureLinkUC().UndoRemoteIOConfig(mainUI);
             }
 
             if (updatingPlugins.thisError == UpdatingPlugins.ERRORS.NULL && mainUI.gConfigData_Init.configDataGen.baseMacro.Contains("A16 AirLink Boot Loader") &&
