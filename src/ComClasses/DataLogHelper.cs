@@ -1393,7 +1393,7 @@ namespace WorkBench.ComClasses
         /// <summary>
         /// Decodes one log record. Byte 0 is the trigger and only 0x1A or 0x18 are accepted; any
         /// other value returns false, and a zero trigger makes PollLogData step past the slot.
-        /// Bytes 1-3 are passed to the DateTime constructor as month, day and year, and bytes 4-6
+        /// Bytes 1-3 hold the day, month and year (from 2000), and bytes 4-6
         /// hold hundredths of a second since midnight. Channel values start at byte 7.
         /// </summary>
         public bool ProcessLogData(byte[] data, TransferMethod transferMethod) //log data
