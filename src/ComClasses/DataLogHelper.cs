@@ -610,8 +610,8 @@ namespace WorkBench.ComClasses
         {
             try
             {
-                AssignPointerWithValue(LogPollType.RRP, WP_atFirstRead - 1);
-                currentRRP = WP_atFirstRead - 1;
+                AssignPointerWithValue(LogPollType.RRP, (WP_atFirstRead - 1 + (int)samplesMax) % (int)samplesMax);
+                currentRRP = (WP_atFirstRead - 1 + (int)samplesMax) % (int)samplesMax;
 
                 DateTime timestampThisSample = new DateTime();
                 DateTime dtStart = DateTime.Now;
@@ -649,7 +649,7 @@ namespace WorkBench.ComClasses
                         }
                         i++;
 
-                        if (timestampThisSample <= minDTrequiredDev)
+                        if (tbl_Partial_RRP.Rows.Count > 0 && timestampThisSample <= minDTrequiredDev)
                         {
                             DataRow row = tbl_Partial_RRP.Rows[tbl_Partial_RRP.Rows.Count - 1];
                             object[] values = row.ItemArray;
@@ -1252,8 +1252,8 @@ namespace WorkBench.ComClasses
         /// <summary>
         /// Reads one sample through the RP register (forward) or the RRP register (backward), adds
         /// a row to pTbl and, when addToPPL is true, adds one point per channel. currentPointer is
-        /// moved by one for each slot stepped over, so the local copy stays in step with the
-        /// device.
+        /// moved by one for each slot stepped over and wraps at either end of the buffer, so the
+        /// local copy stays in step with the device.
         /// </summary>
         public bool PollLogData(LogPollType pLogPollType, ref int currentPointer, bool addToPPL, ref DataTable pTbl, ref PointPairList[] pPPL_1to16, ref DateTime timestampThisSample)
         {// a bit confusing, polling RP increases log pointer, polling rrp decreases it
@@ -1319,9 +1319,9 @@ namespace WorkBench.ComClasses
                             #endregion
                             switch (pLogPollType)
                             {
-                                case LogPollType.RRP: currentPointer = currentPointer - 1; break;
+                                case LogPollType.RRP: currentPointer = (currentPointer - 1 + (int)samplesMax) % (int)samplesMax; break;
                                 case LogPollType.WP: MyMessageBox.Show("Still to be implemented", MyMessageBox.Icons.EXCLAMATION); break; // no possible reason to do this
-                                case LogPollType.RP: currentPointer = currentPointer + 1; break;
+                                case LogPollType.RP: currentPointer = (currentPointer + 1) % (int)samplesMax; break;
                             }
                         }
                         catch (Exception)
@@ -1347,9 +1347,9 @@ namespace WorkBench.ComClasses
                 {
                     switch (pLogPollType)
                     {
-                        case LogPollType.RRP: currentPointer = currentPointer - 1; break;
+                        case LogPollType.RRP: currentPointer = (currentPointer - 1 + (int)samplesMax) % (int)samplesMax; break;
                         case LogPollType.WP: MyMessageBox.Show("Still to be implemented", MyMessageBox.Icons.EXCLAMATION); break; // no possible reason to do this
-                        case LogPollType.RP: currentPointer = currentPointer + 1; break;
+                        case LogPollType.RP: currentPointer = (currentPointer + 1) % (int)samplesMax; break;
                     }
                 }
 
@@ -1495,21 +1495,18 @@ namespace WorkBench.ComClasses
                             }
 
                             break;
-                        // Only 4 bytes are consumed for ASCII here, while ProcessInfoResponse
-                        // reserves 8, 30 or 62 bytes for ASCII channels. Zero bytes are dropped
-                        // from the text.
+                        // An ASCII channel takes the 8, 30 or 62 bytes that ProcessInfoResponse
+                        // reserves for its source register. Zero bytes are dropped from the text.
                         case regType.ASCII:
-                            bArrCH[0] = data[dataStart];
-                            bArrCH[1] = data[dataStart + 1];
-                            bArrCH[2] = data[dataStart + 2];
-                            bArrCH[3] = data[dataStart + 3];
-                            dataStart += 4;
+                            byte[] bArrASCII = new byte[cf.srcReg == 16543 ? 62 : (cf.srcReg >= 16567 && cf.srcReg <= 16693) || (cf.srcReg >= 16897 && cf.srcReg <= 16911) ? 30 : 8];
+                            Array.Copy(data, dataStart, bArrASCII, 0, bArrASCII.Length);
+                            dataStart += bArrASCII.Length;
 
                             StringBuilder strbldr2 = new StringBuilder();
-                            for (int count = 0; count < bArrCH.Length; count++)
-                                if (bArrCH[count] != 0x00)
+                            for (int count = 0; count < bArrASCII.Length; count++)
+                                if (bArrASCII[count] != 0x00)
                                 {
-                                    char c = Convert.ToChar(bArrCH[count]);
+                                    char c = Convert.ToChar(bArrASCII[count]);
                                     strbldr2.Append(c);
                                 }
 
