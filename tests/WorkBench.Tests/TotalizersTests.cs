@@ -53,6 +53,13 @@ namespace WorkBench.Tests
                     Assert.Equal("m3", standIn.Device.GetText(0x442A));
                     Assert.Equal("Spare", Find<TextBox>(page, "txtChanName_Tot").Text);
                     Assert.Equal("2  Spare", Find<ListBox>(mainUI, "lstTotalizers").Text);
+
+                    // The highest cut-off the page offers fits the device's 16-bit register.
+                    Find<ListBox>(mainUI, "lstTotalizers").SelectedIndex = 0;
+                    NumericUpDown cutoff = Find<NumericUpDown>(page, "numTotCutoff");
+                    cutoff.Value = cutoff.Maximum;
+                    Apply(mainUI);
+                    Assert.Equal(32767, TotConfig(standIn, 1)[2]);
                 }
             }
         }

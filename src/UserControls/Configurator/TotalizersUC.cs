@@ -1134,12 +1134,12 @@ namespace WorkBench.UserControls.Configurator
             // 
             this.numTotCutoff.Location = new System.Drawing.Point(124, 4);
             this.numTotCutoff.Maximum = new decimal(new int[] {
-            33000,
+            32767,
             0,
             0,
             0});
             this.numTotCutoff.Minimum = new decimal(new int[] {
-            33000,
+            32768,
             0,
             0,
             -2147483648});
