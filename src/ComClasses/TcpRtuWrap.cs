@@ -106,19 +106,19 @@ namespace WorkBench.ComClasses
                 return false;
         }
         /// <summary>
-        /// Both transports probe one register at 16564 and report only whether the read succeeded.
-        /// The value read is discarded.
+        /// Both transports probe the given test register and report only whether the read
+        /// succeeded. The value read is discarded.
         /// </summary>
         public static bool TestConnection(int tesReg)
         {
             ushort[] arrus = new ushort[1];
 
             if (conType == ConType.RTU || conType == ConType.PROG_PORT)
-                return RTUfunctions.ReadRegisters(ref arrus, 16564, 1);
+                return RTUfunctions.ReadRegisters(ref arrus, tesReg, 1);
             else if (conType == ConType.TCP || conType == ConType.MODEM)
             {
                 bool success = false;
-                arrus = (ushort[])TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.READ_BLOCK, 16564, 1, null);
+                arrus = (ushort[])TCPfunctions.RunFunction(ref success, TCPfunctions.MBaction.READ_BLOCK, tesReg, 1, null);
                 return success;
             }
             else
