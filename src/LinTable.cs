@@ -378,6 +378,8 @@ namespace WorkBench
 
         private void btnLoadList_Click(object sender, EventArgs e)
         {
+            if (listOne.SelectedItem == null)
+                return;
             string listName = listOne.SelectedItem.ToString();
             short[] listlintable;
             // Stored tables use linData's layout: 32 inputs, then 32 outputs.
@@ -453,6 +455,11 @@ namespace WorkBench
                         {
                             previousIn = Convert.ToInt32((dgvLinTable.Rows[i].Cells[1].Value).ToString());
                             previousOut = Convert.ToInt32((dgvLinTable.Rows[i].Cells[2].Value).ToString());
+                            if (previousIn < min || previousIn > max || previousOut < min || previousOut > max)
+                            {
+                                input_error = err.OUT_OF_RANGE;
+                                break;
+                            }
                             linData[i] = (short)previousIn;
                             linData[i + 32] = (short)previousOut;
                         }
