@@ -197,8 +197,7 @@ namespace WorkBench
         public int GetImageFromClick(int x, int y)
         {
             // Searches from the last-added image backwards, so the image drawn on top wins. Both
-            // the x and y ranges are tested, with strict bounds. When nothing matches, 0 is returned, the
-            // same as a hit on the first image.
+            // the x and y ranges are tested, with strict bounds. When nothing matches, -1 is returned.
             for (int ctr = imageList.Count - 1; ctr > -1; ctr--)
             {
                 if (x > imageList[ctr].x && x < imageList[ctr].x + imageList[ctr].width &&
@@ -207,7 +206,7 @@ namespace WorkBench
                     return ctr;
                 }
             }
-            return 0;
+            return -1;
         }
     }
 }
