@@ -578,8 +578,8 @@ namespace WorkBench.UserControls.Configurator
         #endregion
         public void SaveUItoDataClass()
         {
-            // Any exception stops saving partway: fields already written stay in configDataAlt and
-            // currentUIaltered stays true.
+            // Any exception stops saving partway and is reported: fields already written stay in
+            // configDataAlt and currentUIaltered stays true.
             try
             {
                 // Writes go to the pending (alt) copy of the channel, which is created when it
@@ -845,7 +845,7 @@ namespace WorkBench.UserControls.Configurator
                 #endregion
                 currentUIaltered = false;
             }
-            catch (Exception) { }
+            catch (Exception) { MyMessageBox.Show("Error saving channel settings", MyMessageBox.Icons.CROSS); }
         }
         #endregion
     }
