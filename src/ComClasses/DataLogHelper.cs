@@ -1199,12 +1199,7 @@ namespace WorkBench.ComClasses
                         case 0x30: rt = regType.S16; logDataReadLength += 2; break;//0x30 => S16 (integer)
                         case 0x40: rt = regType.U32; logDataReadLength += 4; break;//0x40 => U32 (integer)
                         case 0x50: rt = regType.S32; logDataReadLength += 4; break;//0x50 => S32 (integer)
-                        case 0x60: rt = regType.ASCII; //0x60 => ASCII text
-                            if (reg == 16543) logDataReadLength += 62;
-                            else if ((reg >= 16567 && reg <= 16693) || (reg >= 16897 && reg <= 16911)) logDataReadLength += 30;
-                            else logDataReadLength += 8;
-
-                            break;
+                        case 0x60: rt = regType.ASCII; logDataReadLength += AsciiLength(reg); break; //0x60 => ASCII text
                         case 0x70: rt = regType.F32; logDataReadLength += 4; break;//0x70 => float32
                         case 0x80: rt = regType.U24; logDataReadLength += 3; break;//0x80 => U24 (integer) These correspond to data types in Data Logging section of ModBus Map
                         case 0x90: rt = regType.S24; logDataReadLength += 3; break;//0x90 => S24 (integer)
@@ -1495,10 +1490,10 @@ namespace WorkBench.ComClasses
                             }
 
                             break;
-                        // An ASCII channel takes the 8, 30 or 62 bytes that ProcessInfoResponse
-                        // reserves for its source register. Zero bytes are dropped from the text.
+                        // An ASCII channel takes the bytes that ProcessInfoResponse reserves for its
+                        // source register. Zero bytes are dropped from the text.
                         case regType.ASCII:
-                            byte[] bArrASCII = new byte[cf.srcReg == 16543 ? 62 : (cf.srcReg >= 16567 && cf.srcReg <= 16693) || (cf.srcReg >= 16897 && cf.srcReg <= 16911) ? 30 : 8];
+                            byte[] bArrASCII = new byte[AsciiLength(cf.srcReg)];
                             Array.Copy(data, dataStart, bArrASCII, 0, bArrASCII.Length);
                             dataStart += bArrASCII.Length;
 
@@ -1553,6 +1548,17 @@ namespace WorkBench.ComClasses
                 return true;
             }
             catch (Exception) { return false; }
+        }
+
+        /// <summary>
+        /// The bytes an ASCII channel takes in a log record, by its source register: 62 for
+        /// 16543, 30 for 16567-16693 and 16897-16911, 8 for any other.
+        /// </summary>
+        private static int AsciiLength(int reg)
+        {
+            if (reg == 16543) return 62;
+            else if ((reg >= 16567 && reg <= 16693) || (reg >= 16897 && reg <= 16911)) return 30;
+            else return 8;
         }
 
         /// <summary>
